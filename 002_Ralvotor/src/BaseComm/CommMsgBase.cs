@@ -1,0 +1,12 @@
+namespace Ralvotor.BaseComm
+{
+    /// <summary>
+    /// This holds no state or members.
+    /// </summary>
+    public class CommMsgBase
+    {
+        public CommMsgBase()
+        {
+        }
+    }    
+}

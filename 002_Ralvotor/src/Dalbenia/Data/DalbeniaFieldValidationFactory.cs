@@ -1,0 +1,49 @@
+using System;
+using Ralvotor.Solnonex.Data;
+
+using Ralvotor.Util.Validation;
+
+namespace Ralvotor.Dalbenia.Data
+{
+    /// <summary>
+    /// Summary description for DalbeniaFieldValidationFactory.
+    /// </summary>
+    public class DalbeniaFieldValidationFactory: FieldValidationFactory
+    {
+        /// <summary>
+        /// Returns the appropriate field range validator to use.
+        /// </summary>
+        /// <param name="obj">Object whose properties will be validated.</param>
+        /// <returns>FieldRangeValidator</returns>
+        public override FieldRangeValidator GetValidator(object obj)
+        {
+            try
+            {
+                if (obj is SolnonexACon)
+                {
+                    return (new DalbeniaDualDSPFieldValidator());
+                }
+                if (obj is SolnonexT1)
+                {
+                    return (new DalbeniaNetworkLinkFieldValidator());
+                }
+
+                return null;
+            }
+            catch (Exception e)
+            {
+                // The exception is logged here and then rethrown unchanged, so callers still see
+                // it.
+                ErrLg.Write(e.ToString());
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Constructor for DalbeniaFieldValidationFactory.
+        /// </summary>
+        public DalbeniaFieldValidationFactory()
+        {
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Ralvotor
+{
+    public class ExpirationData
+    {
+        public DateTime ExpirationDate;
+        public int ExpirationCode;
+
+        public ExpirationData()
+        {
+        }
+    }
+}

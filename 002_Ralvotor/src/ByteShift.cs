@@ -4,10 +4,6 @@ using System.Text;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
-using Ralvotor.NumberCruncher;
-using Ralvotor.Maps;
-using Ralvotor.Util;
-using Ralvotor.SolnonexObjectDefintions;
 using SC = System.ComponentModel;
 
 namespace Ralvotor
@@ -20,6 +16,31 @@ namespace Ralvotor
     public class ByteShift
     {
         private ByteShift() { }
+
+        /// <summary>
+        /// The byte order that the overloads without a ProcType use.
+        /// </summary>
+        public static ProcType g_procType = ProcType.BigEndian;
+
+        public static UInt16 GetUShortFromBuff(System.IO.Stream ios)
+        {
+            return GetUShortFromBuff(ios, g_procType);
+        }
+
+        public static void PutUShortInBuff(UInt16 val, System.IO.Stream s)
+        {
+            PutUShortInBuff(val, s, g_procType);
+        }
+
+        public static uint GetUIntFromBuff(System.IO.Stream ios)
+        {
+            return GetUIntFromBuff(ios, g_procType);
+        }
+
+        public static void PutUIntInBuff(uint val, System.IO.Stream s)
+        {
+            PutUIntInBuff(val, s, g_procType);
+        }
 
         /// <summary>
         /// Converts a short value from a stream of bytes using the specified 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Ralvotor.Util;
 using System.Reflection;
 
 namespace Ralvotor {

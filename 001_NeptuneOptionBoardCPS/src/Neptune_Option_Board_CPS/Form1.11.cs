@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Ralvotor.Gui;
 using System.Drawing.Printing;
 
 namespace Neptune_Option_Board_CPS

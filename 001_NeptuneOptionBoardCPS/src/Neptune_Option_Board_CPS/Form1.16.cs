@@ -8,7 +8,6 @@ using System.IO;
 using System.Windows;
 using System.Windows.Forms;
 
-using Outercurve.Utility.Encoders;
 
 namespace Neptune_Option_Board_CPS
 {

@@ -2,7 +2,6 @@
 #pragma warning disable CS0169 // Field is never used
 
 using Ralvotor;
-using Ralvotor.UI;
 using System;
 using System.IO;
 using System.Xml.XPath;

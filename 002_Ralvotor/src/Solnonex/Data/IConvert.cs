@@ -1,4 +1,4 @@
-namespace Ralvotor.Solnonex.Data
+namespace Ralvotor
 {
 	/// <summary>
     /// Determines how binary data should be read from buffers.

@@ -1,0 +1,29 @@
+using System.IO;
+using Ralvotor;
+using Xunit;
+
+namespace Tests.Ralvotor
+{
+    public class ByteShiftTests
+    {
+        [Fact]
+        public void ValuesRoundTripInBothByteOrders()
+        {
+            byte[] buf = new byte[4];
+            ByteShift.PutUShortInBuff(buf, 0, 0x1234, ProcType.BigEndian);
+            Assert.Equal(new byte[] { 0x12, 0x34, 0, 0 }, buf);
+            Assert.Equal(0x3412, ByteShift.GetUShortFromBuff(buf, 0, ProcType.LittleEndian));
+
+            MemoryStream ms = new MemoryStream();
+            ByteShift.PutUIntInBuff(0x1F389AFCu, ms, ProcType.LittleEndian);
+            Assert.Equal(new byte[] { 0xFC, 0x9A, 0x38, 0x1F }, ms.ToArray());
+            ms.Position = 0;
+            Assert.Equal(0x1F389AFCu, ByteShift.GetUIntFromBuff(ms, ProcType.LittleEndian));
+
+            ms = new MemoryStream();
+            ByteShift.PutUShortInBuff(0xBEEF, ms);
+            ms.Position = 0;
+            Assert.Equal(0xBEEF, ByteShift.GetUShortFromBuff(ms, ByteShift.g_procType));
+        }
+    }
+}

@@ -588,12 +588,12 @@ namespace Ralvotor
             byte[] bRet = null;
             // A negative int is reinterpreted as its uint bit pattern, so all 32 bits are encoded.
             byte[] bInput = ToUIntBuf((uint)num);
-            // The four output slots hold 28 bits of 7-bit groups. Slot 3 is the least significant
-            // group, and bits above bit 27 have no slot.
-            byte[] octetStream = new byte[4];
+            // The five output slots hold 35 bits of 7-bit groups. Slot 4 is the least significant
+            // group.
+            byte[] octetStream = new byte[5];
             // The outer loop walks the big-endian input from its last byte, so bits are visited
             // from bit 0 up to bit 31.
-            int octetStreamInd = 3;
+            int octetStreamInd = 4;
             int outputBit = 0;
             int outputByteVal = 0;
 
@@ -666,15 +666,14 @@ namespace Ralvotor
             {
                 // The last slot is left out of this loop. It always goes out without the 0x80
                 // continuation bit, which marks the end of the value.
-                if (octetStream[streamIdx] > 0)
-                {
-                    // This counts every non-zero group, not the span from the first non-zero group
-                    // to the end. An interior zero group, as in 128*128, therefore makes the
-                    // length one short.
-                    ++outputLen;
+                if (octetStream[streamIdx] > 0 && startMarker == -1)
+                    startMarker = streamIdx;
 
-                    if (startMarker == -1)
-                        startMarker = streamIdx;
+                // Every group from the first non-zero one on is sent, an interior zero group
+                // (as in 128*128) too.
+                if (startMarker != -1)
+                {
+                    ++outputLen;
 
                     // set msg flag (MSB in target octets except
                     // for last - since we're 7 bits encoded in
@@ -691,7 +690,7 @@ namespace Ralvotor
 
             // step 3 - put the output bits in a byte[]
             // with length = number of output bytes needed
-            // we never need more than 4 octet bytes to
+            // we never need more than 5 octet bytes to
             // encode a uint.
             bRet = new byte[outputLen];
 
@@ -869,8 +868,8 @@ namespace Ralvotor
             double intPortion = DecodeVlUint(integer);
             double floatPortion = DecodeVlUint(remainder);
             // The fraction is scaled by 128 to the power of its encoded octet count. Example:
-            // remainder 0x40 gives 64/128 = 0.5. Leading zero groups are dropped by the encoder,
-            // so the octet count can be smaller than the precision used to encode.
+            // remainder 0x40 gives 64/128 = 0.5. The encoder sends as many octets as the precision
+            // it used.
             floatPortion /= Math.Pow(128, remainder.Length);
             
             return (float)(intPortion + floatPortion);
@@ -913,6 +912,9 @@ namespace Ralvotor
             }
 
             byte[] remainder = EncodeVlUint(floatingPortion);
+            // Leading zero groups are sent as 0x80, so the decoder scales by the right power of 128.
+            for (int i = remainder.Length; i < octetPercision; ++i)
+                ms.WriteByte(0x80);
             ms.Write(remainder, 0, remainder.Length);
             ms.Flush();
             return ms.ToArray();
@@ -1022,7 +1024,7 @@ namespace Ralvotor
         /// </summary>
         /// <param name="val">The encoding's value.</param>
         /// <returns>A byte array containing the encoded value.</returns>
-        public byte[] EncodeVlSint(int val)
+        public static byte[] EncodeVlSint(int val)
         {
             // Negating int.MinValue overflows back to itself in an unchecked context, so that
             // value is encoded as its uint bit pattern with no sign set.

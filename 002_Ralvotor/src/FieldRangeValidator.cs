@@ -27,8 +27,8 @@ namespace Ralvotor
 		protected ArrayList validationRules = new ArrayList();
 
 		/// <summary>
-		/// Looks up each rule's public instance field by name; rules naming no such field are
-		/// skipped.
+		/// Looks up each rule's instance field (public or not) by name; rules naming no such field
+		/// are skipped.
 		/// </summary>
 		public System.Collections.ArrayList RetrieveValidationErrors(object obj)
 		{
@@ -38,17 +38,15 @@ namespace Ralvotor
 
 			foreach(FieldValidationRule rule in validationRules)
 			{
-				FieldInfo fieldInfo = objType.GetField(rule.FieldName);
+				FieldInfo fieldInfo = objType.GetField(rule.FieldName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 
 				if(fieldInfo != null)
 				{
-					Object fieldValue = fieldInfo.GetValue(obj);
+					int fieldValue = Convert.ToInt32(fieldInfo.GetValue(obj));
 					
-					// Values are unboxed as int, so a field of any other type throws
-					// InvalidCastException.
-					if(!IsFieldValid(rule, (int)fieldValue))
+					if(!IsFieldValid(rule, fieldValue))
 					{
-						FieldValidationError error = new FieldValidationError(rule, (int)fieldValue);
+						FieldValidationError error = new FieldValidationError(rule, fieldValue);
 						failedValidationRules.Add(error);
 					}
 				}

@@ -53,7 +53,7 @@ namespace Ralvotor
 
 
 		protected RalvotorProduct ralvotorProduct;
-		protected ExpirationData expirationData;
+		protected KeylokDongle.ExpirationData expirationData;
 		protected DateTime errorTimestamp;
 		protected string errorText;
 		protected string infoText;
@@ -65,7 +65,7 @@ namespace Ralvotor
 		protected bool exceededUnits = false;
 		protected bool databaseFailure = false;
 		protected bool error = false;
-		protected Clients clientLicences;
+		protected KeylokDongle.Clients clientLicences;
 
 		//providing a mechanism for the server to surpress keylok operations while running the setup screen.
 		//public for user spec required development purpose. should not be used for SOLNONEX written software.
@@ -76,7 +76,7 @@ namespace Ralvotor
 		// The server key used to generate client keys.
 		protected string serverKey = null;
 
-		public Clients ClientLicenses
+		public KeylokDongle.Clients ClientLicenses
 		{
 			get { return clientLicences; }
 		}
@@ -97,7 +97,7 @@ namespace Ralvotor
 			get { return failCode; }
 		}
 
-		public ExpirationData ExpirationData
+		public KeylokDongle.ExpirationData ExpirationData
 		{
 			get
 			{
@@ -210,7 +210,7 @@ namespace Ralvotor
 							Keylok.staticKeylok.ralvotorProduct == RalvotorProduct.SiteRunnerClient ||
 							Keylok.staticKeylok.ralvotorProduct == RalvotorProduct.SiteRunnerServer)
 						{
-							Clients licenses = new Clients();
+							KeylokDongle.Clients licenses = new KeylokDongle.Clients();
 							switch (Keylok.staticKeylok.ralvotorProduct)
 							{
 								case RalvotorProduct.SiteRunnerServer:
@@ -231,7 +231,7 @@ namespace Ralvotor
 						}
 						else if (Keylok.staticKeylok.ralvotorProduct == RalvotorProduct.DataServer)
 						{
-							ExpirationData expData	= new ExpirationData();
+							KeylokDongle.ExpirationData expData	= new KeylokDongle.ExpirationData();
 							expData.ExpirationCode	= 0;
 							expData.ExpirationDate	= DateTime.Today.AddDays(1);
 							Keylok.staticKeylok.serverKey		= Crypto.Encrypt("DsServiceInternalUse");
@@ -275,7 +275,7 @@ namespace Ralvotor
 									{
 										Keylok.staticKeylok.serverKey = Crypto.Encrypt(serverKey);
 
-										Clients licenses	= new Clients();
+										KeylokDongle.Clients licenses	= new KeylokDongle.Clients();
 										licenses.AuthorizedClients	= Keylok.ReadRegister(54); //variable register that holds the client licenses
 										licenses.MaxClients			= Keylok.ReadRegister(55);
 
@@ -305,7 +305,7 @@ namespace Ralvotor
 								}
 								else if (Keylok.staticKeylok.ralvotorProduct == RalvotorProduct.SiteRunnerClient)
 								{
-									Clients licenses = new Clients();
+									KeylokDongle.Clients licenses = new KeylokDongle.Clients();
 									licenses.AuthorizedClients = Keylok.ReadRegister(54); //variable register that holds the client licenses
 									licenses.MaxClients = Keylok.ReadRegister(55);
 
@@ -370,7 +370,7 @@ namespace Ralvotor
 						}
 					}
 				}
-				Thread.Sleep(500);
+				Thread.Sleep(Keylok.staticKeylok.keyCheckInterval);
 			}
 		}
 
@@ -522,9 +522,9 @@ namespace Ralvotor
 
 		// Fetch the expiration date from the HASP4 protocol key.
 		// Date is valid only if FuncStatus is KF_NO_ERROR and IsLeased is TRUE.
-		public ExpirationData ExpirationDate()
+		public KeylokDongle.ExpirationData ExpirationDate()
 		{
-			ExpirationData retData = new ExpirationData();
+			KeylokDongle.ExpirationData retData = new KeylokDongle.ExpirationData();
 			try
 			{
 				retData.ExpirationCode = ((int)KFUNC(CkLeaseDate, 0, 0, 0)) / ((int)ushort.MaxValue);

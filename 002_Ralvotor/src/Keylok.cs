@@ -32,6 +32,11 @@ namespace Ralvotor
             this.keylokIsPresent = keylokIsPresent;
         }
     }
+
+    /// <summary>
+    /// Delegate for the KeylokChange events
+    /// </summary>
+    public delegate void KeylokChangeHandler(KeylokChangeEventArgs e);
     
     /// <summary>
     /// Key Lock base class

@@ -16,25 +16,6 @@ namespace Ralvotor
 		protected DateTime errorTimestamp;
 		protected ushort productId;
 
-        #region Enums and deleagtes
-        /// <summary>
-        /// RalvotorProduct enumerated class
-        /// </summary>
-		protected enum RalvotorProduct  // what software is being run
-		{
-			SiteRunnerServer = 1,
-			SiteRunnerClient,
-			DataServer
-		}
-
-        /// <summary>
-        /// General codes to the State change delegate
-        /// </summary>
-        protected enum FailureCode { None=0, LeaseExpired=1, SystemTimeTampered=2, NoLeaseDate=3, InvalidLeaseDate=4,
-            CorruptSystemTime=5, NoKey=6, UnitsExceeded=7, DatabaseConnection=8, NoServerKey=9, LicensesExceeded=10, NoLicenses=11,
-			WrongSoftware=12, Unconfigured=13 };
-        #endregion
-
         #region Keylok Data Access
         /// <summary>
         /// Imports the keylok dynamic link library

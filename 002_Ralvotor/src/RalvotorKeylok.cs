@@ -14,11 +14,11 @@ namespace Ralvotor
 	public class RalvotorKeylok
 	{
 		protected RalvotorProduct ralvotorProduct;
-		protected ExpirationData expirationData;
+		protected KeylokDongle.ExpirationData expirationData;
 		protected DateTime errorTimestamp;
 		protected string errorText;
 		protected string infoText;
-		protected Clients clientLicences;
+		protected KeylokDongle.Clients clientLicences;
 
 		#region General External Functions
         /// <summary>
@@ -34,7 +34,7 @@ namespace Ralvotor
         /// <summary>
         /// Returns the expiration data read from the key
         /// </summary>
-        public ExpirationData ExpirationData { get { return expirationData; } }
+        public KeylokDongle.ExpirationData ExpirationData { get { return expirationData; } }
 
         /// <summary>
         /// Returns the time of the last key check
@@ -102,7 +102,7 @@ namespace Ralvotor
         /// <summary>
         /// Returns the ClientLicenses class object
         /// </summary>
-        public Clients ClientLicenses { get { return clientLicences; } }
+        public KeylokDongle.Clients ClientLicenses { get { return clientLicences; } }
 
         /// <summary>
         /// Returns the encrypted server key
@@ -251,7 +251,7 @@ namespace Ralvotor
 
 		#region KeyCheckThread
 		/// <summary>
-		/// Threaded method checking the keylok every 500 milliseconds.
+		/// Threaded method checking the keylok every keyCheckInterval milliseconds (500 by default).
 		/// </summary>
 		private static void KeyCheckThread()  // run key checks threaded method
 		{
@@ -267,7 +267,7 @@ namespace Ralvotor
 
                         if (staticKeylok.ralvotorProduct == RalvotorProduct.SiteRunnerClient || staticKeylok.ralvotorProduct == RalvotorProduct.SiteRunnerServer)
                         {
-                            Clients dummyClients = new Clients();
+                            KeylokDongle.Clients dummyClients = new KeylokDongle.Clients();
 
                             switch (staticKeylok.ralvotorProduct)
                             {
@@ -291,7 +291,7 @@ namespace Ralvotor
                         }
                         else if (staticKeylok.ralvotorProduct == RalvotorProduct.DataServer)
                         {
-                            ExpirationData dummyExpiration = new ExpirationData();
+                            KeylokDongle.ExpirationData dummyExpiration = new KeylokDongle.ExpirationData();
                             dummyExpiration.ExpirationCode = 0;
                             dummyExpiration.ExpirationDate = DateTime.Today.AddDays(1);
 
@@ -362,7 +362,7 @@ namespace Ralvotor
                                     {
                                         staticKeylok.serverKey = Crypto.Encrypt(sKey);
 
-                                        Clients dongleClients = new Clients();
+                                        KeylokDongle.Clients dongleClients = new KeylokDongle.Clients();
                                         dongleClients.AuthorizedClients = ReadRegister(54);
                                         dongleClients.MaxClients = ReadRegister(55);
 
@@ -391,7 +391,7 @@ namespace Ralvotor
                                 }
                                 else if (staticKeylok.ralvotorProduct == RalvotorProduct.SiteRunnerClient)
                                 {
-                                    Clients dongleClients = new Clients();
+                                    KeylokDongle.Clients dongleClients = new KeylokDongle.Clients();
                                     dongleClients.AuthorizedClients = ReadRegister(54);
                                     dongleClients.MaxClients        = ReadRegister(55);
 
@@ -461,7 +461,7 @@ namespace Ralvotor
                     }
                 }
 
-				Thread.Sleep(500);
+				Thread.Sleep(staticKeylok.keyCheckInterval);
             }
 		}
 		#endregion
@@ -674,9 +674,9 @@ namespace Ralvotor
         /// Supplies the expiration date of the keylok
         /// </summary>
         /// <returns>DateTime expirationDate object</returns>
-        public ExpirationData ExpirationDate()
+        public KeylokDongle.ExpirationData ExpirationDate()
         {
-            ExpirationData expiration = new ExpirationData();
+            KeylokDongle.ExpirationData expiration = new KeylokDongle.ExpirationData();
 
             try
             {

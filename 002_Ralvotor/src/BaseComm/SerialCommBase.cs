@@ -212,10 +212,9 @@ namespace Ralvotor.BaseComm
                         if (msg != null)
                         {
                             
-                            Byte[] b = factory.ToBytes(msg);
-
                             try
                             {
+                                Byte[] b = factory.ToBytes(msg);
                                 port.Write(b, 0, b.Length);
                                 // Flush pushes the bytes out before the next message is taken.
                                 port.BaseStream.Flush();
@@ -223,6 +222,11 @@ namespace Ralvotor.BaseComm
                             catch (System.TimeoutException)
                             {
                                 Console.WriteLine("Timed Out");
+                            }
+                            catch (Exception ex)
+                            {
+                                // port closed: the message is dropped
+                                ErrLg.Write(ex.ToString());
                             }
                         }
                     }

@@ -7,6 +7,12 @@ using System.Threading;
 
 namespace Ralvotor.NetCom
 {
+	public enum NcLoginResult { Granted, Denied, Timeout, Error, LoggedOut }
+	public enum NcAuthResult { Granted, Denied, Error }
+
+	public delegate void NcLoginHandler(NcLoginEventArgs args);
+	public delegate void NcAuthHandler(NcAuthEventArgs args);
+
 	public abstract class NcClient
 	{
 		public int maxRetries = 3;
@@ -118,6 +124,8 @@ namespace Ralvotor.NetCom
 							{
 								response.Status = NcAuthStatus.Denied;
 								loginArgs = new NcAuthEventArgs(NcAuthResult.Error,args.Response,"There are no available licenses on the server.");
+								if(this.Authorized != null)
+									this.Authorized(loginArgs);
 							}
 						}
 						catch(Exception)

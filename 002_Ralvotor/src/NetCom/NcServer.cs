@@ -6,6 +6,11 @@ using System.Threading;
 namespace Ralvotor.NetCom
 {
     /// <summary>
+    /// Raised with the keys of the clients dropped for silence.
+    /// </summary>
+    public delegate void ClientTimedOutEventHandler(object sender, List<Guid> keys);
+
+    /// <summary>
     /// Minimal implementation of a NetCom server.
     /// </summary>
     public abstract class NcServer

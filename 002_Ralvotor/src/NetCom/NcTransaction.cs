@@ -4,6 +4,16 @@ using Ralvotor.NetCom.Messages;
 namespace Ralvotor.NetCom
 {
     /// <summary>
+    /// The states a NetCom transaction ends in.
+    /// </summary>
+    public enum NcTransState { None, Complete, Timeout, Error }
+
+    /// <summary>
+    /// Handles a NetCom transaction response.
+    /// </summary>
+    public delegate void NcTransactionHandler(NcTransEventArgs args);
+
+    /// <summary>
     /// Encapsulates details of NetCom transactions.
     /// </summary>
     public class NcTransaction

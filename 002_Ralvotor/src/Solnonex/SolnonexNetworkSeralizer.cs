@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 
 using Ralvotor.Solnonex.Data;
-using Ralvotor.Solnonex.Logic;
 
 namespace Ralvotor.Solnonex
 {

@@ -1,7 +1,6 @@
 using System;
 using Ralvotor.Solnonex.Data;
 
-using Ralvotor.Util.Validation;
 
 namespace Ralvotor.Dalbenia.Data
 {
@@ -19,11 +18,11 @@ namespace Ralvotor.Dalbenia.Data
         {
             try
             {
-                if (obj is SolnonexACon)
+                if (obj is DalbeniaDualDSPIO)
                 {
                     return (new DalbeniaDualDSPFieldValidator());
                 }
-                if (obj is SolnonexT1)
+                if (obj is DalbeniaNetworkLink)
                 {
                     return (new DalbeniaNetworkLinkFieldValidator());
                 }

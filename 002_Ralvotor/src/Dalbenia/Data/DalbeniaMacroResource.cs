@@ -13,7 +13,7 @@ namespace Ralvotor.Dalbenia.Data
 		private ushort min;
 
 		public static string MACRO_RESOURCE_ADDRESS_PROP_STR = "Address";
-		public static ushort MACRO_RESOURCE_LEN = 5;
+		public static ushort MACRO_RESOURCE_LEN = 4;
 
 		public DalbeniaMacroResource()
 		{

@@ -1,7 +1,6 @@
 using System;
 using Ralvotor.Solnonex;
 using Ralvotor.Solnonex.Data;
-using NetReflection;
 
 namespace Ralvotor.Dalbenia.Data
 {

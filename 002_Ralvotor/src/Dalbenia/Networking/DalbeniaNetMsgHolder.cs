@@ -188,6 +188,9 @@ namespace Ralvotor.Dalbenia.Networking
 			int i = 0;
 			ushort partCount = 0;
 			// Throws if msg is null; an empty serialization yields no parts and returns false.
+			// ToBytes adds its body length to MsgLen, so a message wrapped again (a retry) starts
+			// from zero.
+			msg.MsgLen = 0;
 			byte[] bytes = msg.ToBytes();
 			while (i < bytes.Length)
 			{

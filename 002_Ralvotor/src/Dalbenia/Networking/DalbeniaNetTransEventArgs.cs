@@ -2,6 +2,8 @@ using System;
 
 namespace Ralvotor.Dalbenia.Networking
 {
+	public delegate void DalbeniaNetTransEventHandler(object sender, DalbeniaNetTransEventArgs e);
+
 	/// <summary>
 	/// Wraps one network transaction for event handlers. The transaction can be replaced after
 	/// construction.

@@ -202,7 +202,9 @@ namespace Ralvotor.Dalbenia.Networking
 				else
 				{
 					// A retry rewraps and resends every part and hooks the ack and reply events
-					// again.
+					// again, so the old hooks go first.
+					this.unHookAckEvent();
+					this.unhookExpectedMsgEvents();
 					this.Transact();
 				}
 			}

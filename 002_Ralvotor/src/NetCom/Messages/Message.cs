@@ -2,6 +2,8 @@ using System;
 
 namespace Ralvotor.NetCom.Messages
 {
+    public enum NcAuthStatus { Granted, Denied }
+
 	/// <summary>
 	/// Base class for any message that needs to be sent
 	/// over the wire in a serialized format.  All messages

@@ -2,6 +2,8 @@ using System;
 
 namespace Ralvotor.NetCom.Messages
 {
+    public enum NcLoginStatus { Granted, Denied }
+
     [Serializable]
     public class NcLoginResponse : NcResponse
     {

@@ -224,7 +224,7 @@ namespace Ralvotor.NetCom.TcpIp
                                             if (!(recSize < 8))
                                             {
 												totalBytesToRec = tempReader.ReadInt64();
-												ms.Write( buf, 8, buf.Length-8);
+												ms.Write( buf, 8, recSize-8);
                                             }
                                         }
 										// otherwise, the next part of the response for the message already being received
@@ -284,6 +284,7 @@ namespace Ralvotor.NetCom.TcpIp
 								SocketErrorCodes seError = (SocketErrorCodes)se.ErrorCode;
 								switch( seError )
 								{
+									case SocketErrorCodes.OperationWouldBlock :
 									case SocketErrorCodes.ConnectionTimedOut :
 										eMsg = new StringBuilder();
 										eMsg.Append( "A timeout has occurred while listening for a response from the server. " );

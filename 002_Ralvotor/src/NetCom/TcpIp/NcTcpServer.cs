@@ -8,7 +8,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Collections.Generic;
 
 using Ralvotor.NetCom.Messages;
-using Ralvotor.NetCom.Ip;
 
 namespace Ralvotor.NetCom.TcpIp
 {

@@ -241,15 +241,14 @@ namespace Ralvotor.Solnonex.Alerts
             {
                 IAddressable addressable = (IAddressable)alert;
                 key = BuildKey(alert.SiteNo, addressable.Address.Cage, addressable.Address.Card, addressable.Address.Channel);
-                // The card key is tried only when no channel key exists at all. A channel entry
-                // without this alert does not fall back to the card.
+                // The card key is tried when the channel has no setting for this alert.
                 if (NetworkAmi.ContainsKey(key))
                 {
                     amiDict = NetworkAmi[key];
                     if (amiDict.ContainsKey(alert.Name))
                         ami = amiDict[alert.Name];
                 }
-                else
+                if (ami == null)
                 {
                     key = BuildKey(alert.SiteNo, addressable.Address.Cage, addressable.Address.Card);
                     if (NetworkAmi.ContainsKey(key))

@@ -3,7 +3,6 @@ using Ralvotor.Solnonex.Communications.Events;
 
 namespace Ralvotor.Solnonex.Alerts
 {
-    using Ralvotor.Util;
     [Serializable]
     public abstract class SolnonexAlert:IComparable,ICloneable
     {

@@ -1,7 +1,6 @@
 #region Using
 
 using System;
-using Ralvotor.Logging;
 using Ralvotor.Solnonex.Data;
 
 #endregion

@@ -1,7 +1,5 @@
 using System;
 using System.Text;
-using Ralvotor.Util.Xml;
-using Ralvotor.Util.SolnonexMath;
 using Ralvotor.Solnonex;
 
 namespace Ralvotor.Solnonex.Alerts

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Runtime.Serialization.Formatters.Binary;
-using Ralvotor.Util.Xml;
 using Ralvotor.Solnonex.Data;
 
 namespace Ralvotor.Solnonex.Alerts

@@ -1,6 +1,5 @@
 using System;
 
-using Ralvotor.Util;
 
 namespace Ralvotor.Solnonex.Alerts
 {

@@ -1,5 +1,4 @@
 using System;
-using Ralvotor.Util;
 using Ralvotor.Solnonex.Data;
 
 namespace Ralvotor.Solnonex.Alerts

@@ -818,6 +818,9 @@ namespace Ralvotor.Solnonex.Communications
     }
 
 
+    public delegate void SolnonexFileTransferStatusEventHandler(object sender, SolnonexFileTransferStatusEventArgs e);
+    public delegate void SolnonexFileBlockTransferredEventHandler(object sender, SolnonexFileBlockTransferredEventArgs e);
+
     public class SolnonexFileTransferStatusEventArgs : EventArgs
     {
         public FILE_TRANSFER_STATUS FileTransferStatus

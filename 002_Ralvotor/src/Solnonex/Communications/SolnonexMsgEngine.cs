@@ -196,7 +196,7 @@ namespace Ralvotor.Solnonex.Communications
 			try
 			{
 				SolnonexComm comm = (SolnonexComm)sender;
-                Console.WriteLine("MSGENGREC:{0}",((SolnonexSerialComm)comm).port.PortName);
+                Console.WriteLine("MSGENGREC:{0}", comm is SolnonexSerialComm ? ((SolnonexSerialComm)comm).port.PortName : comm.ToString());
 				SolnonexMessage msg = null;
 				// Drains every buffered message in one event, since one receive notification may
 				// cover several messages.

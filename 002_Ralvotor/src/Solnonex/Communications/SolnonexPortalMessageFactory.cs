@@ -284,10 +284,10 @@ namespace Ralvotor.Solnonex.Communications
             // msgId is the key in the dictionary we are interested
 			foreach(KeyValuePair<Type, int> kv in MessageIds)
 			{
-				if(msgId == kv.Value)
+				if(msgId == kv.Value && typeof(FromSolnonexMsg).IsAssignableFrom(kv.Key))
 				{
-					// The first dictionary entry with this id is the one used. An id with no entry
-					// returns null.
+					// The first inbound type with this id is the one used. An id with no inbound
+					// type returns null.
 					msg = Activator.CreateInstance(kv.Key) as FromSolnonexMsg;
 					if(msg!=null)
 					{

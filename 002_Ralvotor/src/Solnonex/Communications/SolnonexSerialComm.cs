@@ -270,9 +270,9 @@ namespace Ralvotor.Solnonex.Communications
                             curMsg = outMsgQ.Dequeue() as ToSolnonexMsg;
                             if (curMsg != null)
                             {
-                                outBuf = factory.ToSolnonexBytes(curMsg);
                                 try
                                 {
+                                    outBuf = factory.ToSolnonexBytes(curMsg);
 
                                     Console.WriteLine("Writing {0} on Port {1}", curMsg.ToString(), port.PortName);
 
@@ -287,6 +287,11 @@ namespace Ralvotor.Solnonex.Communications
                                 catch (TimeoutException)
                                 {
                                 Console.WriteLine("Timed Out");
+                                }
+                                catch (Exception ex)
+                                {
+                                    // port closed or no message id: the message is dropped
+                                    ErrLg.Write(ex.ToString());
                                 }
                             }
                         }

@@ -4,8 +4,6 @@ using System.Threading;
 using System.Runtime;
 using System.ComponentModel.Design;
 
-using Ralvotor.Comm;
-using Ralvotor.Util;
 using Ralvotor.Solnonex.Data;
 
 namespace Ralvotor.Solnonex.Communications

@@ -361,8 +361,8 @@ namespace Ralvotor.Solnonex.Communications
 							// see: http://support.microsoft.com/kb/q177389/
 							switch (e.ErrorCode)
 							{
-								// Disconnect sets the socket to null, so the Count loop goes on
-								// against a null socket until the queue is empty.
+								// Disconnect sets the socket to null; the messages still queued
+								// are then dropped by the catch below.
 								case 10054:		// connection reset by peer.
 									Disconnect(null);
 									break;
@@ -396,6 +396,12 @@ namespace Ralvotor.Solnonex.Communications
 								default:
 									break;
 							}
+						}
+						catch (Exception e)
+						{
+							// A message that cannot be framed or sent is dropped.
+							ErrLg.Write("Message not sent:" + e.ToString());
+							if (outMsgQ.Count > 0) outMsgQ.Dequeue();
 						}
 					}
 				}

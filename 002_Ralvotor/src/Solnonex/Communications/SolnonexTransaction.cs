@@ -164,7 +164,7 @@ namespace Ralvotor.Solnonex.Communications
 			if((subscriptions & SolnonexMsgCategory.Tables) > 0)
 				msgEngine.TableMsgReceived += new SolnonexMsgHandler(MsgReceived);
 			if((subscriptions & SolnonexMsgCategory.UserPref) > 0)
-				msgEngine.TransMsgReceived += new SolnonexMsgHandler(MsgReceived);
+				msgEngine.UserMsgReceived += new SolnonexMsgHandler(MsgReceived);
 			if((subscriptions & SolnonexMsgCategory.PassThru) > 0)
 				msgEngine.PassThruMsgReceived += new SolnonexMsgHandler(MsgReceived);
 		}

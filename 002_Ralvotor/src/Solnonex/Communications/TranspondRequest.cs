@@ -1,4 +1,3 @@
-using Ralvotor.Comm;
 using Ralvotor.Solnonex.Data;
 
 namespace Ralvotor.Solnonex.Communications

@@ -70,7 +70,7 @@ namespace Ralvotor.Solnonex.Data
         }
         /// <summary>
         /// The setter sets only this end and does not update the partner's Link, which is what lets
-        /// CreateLink set the partner without a loop. A null value throws.
+        /// CreateLink set the partner without a loop. A null value clears it.
         /// </summary>
         public ILinkable Link
         {
@@ -79,7 +79,7 @@ namespace Ralvotor.Solnonex.Data
             {
                 SolnonexXtendCard xtendCard = value as SolnonexXtendCard;
 
-                if (xtendCard != null)
+                if (xtendCard != null || value == null)
                 {
                     this.linkPartner = xtendCard;
                 }

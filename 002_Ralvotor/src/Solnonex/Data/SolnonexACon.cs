@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using Ralvotor.Solnonex.Communications.Messages;
 
 namespace Ralvotor.Solnonex.Data
 {
@@ -204,7 +205,9 @@ namespace Ralvotor.Solnonex.Data
 		#endregion Public Properties
 
 		public SolnonexACon()
-		{}
+		{
+			this.Type = CardTypes.AConCard;
+		}
 
 		public override string GetKey()
 		{

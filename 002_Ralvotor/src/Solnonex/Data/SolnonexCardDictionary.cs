@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Ralvotor.Util;  //from Common library
 namespace Ralvotor.Solnonex.Data {
 	/// <summary>
 	/// SolnonexCardDictionary is a collection of SolnonexCards, all of the same type.

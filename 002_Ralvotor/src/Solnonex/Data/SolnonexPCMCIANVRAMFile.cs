@@ -1,7 +1,5 @@
 using System;
 
-using Ralvotor.Solnonex.Logic;
-using Ralvotor.Solnonex.Logic.Interfaces;
 using Ralvotor.Solnonex.Communications.Messages;
 
 namespace Ralvotor.Solnonex.Data

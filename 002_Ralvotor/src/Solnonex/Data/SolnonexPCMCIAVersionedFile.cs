@@ -1,5 +1,3 @@
-using Ralvotor.Solnonex.Logic;
-using Ralvotor.Solnonex.Logic.Interfaces;
 using Ralvotor.Solnonex.Communications.Messages;
 
 namespace Ralvotor.Solnonex.Data

@@ -1,10 +1,8 @@
 using System;
 using Ralvotor.Solnonex.Communications;
 using Ralvotor.Solnonex.Communications.Events;
-using Ralvotor.Solnonex.Control;
 using Ralvotor.Solnonex.Alerts;
 
-using Ralvotor.Data;
 
 namespace Ralvotor.Solnonex.Data
 {
@@ -183,7 +181,7 @@ namespace Ralvotor.Solnonex.Data
 		{
 			get
 			{
-				return majorAlarmFlags == SiteMajorAlarms.NoAlarm;
+				return majorAlarmFlags != SiteMajorAlarms.NoAlarm;
 			}
 		}
 
@@ -192,7 +190,7 @@ namespace Ralvotor.Solnonex.Data
 		{
 			get
 			{
-				return minorAlarmFlags == SiteMinorAlarms.NoAlarm;
+				return minorAlarmFlags != SiteMinorAlarms.NoAlarm;
 			}
 		}
 

@@ -273,9 +273,8 @@ namespace Ralvotor.Solnonex.Data
 
             if (this.t1Link != null)
             {
-                // Only the partner's back-reference is cleared. This card's own t1Link still
-                // points at the partner afterward.
                 this.t1Link.Link = null;
+                this.t1Link = null;
                 bRet = true;
             }
 

@@ -69,11 +69,11 @@ namespace Ralvotor.Solnonex.Data
 		public ILinkable Link
 		{
 			get{return linkPartner;}
-			// Setting Link is one-way and does not touch the partner's back-link; anything but an
-			// SolnonexXtendLc, null included, throws.
+			// Setting Link is one-way and does not touch the partner's back-link; null clears it,
+			// anything but an SolnonexXtendLc throws.
 			set
 			{
-				if(value is SolnonexXtendLc)
+				if(value is SolnonexXtendLc || value == null)
 				{
 					linkPartner = (SolnonexXtendLc)value;
 				}
@@ -93,7 +93,7 @@ namespace Ralvotor.Solnonex.Data
 		/// <summary>
 		/// The linked object's context is the site holding this card.
 		/// </summary>
-		public Ralvotor.Solnonex.Data.SolnonexObject LinkContext
+		public Ralvotor.Solnonex.SolnonexObject LinkContext
 		{
 			get{return this.Site;}
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using Ralvotor.Solnonex.Communications.Messages;
 using Ralvotor.Dalbenia.Data;
-using NetReflection;
 
 namespace Ralvotor.Dalbenia.Communications.Messages
 {

@@ -59,8 +59,8 @@ namespace Ralvotor.Dalbenia.Communications.Messages
         {
             byte[] retVal = new byte [MESSAGE_LEN];
 
-            Data.ByteShift.PutUShortInBuff(retVal, MACRO_ID_POS, macroID,
-                Data.ProcType.BigEndian);
+            ByteShift.PutUShortInBuff(retVal, MACRO_ID_POS, macroID,
+                ProcType.BigEndian);
 
             return retVal;
         }

@@ -2,7 +2,6 @@ using System;
 using Ralvotor.Dalbenia.Communications.Messages;
 using Ralvotor.Dalbenia.Data;
 using Ralvotor.Solnonex.Communications;
-using Ralvotor.Dalbenia.Data.Contents;
 using System.Xml.Serialization;
 
 namespace Ralvotor.Dalbenia.Communications.Messages

@@ -19,7 +19,7 @@ namespace Ralvotor.Dalbenia.Networking.Messages
 		{
 			get
 			{
-				return (ushort)DALBENIA_NET_MSG_ID.NET_ACK;
+				return (ushort)DALBENIA_NET_MSG_TYPE.NET_ACK;
 			}
 		}
 

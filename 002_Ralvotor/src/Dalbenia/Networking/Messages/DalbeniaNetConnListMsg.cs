@@ -104,13 +104,13 @@ namespace Ralvotor.Dalbenia.Networking.Messages
 
             //then extract the portion of the buffer that holds 
             //the respToUMID out of the buffer
-            respToUMID = Data.ByteShift.GetUShortFromBuff(buff, RESP_TO_UMID_POS, 
-                Data.ProcType.BigEndian);
+            respToUMID = ByteShift.GetUShortFromBuff(buff, RESP_TO_UMID_POS, 
+                ProcType.BigEndian);
 
             //extract the portion of the buff that holds the number of
             //bytes in the buffer that holds the ConnMember data
-            int byteLen = Data.ByteShift.GetUShortFromBuff(buff, CONN_MEMBERS_LEN_POS, 
-                Data.ProcType.BigEndian);
+            int byteLen = ByteShift.GetUShortFromBuff(buff, CONN_MEMBERS_LEN_POS, 
+                ProcType.BigEndian);
 
             //the ConnMember data follows right after its length header
             int pos = CONN_MEMBERS_LEN_POS + CONN_MEMBERS_SIZE_LEN;
@@ -121,8 +121,8 @@ namespace Ralvotor.Dalbenia.Networking.Messages
             //now get the number of bytes that hold the 
             //Remote resources that are being transfered to the C receiver
             //from the CONN module
-            int rosByteLen = Data.ByteShift.GetUShortFromBuff(buff, pos,
-                Data.ProcType.BigEndian);
+            int rosByteLen = ByteShift.GetUShortFromBuff(buff, pos,
+                ProcType.BigEndian);
             // Skip the 2-byte length header so pos points at the first resource.
             pos += REMOTE_RESOURCE_SIZE_LEN;
 
@@ -215,12 +215,12 @@ namespace Ralvotor.Dalbenia.Networking.Messages
             byte[] buf = base.ToBytes();
 
             //Add the data pertinent to this level
-            Ralvotor.Dalbenia.Data.ByteShift.PutUShortInBuff(buf, RESP_TO_UMID_POS, this.respToUMID,
-                Ralvotor.Dalbenia.Data.ProcType.BigEndian);
+            ByteShift.PutUShortInBuff(buf, RESP_TO_UMID_POS, this.respToUMID,
+                ProcType.BigEndian);
 
             //And the data pertinent to later levels...
-            Ralvotor.Dalbenia.Data.ByteShift.PutUShortInBuff(buf, CONN_MEMBERS_LEN_POS,
-                ConnMembersByteLen, Ralvotor.Dalbenia.Data.ProcType.BigEndian);
+            ByteShift.PutUShortInBuff(buf, CONN_MEMBERS_LEN_POS,
+                ConnMembersByteLen, ProcType.BigEndian);
 
 
             //so that we can use it as the advancing start j for 
@@ -230,8 +230,8 @@ namespace Ralvotor.Dalbenia.Networking.Messages
             j = this.placeConnMemberBytes(buf, j);//add the size of the 
             //connMembers len header
 
-            Ralvotor.Dalbenia.Data.ByteShift.PutUShortInBuff(buf, j, RemoteResourceByteLen,
-                Ralvotor.Dalbenia.Data.ProcType.BigEndian);
+            ByteShift.PutUShortInBuff(buf, j, RemoteResourceByteLen,
+                ProcType.BigEndian);
             // Skip the 2-byte resource length header just written.
             j += 2;
 

@@ -33,7 +33,7 @@ namespace Ralvotor.Dalbenia.Networking.Messages
 			}
 			set
 			{
-				this.sourceHSID = value;
+				this.destHSID = value;
 			}
 		}
 		public SortedList<ushort, DalbeniaNetConnMember> ConnMembers

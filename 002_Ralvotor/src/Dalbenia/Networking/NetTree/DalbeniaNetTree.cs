@@ -770,8 +770,7 @@ namespace Ralvotor.Dalbenia.Networking.NetTree {
 					
 					rec.SiteNo = site.SiteNumber;
 					rec.Hsid = (ushort)ashObj.HSID;
-					// The ASID written is the site number, not the AHS object's own ASID.
-					rec.Asid = site.SiteNumber;
+					rec.Asid = ashObj.ASID;
 					
 					ashTable.Enqueue(rec);
 				}

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Ralvotor.Solnonex;
 using Ralvotor.Solnonex.Data;
-using Ralvotor.Util.Validation;
 
 using Ralvotor.Solnonex.Data.SolnonexTable;
 #endregion

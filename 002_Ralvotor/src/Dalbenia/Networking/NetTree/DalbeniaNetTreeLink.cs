@@ -24,6 +24,14 @@ namespace Ralvotor.Dalbenia.Networking.NetTree
         }
 
 		public SortableCollection<DalbeniaNetTreeDCSite> AssociatedDCSites = new SortableCollection<DalbeniaNetTreeDCSite>();
+
+		/// <summary>
+		/// The number of the link's DC site, 0 while it has none.
+		/// </summary>
+		public ushort SiteNumber
+		{
+			get { return (AssociatedDCSites.Count > 0) ? AssociatedDCSites[0].SiteNumber : (ushort)0; }
+		}
 		
 		public DalbeniaNetTreeLink()
 		{ initializeDCSiteDels(); }

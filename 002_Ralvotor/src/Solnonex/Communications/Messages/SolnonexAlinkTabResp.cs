@@ -1,4 +1,5 @@
 using Ralvotor.Solnonex.Data;
+using SolnonexTable = Ralvotor.Solnonex.Data.SolnonexTable;
 
 namespace Ralvotor.Solnonex.Communications.Messages
 {

@@ -32,8 +32,8 @@ namespace Ralvotor.Solnonex.Communications.Messages
 
         public override void ParseSolnonexBytes(byte[] fromSolnonex)
         {
-            this.blockIndex = Ralvotor.Util.ByteShift.GetUShortFromBuff(fromSolnonex, BLOCK_NUM_POS, Ralvotor.Util.ProcType.BigEndian); 
-            this.blockData  = Ralvotor.Util.ByteShift.CopyBytesFromArray(fromSolnonex, BLOCK_DATA_POS, fromSolnonex.Length - 2);
+            this.blockIndex = ByteShift.GetUShortFromBuff(fromSolnonex, BLOCK_NUM_POS, ProcType.BigEndian); 
+            this.blockData  = ByteShift.CopyBytesFromArray(fromSolnonex, BLOCK_DATA_POS, fromSolnonex.Length - 2);
         }
 
         #region SolnonexMessage Members

@@ -5,7 +5,6 @@ using System.Text;
 using System.IO;
 
 using Ralvotor;
-using Ralvotor.Logging;
 
 #endregion
 

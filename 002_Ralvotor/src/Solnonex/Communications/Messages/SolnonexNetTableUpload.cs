@@ -1,5 +1,6 @@
 using System.Text;
 using Ralvotor.Solnonex.Data;
+using SolnonexTable = Ralvotor.Solnonex.Data.SolnonexTable;
 
 namespace Ralvotor.Solnonex.Communications.Messages
 {

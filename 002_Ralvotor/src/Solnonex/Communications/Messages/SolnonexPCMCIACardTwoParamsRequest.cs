@@ -1,5 +1,4 @@
 using Ralvotor.Solnonex.Data;
-using Ralvotor.Comm;
 
 namespace Ralvotor.Solnonex.Communications.Messages
 {

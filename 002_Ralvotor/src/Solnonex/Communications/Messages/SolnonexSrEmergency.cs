@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Ralvotor.Solnonex.Data;
-using Ralvotor.Util;
 
 namespace Ralvotor.Solnonex.Communications.Messages
 {

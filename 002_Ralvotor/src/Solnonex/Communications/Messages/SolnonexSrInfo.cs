@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Ralvotor.Solnonex.Data;
-using Ralvotor.Util;
 
 namespace Ralvotor.Solnonex.Communications.Messages
 {
@@ -91,17 +90,17 @@ namespace Ralvotor.Solnonex.Communications.Messages
         {
             base.ParseSolnonexBytes(fromSolnonex);
 
-            this.msgId = (SrInfoMsgType)Ralvotor.Util.ByteShift.GetUShortFromBuff(fromSolnonex, MSG_TYPE_POS, Ralvotor.Util.ProcType.BigEndian);
+            this.msgId = (SrInfoMsgType)ByteShift.GetUShortFromBuff(fromSolnonex, MSG_TYPE_POS, ProcType.BigEndian);
             this.address.Cage = fromSolnonex[CAGE_POS] >> 4;
             this.address.Card = fromSolnonex[CAGE_POS] & 0x0f;
             this.address.Channel = fromSolnonex[CHNL_POS];
-            this.solnonexId.Hsid = Ralvotor.Util.ByteShift.GetUShortFromBuff(fromSolnonex, USER_HSID_POS, Ralvotor.Util.ProcType.BigEndian);
-            this.solnonexId.Id = Ralvotor.Util.ByteShift.GetUShortFromBuff(fromSolnonex, USER_MIN_POS, Ralvotor.Util.ProcType.BigEndian);
+            this.solnonexId.Hsid = ByteShift.GetUShortFromBuff(fromSolnonex, USER_HSID_POS, ProcType.BigEndian);
+            this.solnonexId.Id = ByteShift.GetUShortFromBuff(fromSolnonex, USER_MIN_POS, ProcType.BigEndian);
 
             if (this.msgId != SrInfoMsgType.T1AtbOff && this.msgId != SrInfoMsgType.T1AtbOn)
                 this.text = System.Text.Encoding.ASCII.GetString(fromSolnonex, TEXT_POS, 60);
             else
-                this.farSite = Ralvotor.Util.ByteShift.GetUShortFromBuff(fromSolnonex, TEXT_POS, Ralvotor.Util.ProcType.BigEndian);
+                this.farSite = ByteShift.GetUShortFromBuff(fromSolnonex, TEXT_POS, ProcType.BigEndian);
 
 
             if (fromSolnonex.Length > 86)
@@ -109,7 +108,7 @@ namespace Ralvotor.Solnonex.Communications.Messages
                 ushort hsid = 0;
                 for (int x = HSID_START; x < fromSolnonex.Length - 1; x += HSID_REC_SIZE)
                 {
-                    hsid = Ralvotor.Util.ByteShift.GetUShortFromBuff(fromSolnonex, x, Ralvotor.Util.ProcType.BigEndian);
+                    hsid = ByteShift.GetUShortFromBuff(fromSolnonex, x, ProcType.BigEndian);
                     this.HsidList.Add(hsid);
                 }
 

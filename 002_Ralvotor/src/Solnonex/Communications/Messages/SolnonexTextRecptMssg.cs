@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 
-using Ralvotor.Util;
 
 namespace Ralvotor.Solnonex.Communications.Messages
 {

@@ -1,6 +1,5 @@
 using System;
 using Ralvotor.Solnonex.Data;
-using Ralvotor.Util;
 
 namespace Ralvotor.Solnonex.Communications.Messages
 {

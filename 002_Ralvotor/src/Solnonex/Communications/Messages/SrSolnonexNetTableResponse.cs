@@ -96,13 +96,13 @@ namespace Ralvotor.Solnonex.Communications.Messages
 			sysRecord.GroupChannel	= buf[BODY_START_POS + 4];
 			sysRecord.Hsid			= ByteShift.GetUShortFromBuff(buf, BODY_START_POS + 5, ProcType.BigEndian);
 			sysRecord.GidStart		= ByteShift.GetUShortFromBuff(buf, BODY_START_POS + 7, ProcType.BigEndian);
-			sysRecord.SystemName	= ae.GetString(buf, 9, BODY_START_POS+20) ;
+			sysRecord.SystemName	= ae.GetString(buf, BODY_START_POS + 9, 20) ;
 			// Each flag byte reads as true when it is nonzero.
-			sysRecord.IsZeroLenCall = buf[29] != 0;
-			sysRecord.IsOpen		= buf[30] != 0;
-			sysRecord.IsRoaming		= buf[31] != 0;
-			sysRecord.IsBusyQ		= buf[32] != 0;
-			sysRecord.IsVhf			= buf[33] != 0;
+			sysRecord.IsZeroLenCall = buf[BODY_START_POS + 29] != 0;
+			sysRecord.IsOpen		= buf[BODY_START_POS + 30] != 0;
+			sysRecord.IsRoaming		= buf[BODY_START_POS + 31] != 0;
+			sysRecord.IsBusyQ		= buf[BODY_START_POS + 32] != 0;
+			sysRecord.IsVhf			= buf[BODY_START_POS + 33] != 0;
 			this.record = sysRecord;
 		}
 		

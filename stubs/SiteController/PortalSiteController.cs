@@ -5,7 +5,8 @@
 //   EB 23 32 BE | seq | type | L | id | body | cks,  cks = ~(sum of seq..last byte) & 0xFF.
 // Host frames carry L = 1 + body. The host's parser hands on only L - 2 bytes after the id
 // (SolnonexPortalMessageFactory.Build), so every frame sent from here carries one pad byte after
-// the body and L = body + 2. Frames it sends use sequence numbers 1..255 (0 is skipped).
+// the body and L = body + 2. Frames it sends use sequence numbers 1..255 (0 is skipped); each
+// message frame of the host is acked with a type-2 frame carrying its sequence number.
 // Real-time frames (GPS, telemetry, alarms, site up, emergency, ...) are pushed on a command
 // (Command, or a line typed on the console), built from the state and the command's values.
 using System;
@@ -179,6 +180,11 @@ namespace SiteController
 				SeqAcksReceived++;
 				return;
 			}
+			// every message frame of the host is acked by its sequence number, as the host acks ours
+			byte[] ack = new byte[] { 0xEB, 0x23, 0x32, 0xBE, f[4], 0x02, 0x01, 0xFF, 0 };
+			ack[8] = Checksum(ack);
+			lock (sendLock)
+				s.Send(ack);
 			byte id = f[7];
 			byte[] body = new byte[f[6] - 1];
 			Array.Copy(f, 8, body, 0, body.Length);

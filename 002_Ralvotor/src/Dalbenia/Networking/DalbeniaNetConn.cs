@@ -64,11 +64,6 @@ namespace Ralvotor.Dalbenia.Networking
             set { this.members = value; }
         }
 
-        public SortableCollection<DalbeniaRemoteResource> RemoteResources
-        {
-            get { return this.remoteResources; }
-        }
-
         public string Key
         {
             get { return BuildKey(this.serverURHSID, this.connID); }

@@ -76,5 +76,71 @@ namespace Tests.Ralvotor.Dalbenia
 
             Assert.Throws<Exception>(() => send.Payload = new byte[DalbeniaPassThruSend.MAX_PAYLOAD_LEN + 1]);
         }
+
+        [Fact]
+        public void DalbeniaCardsParseBackFromTheirRecords()
+        {
+            DalbeniaDualDSPIO dsp = new DalbeniaDualDSPIO();
+            dsp.Address = new SolnonexAddress(1, 4, 0);
+            dsp.ConsoleHSID = 513;
+            dsp.ConsolePortNumber = 7;
+            dsp.VOXThreshold = 300;
+            dsp.IsELeadEnabled = true;
+            dsp.LinkName = "North link";
+            dsp.IsInUse = true;
+            dsp.ResourceName = "Engine 5";
+            dsp.MLeadDelay = 40;
+            byte[] buf = new byte[4 + 110];
+            new DalbeniaDualDSPIOParser().ParseCard(dsp, buf, 0);
+            Assert.Equal(134, buf[CardParser.DEV_TYPE_POS]);
+            DalbeniaDualDSPIO dspBack = (DalbeniaDualDSPIO)new DalbeniaDualDSPIOParser().ParseBytes(ByteShift.CopyBytesFromArray(buf, 4, 110));
+            Assert.Equal(513, dspBack.ConsoleHSID);
+            Assert.Equal(7, dspBack.LTRHomeRepeater);
+            Assert.Equal(300, dspBack.VOXThreshold);
+            Assert.True(dspBack.IsELeadEnabled && dspBack.IsInUse && !dspBack.IsAlertFleet);
+            Assert.Equal("North link", dspBack.LinkName);
+            Assert.Equal("Engine 5", dspBack.ResourceName);
+            Assert.Equal(40, dspBack.MLeadDelay);
+
+            DalbeniaNetworkLink link = new DalbeniaNetworkLink();
+            link.Address = new SolnonexAddress(0, 2, 0);
+            link.T1Type = T1Type.ESF;
+            link.T1RunLength = 600;
+            link.IsT1Master = true;
+            buf = new byte[4 + 14];
+            new DalbeniaNetworkLinkParser().ParseCard(link, buf, 0);
+            Assert.Equal(133, buf[CardParser.DEV_TYPE_POS]);
+            DalbeniaNetworkLink linkBack = (DalbeniaNetworkLink)new DalbeniaNetworkLinkParser().ParseBytes(ByteShift.CopyBytesFromArray(buf, 4, 14));
+            Assert.Equal(T1Type.ESF, linkBack.T1Type);
+            Assert.Equal(600, linkBack.T1RunLength);
+            Assert.True(linkBack.IsT1Master && !linkBack.IsB8ZS);
+
+            DalbeniaCPU cpu = new DalbeniaCPU();
+            cpu.Address = new SolnonexAddress(0, 1, 0);
+            buf = new byte[4];
+            new DalbeniaCPUParser().ParseCard(cpu, buf, 0);
+            Assert.Equal(new byte[] { 0, 1, 128, 0 }, buf);
+            Assert.Throws<ArgumentException>(() => new DalbeniaCPUParser().ParseCard(link, buf, 0));
+        }
+
+        [Fact]
+        public void FieldValidationReportsOnlyOutOfRangeFields()
+        {
+            DalbeniaDualDSPIO dsp = new DalbeniaDualDSPIO();
+            dsp.ConsoleHSID = 1; dsp.ConsolePortNumber = 1; dsp.Protocol = 1; dsp.MobileHSID = 1;
+            dsp.PassPortPrimaryGID = 1; dsp.PassPortGID = 1; dsp.ConsoleMIN = 1;
+            dsp.VOXThreshold = 30; dsp.VOXTimer = 30; dsp.LTRGroup = 1;
+            FieldRangeValidator validator = new DalbeniaFieldValidationFactory().GetValidator(dsp);
+            Assert.Empty(validator.RetrieveValidationErrors(dsp));
+
+            dsp.ConsolePortNumber = 21;
+            System.Collections.ArrayList errors = validator.RetrieveValidationErrors(dsp);
+            Assert.Single(errors);
+            Assert.Equal("consolePortNumber", ((FieldValidationError)errors[0]).FieldName);
+
+            DalbeniaNetworkLink link = new DalbeniaNetworkLink();
+            link.PcmBus = 10;
+            Assert.Single(new DalbeniaFieldValidationFactory().GetValidator(link).RetrieveValidationErrors(link));
+        }
     }
 }

@@ -112,6 +112,19 @@ namespace Neptune_Option_Board_CPS
         public const ushort DEFAULT_RING_STYLE = RING_STYLE_TONE_NO_STYLE;
 
         /// <summary>
+        /// The stored call types, in the order of Form1.callTypeText.
+        /// </summary>
+        public enum Type
+        {
+            GROUP_CALL = 0,
+            PRIVATE_CALL = 1,
+            MULTI_GROUP_CALL = 2,
+            DISPATCH_CALL = 3,
+            SITE_ALL_CALL_VOICE = 4,
+            SITE_ALL_CALL_TEXT = 5
+        }
+
+        /// <summary>
         /// Where this contact falls in the sorted contact list.
         /// </summary>
         private int contactIndex;

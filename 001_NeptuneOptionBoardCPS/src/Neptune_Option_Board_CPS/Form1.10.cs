@@ -258,7 +258,7 @@ namespace Neptune_Option_Board_CPS
             }
 
             // remove the tree node for this site
-            treeViewFrequencies.SelectedNode.Nodes.Remove(treeViewFrequencies.SelectedNode);
+            treeViewFrequencies.SelectedNode.Remove();
 
         }
         private void siteRename_OnClick(object sender, EventArgs e)

@@ -235,7 +235,7 @@ namespace Neptune_Option_Board_CPS
                 sortedZones.Add(zone.Clone());
             }
 
-            sortedZones.Sort(new SortComparerZones());
+            sortedZones.Sort(new Ralvotor.SCComparer("ZoneAlias"));
             Cp.Zones.Clear();
 
             foreach (Zone zone in sortedZones)
@@ -259,7 +259,7 @@ namespace Neptune_Option_Board_CPS
                 sortedNodes.Add(node.Clone());
             }
 
-            sortedNodes.Sort(new SortComparerTreeNode());
+            sortedNodes.Sort(new Ralvotor.SCComparer("Text"));
             zoneNodes.Clear();
 
             foreach (TreeNode node in sortedNodes)

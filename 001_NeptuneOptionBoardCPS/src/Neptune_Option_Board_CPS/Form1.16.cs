@@ -808,7 +808,7 @@ namespace Neptune_Option_Board_CPS
             this.zoneToolStripMenuItem.Name = "zoneToolStripMenuItem";
             this.zoneToolStripMenuItem.Size = new System.Drawing.Size(129, 24);
             this.zoneToolStripMenuItem.Text = "&Zone";
-            this.zoneToolStripMenuItem.Click += new System.EventHandler(this.zoneToolStripMenuItem_Click);
+            this.zoneToolStripMenuItem.Click += new System.EventHandler(this.addZoneToolStripMenuItem_Click);
             this.contactToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.addPrivateCallMenuItem,
             this.addGroupCallMenuItem,

@@ -1036,6 +1036,7 @@ namespace Neptune_Option_Board_CPS
             this.chkUtilitiesPrivacy.TabStop = false;
             this.chkUtilitiesPrivacy.Text = "Privacy";
             this.chkUtilitiesPrivacy.UseVisualStyleBackColor = true;
+            this.chkUtilitiesPrivacy.CheckedChanged += new System.EventHandler(this.chkUtilitiesPrivacy_CheckedChanged);
             this.chkUtilitiesPrivacy.Visible = false;
             //
             // chkUtilitiesPower

@@ -26,7 +26,9 @@ namespace Neptune_Option_Board_CPS
             // The undo engine is paused while panels are loaded from the codeplug, so that filling
             // the controls is not recorded as a user edit. Every path falls through to the single
             // resume at the end, so an early return added inside the body would leave the engine
-            // paused.
+            // paused. The resume restores the state found here, so a selection made while the
+            // controls are being filled (UpdateCodeplugControls) does not end that pause.
+            bool wasPaused = undoEngine.PauseEngine;
             undoEngine.PauseEngine = true;
 
             // While a drag and drop is in progress, the selection can change under the cursor. The
@@ -684,7 +686,7 @@ namespace Neptune_Option_Board_CPS
                 }
             }
 
-            undoEngine.PauseEngine = false;
+            undoEngine.PauseEngine = wasPaused;
         }
 
         private void treeViewCodeplug_AfterSelect(object sender, TreeViewEventArgs e)
@@ -707,6 +709,7 @@ namespace Neptune_Option_Board_CPS
         /// </summary>
         private void treeViewFrequencies_MouseClick(object sender, EventArgs e)
         {
+            bool wasPaused = undoEngine.PauseEngine;
             undoEngine.PauseEngine = true;
 
             treeViewFrequencies.TabStop = true;
@@ -965,7 +968,7 @@ namespace Neptune_Option_Board_CPS
                 panelGeneral.Enabled = false;
             }
 
-            undoEngine.PauseEngine = false;
+            undoEngine.PauseEngine = wasPaused;
         }
 
         #endregion

@@ -123,9 +123,6 @@ namespace Neptune_Option_Board_CPS
                             }
                             else if (!undoEngine.bAnyChangeCpMade && undoEngine.bAnyChangeFrMade)
                             {
-                                // Unlike the Yes branch, this No branch does not set
-                                // allow_open_newCpfile, so the codeplug is loaded only if the flag
-                                // is already true from an earlier open.
                                 DialogResult reslut = MessageBox.Show("Save changes to " + openedFr_filename + "?", "GARLEVIK™ Connect Plus Option Board CPS", MessageBoxButtons.YesNoCancel);
                                 if (Object.Equals(reslut, DialogResult.Yes))
                                 {
@@ -145,6 +142,7 @@ namespace Neptune_Option_Board_CPS
                                     fileOpenPathCodeplug = o.FileName;
                                     fileText = Cryptography.DecryptString(fileText, keyString);
                                     readFrequenciesToolStripMenuItem.Enabled = true;
+                                    allow_open_newCpfile = true;
                                 }
                                 else if (Object.Equals(reslut, DialogResult.Cancel))
                                 {
@@ -159,6 +157,7 @@ namespace Neptune_Option_Board_CPS
                                 fileOpenPathCodeplug = o.FileName;
                                 fileText = Cryptography.DecryptString(fileText, keyString);
                                 readFrequenciesToolStripMenuItem.Enabled = true;
+                                allow_open_newCpfile = true;
                             }
                         }
                         else if(o.FileName.EndsWith(".tfn"))
@@ -175,9 +174,10 @@ namespace Neptune_Option_Board_CPS
                             else
                             {
                                 allow_open_newCpfile = true;
+                                allow_open_newFrfile = true;
 
                                 // When the frequency file has no unsaved changes, this prompt is
-                                // skipped and allow_open_newFrfile keeps its previous value.
+                                // skipped.
                                 if (undoEngine.bAnyChangeFrMade)
                                 {
                                     DialogResult reslut = MessageBox.Show("Save changes to " + openedFr_filename + "?", "GARLEVIK™ Connect Plus Option Board CPS", MessageBoxButtons.YesNoCancel);

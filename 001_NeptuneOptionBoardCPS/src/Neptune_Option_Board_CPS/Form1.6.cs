@@ -412,9 +412,6 @@ namespace Neptune_Option_Board_CPS {
 						writer.Close();
 					}
 				}
-				// This runs even when the save was refused or declined, so the frequency file is
-				// then marked as clean without having been written.
-				undoEngine.bAnyChangeFrMade = false;
 			}
 			catch (Exception ex) {
 				ErrLg.Write("Exception while saving file: " + ex.ToString());

@@ -177,7 +177,7 @@ namespace Neptune_Option_Board_CPS
             }
 
             // Remove the zone from the treeview
-            treeViewCodeplug.SelectedNode.Nodes.Remove(treeViewCodeplug.SelectedNode);
+            treeViewCodeplug.SelectedNode.Remove();
             // The index is reset because the zone it named no longer exists. The [Zones] node is
             // then selected, so no zone is active.
             selectedZoneIndex = 0;
@@ -285,7 +285,7 @@ namespace Neptune_Option_Board_CPS
             UpdateContactsTable(selectedZoneIndex);
             // The tree node is removed after UpdateContactsTable, while SelectedNode still refers
             // to the deleted contact's node.
-            treeViewCodeplug.SelectedNode.Nodes.Remove(treeViewCodeplug.SelectedNode);
+            treeViewCodeplug.SelectedNode.Remove();
 
             //Also for any knobs assigned to a deleted private user, set that knob position back 
             //to unassigned and remove the registration group.

@@ -163,6 +163,31 @@ namespace Neptune_Option_Board_CPS
         public bool ignorelistAvailableChange = false;
         public bool ignorelistMembersChange = false;
 
+        /// <summary>
+        /// The open codeplug and frequency file. Static, so the radio link reads and fills the
+        /// same objects as the window.
+        /// </summary>
+        public static Codeplug Cp = new Codeplug();
+        public static FrequencyFile FreqFile = new FrequencyFile();
+        /// <summary>
+        /// Sizes of the frequency file blocks written to the radio, one per site.
+        /// </summary>
+        public static System.Collections.Generic.List<int> FileBlockMessageSizeList = new System.Collections.Generic.List<int>();
+        /// <summary>
+        /// Model and serial number of the connected radio, filled by the radio link.
+        /// </summary>
+        public static string ConnectedRadioModelNumber = "";
+        public static string ConnectedRadioSerialNumber = "";
+
+        public static byte selectedSiteIndex = 0;
+        private byte selectedZoneIndex = 0;
+        private byte selectedContactIndex = 0;
+        private byte selectedDefaultRevertIndex = 0;
+        /// <summary>
+        /// The progress bar the radio link's progress events drive (progBar).
+        /// </summary>
+        private ProgressBar progress;
+
         private IContainer components;
         private MenuStrip menuStrip1;
         private StatusStrip statusStrip1;

@@ -24,7 +24,8 @@ namespace Neptune_Option_Board_CPS
         {
             bool re = false;
 
-            // With fewer than two unread bytes nothing is consumed and false is returned.
+            // With fewer than two unread bytes, or an incomplete frame, nothing is consumed and
+            // false is returned.
             if ((packetStore.Length - packetStore.Position) >= 2)
             {
                 expectSize = ByteShift.GetUShortFromBuff(packetStore, ByteShift.g_procType); // get the payload size
@@ -43,6 +44,10 @@ namespace Neptune_Option_Board_CPS
                         Console.Write(tmpbuf[i].ToString("X2") + " ");
                     Console.WriteLine();
                     re = true;
+                }
+                else
+                {
+                    packetStore.Position -= 2;      // not all of it is here yet: read the size again next time
                 }
             }
             return re;

@@ -13,6 +13,21 @@ namespace XnlMessageFactory
         // This is an XCMP data message
 
         // Function values
+        public const byte DATA_SES_FUNC_START = 0x01;    // begin writing a session, the payload is its header
+        public const byte DATA_SES_FUNC_DATA = 0x02;     // one block of the session
+        public const byte DATA_SES_FUNC_END = 0x03;      // the session is complete, the radio keeps it
+        public const byte DATA_SES_FUNC_READ = 0x04;     // send the kept session back in DATA blocks
+
+        // Session ids, one per file the radio keeps
+        public const byte DATA_SES_ID_CODEPLUG = 0x01;
+        public const byte DATA_SES_ID_FREQUENCY_FILE = 0x02;
+        public const byte DATA_SES_ID_OB_HEX = 0x03;
+        public const byte DATA_SES_ID_OB_FIRMWARE = 0x04;
+        public const byte DATA_SES_ID_OB_BOOT = 0x05;
+
+        public const int MAX_DATA_LENGTH = 256;
+
+        // Protocol values
         private const byte DATA_SES_PROTO_RAW_DATA = 0x50;           // defined values are 0x50-0x5F 80-95 (decimal)
 
         //  Destination Address Type

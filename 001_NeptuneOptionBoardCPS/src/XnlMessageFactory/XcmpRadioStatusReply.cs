@@ -20,6 +20,15 @@ namespace XnlMessageFactory
             }
         }
 
+        public override void Encode(Stream os)
+        {
+            base.Encode(os);
+            os.WriteByte(Result);
+            os.WriteByte(Condition);
+            byte[] text = System.Text.Encoding.ASCII.GetBytes(Status + "\0");
+            os.Write(text, 0, text.Length);
+        }
+
         public override void Decode(Stream ios)
         {
             base.Decode(ios);

@@ -22,6 +22,14 @@ namespace XnlMessageFactory
             get { return XCMP_OPCODE; }
         }
 
+        public override void Encode(Stream os)
+        {
+            base.Encode(os);
+            os.WriteByte(Result);
+            byte[] text = System.Text.Encoding.ASCII.GetBytes(Value + "\0");
+            os.Write(text, 0, text.Length);
+        }
+
         public override void Decode(Stream ios)
         {
             base.Decode(ios);

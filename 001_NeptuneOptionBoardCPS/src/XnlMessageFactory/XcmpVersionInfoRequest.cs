@@ -5,8 +5,7 @@ using Ralvotor;
 namespace XnlMessageFactory
 {
     /// <summary>
-    /// Encode writes only Type, taken from the constants below, while Decode reads a single byte
-    /// into Value.
+    /// Encode writes only Type, taken from the constants below, and Decode reads it back.
     /// </summary>
     public class XcmpVersionInfoRequest : XcmpMessage
     {
@@ -41,7 +40,7 @@ namespace XnlMessageFactory
         public override void Decode(Stream ios)
         {
             base.Decode(ios);
-            Value = (byte)ios.ReadByte();
+            Type = (byte)ios.ReadByte();
         }
     }
 }

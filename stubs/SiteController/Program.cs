@@ -17,7 +17,7 @@ namespace SiteController
             }
             int port = int.Parse(args[0]);
             string framing = args.Length > 1 ? args[1] : "portal";
-            // modem framing: if (framing == "modem") return ModemSiteController.Run(port);
+            if (framing == "modem") return ModemSiteController.Run(port);
             if (framing != "portal")
             {
                 Console.Error.WriteLine("unknown framing " + framing);

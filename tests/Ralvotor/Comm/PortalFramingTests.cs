@@ -8,6 +8,7 @@ namespace Tests.Ralvotor.Comm
     /// <summary>
     /// The portal framing rules of SolnonexPortalMessageFactory, without a link.
     /// </summary>
+    [Collection("Solnonex link")]
     public class PortalFramingTests
     {
         List<SolnonexMessage> parsed = new List<SolnonexMessage>();

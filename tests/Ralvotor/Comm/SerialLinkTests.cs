@@ -11,6 +11,7 @@ namespace Tests.Ralvotor.Comm
     /// The serial links without a serial port (none can be opened here): bytes are handed to the
     /// link's own factory, and what the writer sends to the closed port is dropped.
     /// </summary>
+    [Collection("Solnonex link")]
     public class SerialLinkTests
     {
         class PortalSerial : SolnonexSerialComm
@@ -35,6 +36,14 @@ namespace Tests.Ralvotor.Comm
                 for (int i = startIndex; i < startIndex + len; i++)
                     MessageParsed(Build(new byte[] { fromDevice[i] }));
             }
+        }
+
+        /// <summary>The writer thread writes (and drops) the queued messages on its own time.</summary>
+        static void WaitWritten(ByteFactory factory, int count)
+        {
+            DateTime end = DateTime.Now.AddSeconds(3);
+            while (factory.Written < count && DateTime.Now < end)
+                Thread.Sleep(10);
         }
 
         [Fact]
@@ -83,17 +92,19 @@ namespace Tests.Ralvotor.Comm
                 t.SyncronousTransact();
                 Assert.True(done.WaitOne(3000));
                 Assert.True(t.IsTimeout);
+                WaitWritten(factory, 4);
                 Assert.Equal(4, factory.Written);	// first send and 3 resends
 
-                done.Reset();
+                engine.TransTimeout = 3000;
+                ManualResetEvent answered = new ManualResetEvent(false);
                 t = engine.CreateTransaction();
                 t.MessageToSend = new ByteMsg();
                 t.ExpectMessageTypes.Add(typeof(ByteMsg));
-                t.TransactionComplete += delegate { done.Set(); };
+                t.TransactionComplete += delegate { answered.Set(); };
                 t.SyncronousTransact();
-                Thread.Sleep(50);
+                WaitWritten(factory, 5);	// sent, so listening: the device answers
                 factory.ParseRawData(new byte[] { 42 }, 0, 1);
-                Assert.True(done.WaitOne(3000));
+                Assert.True(answered.WaitOne(3000));
                 Assert.True(t.IsSuccess);
                 Assert.Equal(42, ((ByteMsg)t.ReceivedMessage).Value);
             }

@@ -14,6 +14,7 @@ namespace Tests.Ralvotor.Comm
     /// <summary>
     /// The issue-6 jobs over TCP against the stand-in site controller on a free loopback port.
     /// </summary>
+    [Collection("Solnonex link")]
     public class SiteLinkTests : IDisposable
     {
         PortalSiteController site = new PortalSiteController();
@@ -167,6 +168,7 @@ namespace Tests.Ralvotor.Comm
             Assert.True(t.IsTimeout);
             Assert.False(t.IsSuccess);
             Assert.Equal("Timeout.", t.Description);
+            Until(() => site.Units[501].Texts.Count == 2, 2000);
             Assert.Equal(new[] { "hello", "hello" }, site.Units[501].Texts);
         }
 
@@ -302,6 +304,16 @@ namespace Tests.Ralvotor.Comm
             Assert.True(dropped.WaitOne(5000));
             Assert.False(managed.IsConnected);
             Assert.InRange(site.PingsReceived - before, 9, 10);	// 10 unanswered pings (one may have crossed "pings off")
+
+            // connected again, the link pings afresh and stays up
+            site.Command("pings on");
+            managed.Disconnect();
+            managed.Connect(args);
+            Until(() => managed.IsConnected, 3000);
+            before = site.PingsReceived;
+            Thread.Sleep(1200);
+            Assert.True(managed.IsConnected);
+            Assert.True(site.PingsReceived > before);
             managed.Disconnect();
         }
     }

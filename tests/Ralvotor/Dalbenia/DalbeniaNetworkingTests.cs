@@ -11,6 +11,15 @@ using Xunit;
 
 namespace Tests.Ralvotor.Dalbenia
 {
+    /// <summary>
+    /// The net time-outs run on timers, so these tests run alone, not beside the other classes.
+    /// </summary>
+    [CollectionDefinition("Dalbenia networking", DisableParallelization = true)]
+    public class DalbeniaNetworkingCollection
+    {
+    }
+
+    [Collection("Dalbenia networking")]
     public class DalbeniaNetworkingTests
     {
         /// <summary>
@@ -162,12 +171,11 @@ namespace Tests.Ralvotor.Dalbenia
             using (Site b = new Site(20, "bob"))
             {
                 Join(a, 10, b, 20);
-                a.Net.NetTimeOutMs = 150;
+                a.Net.NetTimeOutMs = 300;
                 List<DalbeniaNetMsg> got = new List<DalbeniaNetMsg>();
                 b.Net.NetConnMsgReceived += delegate(object sender, DalbeniaNetMsgPackagedEventArgs e) { lock (got) got.Add(e.Message); };
 
                 // the first copy is lost on the way; the retry arrives whole and completes once
-                b.Link.DropToPeer = 0;
                 a.Link.DropToPeer = 1;
                 DalbeniaChatConv chat = new DalbeniaChatConv();
                 chat.DestHSID = 20;

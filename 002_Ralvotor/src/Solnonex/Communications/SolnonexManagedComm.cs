@@ -333,6 +333,8 @@ namespace Ralvotor.Solnonex.Communications
             // Set first so the watcher thread sees the link as up and does not start a second
             // connect.
             isConnected = true;
+            // a fresh link starts a fresh ping count (not the one that dropped the last link)
+            pingState.Reset();
             //start pinging right away.
             if (isActivePing)
                 pingTimer.Change(msPingTime * 5, msPingTime);

@@ -1,7 +1,6 @@
 // Stand-in for a Solnonex site controller (issue 6): a console program on 127.0.0.1 at the port
 // given on its command line. "portal" (default) speaks the portal-card framing
-// (PortalSiteController); "modem" is for the modem-port framing: the modem work adds its
-// ModemSiteController.Run(port) in the marked line below.
+// (PortalSiteController); "modem" speaks the modem-port framing (ModemSiteController).
 using System;
 
 namespace SiteController

@@ -55,8 +55,8 @@ namespace Ralvotor.Dalbenia.Data
             {
                 bool result = true;
                 // if different types, they're not the same
-                byte[] card1_ = null;
-                byte[] card2_ = null;
+                byte[] card1_ = new byte[SolnonexMessageCardFactory.CARD_CHANNEL_BYTE_SIZE];
+                byte[] card2_ = new byte[SolnonexMessageCardFactory.CARD_CHANNEL_BYTE_SIZE];
 
                 if (card1 == null || card2 == null)
                     return false;

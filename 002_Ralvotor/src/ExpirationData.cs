@@ -2,6 +2,7 @@ using System;
 
 namespace Ralvotor
 {
+    [Serializable]
     public class ExpirationData
     {
         public DateTime ExpirationDate;

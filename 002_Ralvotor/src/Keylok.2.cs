@@ -53,7 +53,7 @@ namespace Ralvotor
 
 
 		protected RalvotorProduct ralvotorProduct;
-		protected KeylokDongle.ExpirationData expirationData;
+		protected ExpirationData expirationData;
 		protected DateTime errorTimestamp;
 		protected string errorText;
 		protected string infoText;
@@ -65,7 +65,7 @@ namespace Ralvotor
 		protected bool exceededUnits = false;
 		protected bool databaseFailure = false;
 		protected bool error = false;
-		protected KeylokDongle.Clients clientLicences;
+		protected Clients clientLicences;
 
 		//providing a mechanism for the server to surpress keylok operations while running the setup screen.
 		//public for user spec required development purpose. should not be used for SOLNONEX written software.
@@ -76,7 +76,7 @@ namespace Ralvotor
 		// The server key used to generate client keys.
 		protected string serverKey = null;
 
-		public KeylokDongle.Clients ClientLicenses
+		public Clients ClientLicenses
 		{
 			get { return clientLicences; }
 		}
@@ -97,7 +97,7 @@ namespace Ralvotor
 			get { return failCode; }
 		}
 
-		public KeylokDongle.ExpirationData ExpirationData
+		public ExpirationData ExpirationData
 		{
 			get
 			{
@@ -210,7 +210,7 @@ namespace Ralvotor
 							Keylok.staticKeylok.ralvotorProduct == RalvotorProduct.SiteRunnerClient ||
 							Keylok.staticKeylok.ralvotorProduct == RalvotorProduct.SiteRunnerServer)
 						{
-							KeylokDongle.Clients licenses = new KeylokDongle.Clients();
+							Clients licenses = new Clients();
 							switch (Keylok.staticKeylok.ralvotorProduct)
 							{
 								case RalvotorProduct.SiteRunnerServer:
@@ -231,7 +231,7 @@ namespace Ralvotor
 						}
 						else if (Keylok.staticKeylok.ralvotorProduct == RalvotorProduct.DataServer)
 						{
-							KeylokDongle.ExpirationData expData	= new KeylokDongle.ExpirationData();
+							ExpirationData expData	= new ExpirationData();
 							expData.ExpirationCode	= 0;
 							expData.ExpirationDate	= DateTime.Today.AddDays(1);
 							Keylok.staticKeylok.serverKey		= Crypto.Encrypt("DsServiceInternalUse");
@@ -275,7 +275,7 @@ namespace Ralvotor
 									{
 										Keylok.staticKeylok.serverKey = Crypto.Encrypt(serverKey);
 
-										KeylokDongle.Clients licenses	= new KeylokDongle.Clients();
+										Clients licenses	= new Clients();
 										licenses.AuthorizedClients	= Keylok.ReadRegister(54); //variable register that holds the client licenses
 										licenses.MaxClients			= Keylok.ReadRegister(55);
 
@@ -305,7 +305,7 @@ namespace Ralvotor
 								}
 								else if (Keylok.staticKeylok.ralvotorProduct == RalvotorProduct.SiteRunnerClient)
 								{
-									KeylokDongle.Clients licenses = new KeylokDongle.Clients();
+									Clients licenses = new Clients();
 									licenses.AuthorizedClients = Keylok.ReadRegister(54); //variable register that holds the client licenses
 									licenses.MaxClients = Keylok.ReadRegister(55);
 
@@ -522,9 +522,9 @@ namespace Ralvotor
 
 		// Fetch the expiration date from the HASP4 protocol key.
 		// Date is valid only if FuncStatus is KF_NO_ERROR and IsLeased is TRUE.
-		public KeylokDongle.ExpirationData ExpirationDate()
+		public ExpirationData ExpirationDate()
 		{
-			KeylokDongle.ExpirationData retData = new KeylokDongle.ExpirationData();
+			ExpirationData retData = new ExpirationData();
 			try
 			{
 				retData.ExpirationCode = ((int)KFUNC(CkLeaseDate, 0, 0, 0)) / ((int)ushort.MaxValue);

@@ -51,27 +51,6 @@ namespace Ralvotor
         static ushort KLCheck = 0x0001, ReadAuth = 0x0002, GetSN = 0x0003, GetVarWord = 0x0004, WriteAuth = 0x0005, 
             WriteVarWord = 0x0006, DecrementMem = 0x0007, GetExpDate = 0x0008, CkLeaseDate = 0x0009, SetExpDate = 0x000A;
 
-        /// <summary>
-        /// Keylok license model data class
-        /// </summary>
-        [Serializable]
-        public class Clients
-        {
-            public ushort AuthorizedClients;
-            public ushort MaxClients;
-            public Clients() { }
-        }
-
-        /// <summary>
-        /// Expiration data container
-        /// </summary>
-        [Serializable]
-        public class ExpirationData
-        {
-            public DateTime ExpirationDate;  // expiration date of product
-            public int ExpirationCode;  // expiration code
-            public ExpirationData() { }
-        }
         #endregion
 
         protected bool isInstalled = false;

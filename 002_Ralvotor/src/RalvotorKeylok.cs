@@ -14,11 +14,11 @@ namespace Ralvotor
 	public class RalvotorKeylok
 	{
 		protected RalvotorProduct ralvotorProduct;
-		protected KeylokDongle.ExpirationData expirationData;
+		protected ExpirationData expirationData;
 		protected DateTime errorTimestamp;
 		protected string errorText;
 		protected string infoText;
-		protected KeylokDongle.Clients clientLicences;
+		protected Clients clientLicences;
 
 		#region General External Functions
         /// <summary>
@@ -34,7 +34,7 @@ namespace Ralvotor
         /// <summary>
         /// Returns the expiration data read from the key
         /// </summary>
-        public KeylokDongle.ExpirationData ExpirationData { get { return expirationData; } }
+        public ExpirationData ExpirationData { get { return expirationData; } }
 
         /// <summary>
         /// Returns the time of the last key check
@@ -102,7 +102,7 @@ namespace Ralvotor
         /// <summary>
         /// Returns the ClientLicenses class object
         /// </summary>
-        public KeylokDongle.Clients ClientLicenses { get { return clientLicences; } }
+        public Clients ClientLicenses { get { return clientLicences; } }
 
         /// <summary>
         /// Returns the encrypted server key
@@ -267,7 +267,7 @@ namespace Ralvotor
 
                         if (staticKeylok.ralvotorProduct == RalvotorProduct.SiteRunnerClient || staticKeylok.ralvotorProduct == RalvotorProduct.SiteRunnerServer)
                         {
-                            KeylokDongle.Clients dummyClients = new KeylokDongle.Clients();
+                            Clients dummyClients = new Clients();
 
                             switch (staticKeylok.ralvotorProduct)
                             {
@@ -291,7 +291,7 @@ namespace Ralvotor
                         }
                         else if (staticKeylok.ralvotorProduct == RalvotorProduct.DataServer)
                         {
-                            KeylokDongle.ExpirationData dummyExpiration = new KeylokDongle.ExpirationData();
+                            ExpirationData dummyExpiration = new ExpirationData();
                             dummyExpiration.ExpirationCode = 0;
                             dummyExpiration.ExpirationDate = DateTime.Today.AddDays(1);
 
@@ -362,7 +362,7 @@ namespace Ralvotor
                                     {
                                         staticKeylok.serverKey = Crypto.Encrypt(sKey);
 
-                                        KeylokDongle.Clients dongleClients = new KeylokDongle.Clients();
+                                        Clients dongleClients = new Clients();
                                         dongleClients.AuthorizedClients = ReadRegister(54);
                                         dongleClients.MaxClients = ReadRegister(55);
 
@@ -391,7 +391,7 @@ namespace Ralvotor
                                 }
                                 else if (staticKeylok.ralvotorProduct == RalvotorProduct.SiteRunnerClient)
                                 {
-                                    KeylokDongle.Clients dongleClients = new KeylokDongle.Clients();
+                                    Clients dongleClients = new Clients();
                                     dongleClients.AuthorizedClients = ReadRegister(54);
                                     dongleClients.MaxClients        = ReadRegister(55);
 
@@ -674,9 +674,9 @@ namespace Ralvotor
         /// Supplies the expiration date of the keylok
         /// </summary>
         /// <returns>DateTime expirationDate object</returns>
-        public KeylokDongle.ExpirationData ExpirationDate()
+        public ExpirationData ExpirationDate()
         {
-            KeylokDongle.ExpirationData expiration = new KeylokDongle.ExpirationData();
+            ExpirationData expiration = new ExpirationData();
 
             try
             {

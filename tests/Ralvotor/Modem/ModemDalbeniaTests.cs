@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using Ralvotor.Dalbenia.Communications.Messages;
+using Ralvotor.Dalbenia.Data;
 using Ralvotor.Dalbenia.Networking;
 using Ralvotor.Dalbenia.Networking.Messages;
 using Ralvotor.Solnonex.Communications;
 using Ralvotor.Solnonex.Communications.Messages;
+using Ralvotor.Solnonex.Data;
 using SiteController;
 using Xunit;
 
@@ -24,6 +27,7 @@ namespace Tests.Ralvotor.Modem
             args.port = site.Port;
             comm.Connect(args);
             engine = new SolnonexMsgEngine(comm);
+            engine.TransTimeout = 1000;
         }
 
         public void Dispose()
@@ -32,6 +36,61 @@ namespace Tests.Ralvotor.Modem
             comm.Disconnect(null);
             comm.Dispose();
             site.Stop();
+        }
+
+        SolnonexMessage Transact(ToSolnonexMsg msg, Type expect)
+        {
+            SolnonexTransaction t = engine.CreateTransaction();
+            ManualResetEvent done = new ManualResetEvent(false);
+            t.MessageToSend = msg;
+            t.ExpectMessageTypes.Add(expect);
+            t.TransactionComplete += delegate { done.Set(); };
+            t.SyncronousTransact();
+            Assert.True(done.WaitOne(10000));
+            Assert.True(t.IsSuccess, t.Description);
+            return t.ReceivedMessage;
+        }
+
+        [Fact]
+        public void MacroDtmfPulseAndCardStatusAreAnsweredFromTheSite()
+        {
+            DalbeniaMacro macro = new DalbeniaMacro();
+            macro.MacroID = 12;
+            macro.Alias = "PATCH";
+            macro.FromAddress = new SolnonexAddress(1, 2, 3);
+            DalbeniaMacroResource res = new DalbeniaMacroResource();
+            res.Address = new SolnonexAddress(2, 5, 1);
+            res.MIN = 77;
+            macro.Resources.Add(res);
+            Transact(new DalbeniaMacroSaveRequest(macro), typeof(SolnonexAck));
+            Assert.Equal(macro, new DalbeniaMacroParser().ParseBytes(site.Macros[12]));
+            DalbeniaMacroCountResponse count = (DalbeniaMacroCountResponse)Transact(new DalbeniaMacroCountRequest(), typeof(DalbeniaMacroCountResponse));
+            Assert.Equal(1, count.MacroCount);
+
+            Transact(new DalbeniaMacroSaveDTMFDigRequest("*9#"), typeof(SolnonexAck));
+            DalbeniaMacroDTMFDigResponse digs = (DalbeniaMacroDTMFDigResponse)Transact(new DalbeniaMacroDTMFDigRequest(), typeof(DalbeniaMacroDTMFDigResponse));
+            Assert.Equal("*9#", digs.DTMFPrefixDigs);
+
+            Assert.IsType<DalbeniaPulseResponse>(Transact(new DalbeniaPulseRequest(), typeof(DalbeniaPulseResponse)));
+            Assert.Equal(1, site.Pulses);
+
+            // A card update installs the card; the site reports its status unasked.
+            List<DalbeniaCardStatusReceive> statuses = new List<DalbeniaCardStatusReceive>();
+            ManualResetEvent reported = new ManualResetEvent(false);
+            engine.CardStatusMsgReceived += delegate (object s, SolnonexMsgEventArgs e)
+            {
+                statuses.Add((DalbeniaCardStatusReceive)e.Message);
+                reported.Set();
+            };
+            SolnonexMC card = new SolnonexMC();
+            card.Address = new SolnonexAddress(1, 3, 0);
+            Transact(new SolnonexSendCardUpdate(card), typeof(SolnonexAck));
+            Assert.True(reported.WaitOne(5000));
+            DalbeniaCardStatusReceive status = Assert.Single(statuses);
+            Assert.True(status.IsInstalled);
+            Assert.Equal(1, status.Cage);
+            Assert.Equal(3, status.Card);
+            Assert.Equal(CardTypes.MasterCard, status.CardType);
         }
 
         [Fact]

@@ -473,6 +473,11 @@ namespace Ralvotor.Solnonex.Communications
 								break;
 						}
 					}
+					catch (Exception e)
+					{
+						// A Disconnect on another thread closed the socket (or set it to null) meanwhile.
+						ErrLg.Write("Error reading:" + e.ToString());
+					}
 				}
 				Thread.Sleep(READER_DELAY);					// delay for a time before checking for more messages to read
 			}

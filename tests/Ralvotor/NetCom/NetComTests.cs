@@ -114,7 +114,8 @@ namespace Tests.Ralvotor.NetCom
             {
                 client.Login(new NcLoginRequest { ClientAlias = "bench" });
                 Assert.Equal(NcLoginResult.Granted, EchoClient.Next(client.Logins).Result);
-                Assert.True(client.IsLoggedIn);
+                // the event comes before the client takes the token (a handler may still refuse it)
+                Assert.True(SpinWait.SpinUntil(() => client.IsLoggedIn, 5000));
                 Assert.Single(server.connectedClients);
 
                 NcTransEventArgs answer = client.Transact(new EchoRequest { Text = "abc" });
@@ -123,7 +124,7 @@ namespace Tests.Ralvotor.NetCom
 
                 client.Logout(new NcLogoutRequest());
                 Assert.Equal(NcLoginResult.LoggedOut, EchoClient.Next(client.Logins).Result);
-                Assert.False(client.IsLoggedIn);
+                Assert.True(SpinWait.SpinUntil(() => !client.IsLoggedIn, 5000));
                 Assert.Empty(server.connectedClients);
             }
             finally

@@ -653,10 +653,10 @@ namespace Ralvotor
             // one and where output begins.
             int startMarker = -1;
             // iterate through the output octet stream
-            // increment outputLen for any octets greater
-            // than 0 and set them in the target buffer. The
-            // target buffer will actually be smaller than four
-            // bytes if the trailing octets are all NULL. If
+            // increment outputLen for every octet from the first
+            // one greater than 0 on and set them in the target buffer. The
+            // target buffer will actually be smaller than five
+            // bytes if the leading octets are all NULL. If
             // the target octet > 0 then record where we are
             // in the stream so we can copy valid bytes to
             // the target buffer after outputLen is known.

@@ -19,7 +19,6 @@ namespace SiteController
 		public SortedDictionary<ushort, byte[]> Macros = new SortedDictionary<ushort, byte[]>();
 		public string DtmfPrefix = "";
 		public int Pulses = 0;
-		public List<ushort> MacrosRun = new List<ushort>();
 		/// <summary>Net messages the nodes behind the site received, whole.</summary>
 		public List<DalbeniaNetMsg> NetMsgs = new List<DalbeniaNetMsg>();
 		Dictionary<ushort, DalbeniaNetMsgFactory> nodes = new Dictionary<ushort, DalbeniaNetMsgFactory>();
@@ -72,7 +71,6 @@ namespace SiteController
 			}
 			else if (id == ids.GetMsgId(typeof(DalbeniaMacroRunCommand)))
 			{
-				MacrosRun.Add(ByteShift.GetUShortFromBuff(b, 0, ProcType.BigEndian));
 				r.Add(ack);
 			}
 			else if (id == ids.GetMsgId(typeof(DalbeniaMacroCountRequest)))

@@ -17,6 +17,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using Ralvotor;
+using Ralvotor.Solnonex.Communications;
 using Ralvotor.Solnonex.Communications.Messages;
 
 namespace SiteController
@@ -27,7 +28,6 @@ namespace SiteController
 		{
 			public ushort Major;
 			public ushort Minor;
-			public bool Up = true;
 			// ALink records: type, cage, card, channel, far site
 			public List<int[]> Links = new List<int[]>();
 		}
@@ -58,10 +58,8 @@ namespace SiteController
 		public int PingsReceived;
 		public int SeqAcksReceived;
 		public int SrAcksReceived;
-		public int FramesReceived;
-		public int BadFrames;
 
-		static readonly byte[] Sync = new byte[] { 0xEB, 0x23, 0x32, 0xBE };
+		static readonly byte[] Sync = SolnonexPortalMessageFactory.portalSync;
 
 		TcpListener listener;
 		Thread acceptThread;
@@ -169,12 +167,8 @@ namespace SiteController
 		{
 			byte[] withoutCks = new byte[f.Length - 1];
 			Array.Copy(f, withoutCks, withoutCks.Length);
-			if (Checksum(withoutCks) != f[f.Length - 1])
-			{
-				BadFrames++;
+			if (SolnonexPortalMessageFactory.ChecksumMessage(withoutCks) != f[f.Length - 1])
 				return;
-			}
-			FramesReceived++;
 			if (f[5] == 0x02)
 			{
 				SeqAcksReceived++;
@@ -182,7 +176,7 @@ namespace SiteController
 			}
 			// every message frame of the host is acked by its sequence number, as the host acks ours
 			byte[] ack = new byte[] { 0xEB, 0x23, 0x32, 0xBE, f[4], 0x02, 0x01, 0xFF, 0 };
-			ack[8] = Checksum(ack);
+			ack[8] = SolnonexPortalMessageFactory.ChecksumMessage(ack);
 			lock (sendLock)
 				s.Send(ack);
 			byte id = f[7];
@@ -296,7 +290,7 @@ namespace SiteController
 				ms.WriteByte(id);
 				ms.Write(body, 0, body.Length);
 				ms.WriteByte(0);
-				ms.WriteByte(Checksum(ms.ToArray()));
+				ms.WriteByte(SolnonexPortalMessageFactory.ChecksumMessage(ms.ToArray()));
 				byte[] frame = ms.ToArray();
 				List<Socket> targets = new List<Socket>();
 				if (to != null)
@@ -326,15 +320,6 @@ namespace SiteController
 			ms.WriteByte((byte)len);
 			foreach (byte[] d in data) ms.Write(d, 0, d.Length);
 			return ms.ToArray();
-		}
-
-		/// <summary>~(sum of every byte after the sync bytes) &amp; 0xFF.</summary>
-		static byte Checksum(byte[] frame)
-		{
-			int sum = 0;
-			for (int i = 4; i < frame.Length; i++)
-				sum += frame[i];
-			return (byte)~sum;
 		}
 
 		static byte[] W16(ushort v)
@@ -510,7 +495,6 @@ namespace SiteController
 					}
 					break;
 				case "siteup":
-					if (Sites.ContainsKey(n(1))) Sites[n(1)].Up = true;
 					Send(null, 0x10, Sr(n(1), W16(n(1))));
 					break;
 				case "emergency":

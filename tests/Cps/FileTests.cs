@@ -32,7 +32,7 @@ namespace Tests.Cps
                 Assert.Equal(expected, Form1.Cp.ComposeXml());
                 Assert.Equal(1, h.Form.CODEFILE_OPEN_STATUS);
 
-                // File > Save writes to the opened path; a fresh window reads it back.
+                // File > Save writes the same codeplug back to the opened path.
                 File.Delete(Path.Combine(h.Dir, "first.cno"));
                 h.Call("saveCodeplugToolStripMenuItem_Click");
                 string saved = File.ReadAllText(Path.Combine(h.Dir, "first.cno"));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -67,7 +68,7 @@ namespace Tests.Cps
         /// </summary>
         private void OnTick(object sender, EventArgs e)
         {
-            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            foreach (Form f in new List<Form>(Application.OpenForms.Cast<Form>()))
             {
                 if (f == Form || handled.Contains(f) || !f.Visible || !f.Modal)
                     continue;
@@ -182,15 +183,6 @@ namespace Tests.Cps
             undo.bAnyChangeFrMade = false;
             Form.Dispose();
             try { Directory.Delete(Dir, true); } catch (IOException) { }
-        }
-    }
-
-    internal static class FormsExtensions
-    {
-        public static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms)
-                yield return f;
         }
     }
 }

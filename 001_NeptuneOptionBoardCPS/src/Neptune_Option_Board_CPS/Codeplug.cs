@@ -63,10 +63,9 @@ namespace Neptune_Option_Board_CPS
         public const uint ALL_CALL_ID = 0x00FFFFFF;
 
         /// <summary>
-        /// Versions pack major, minor and build in 3, 3 and 10 bits: 1.0.0 is the first codeplug
-        /// version, 1.0.1 is version 1.0A, the newest.
+        /// Versions pack major, minor and build in 3, 3 and 10 bits: 1.0.0 (0x2000) is the first
+        /// codeplug version, 1.0.1 is version 1.0A, the newest.
         /// </summary>
-        private const ushort CODEPLUG_VERSION_1_0 = 0x2000;
         private const ushort CODEPLUG_VERSION_1_0A = 0x2001;
         private const int MAX_ONE_TOUCH_CALLS = 6;
         private const byte ONE_TOUCH_CALL_UNASSIGNED = 255;

@@ -29,19 +29,5 @@ namespace XnlMessageFactory
                 os.WriteByte(id.DevNumber);
             }
         }
-
-        public override void Decode(Stream ios)
-        {
-            base.Decode(ios);
-            Devices.Clear();
-            int count = ByteShift.GetUShortFromBuff(ios, ByteShift.g_procType);
-            for (int i = 0; i < count; i++)
-            {
-                ObXnlId id = new ObXnlId();
-                id.DevType = (byte)ios.ReadByte();
-                id.DevNumber = (byte)ios.ReadByte();
-                Devices.Add(id);
-            }
-        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Ralvotor;
 using Ralvotor.Solnonex.Communications;
 using Ralvotor.Solnonex.Communications.Messages;
 using Xunit;
@@ -64,7 +65,7 @@ namespace Tests.Ralvotor.Comm
             ackFromSite[5] = 2;		// frame type 2 is not taken from the site
             byte[] range = Frame(4, 0x06, 0x04, 0xB1, 0x01, 0xF5, 0x03);
             Feed(new byte[] { 0x00, 0xEB, 0x23, 0x00 }, ackFromSite,
-                new byte[] { 0xEB, 0x23, 0x32, 0x00 }, SubArray(range, 0, 6), SubArray(range, 6, range.Length - 6));
+                new byte[] { 0xEB, 0x23, 0x32, 0x00 }, ByteShift.CopyBytesFromArray(range, 0, 6), ByteShift.CopyBytesFromArray(range, 6, range.Length - 6));
             SubsRangeStatusMssg m = Assert.IsType<SubsRangeStatusMssg>(Assert.Single(parsed));
             Assert.Equal(1201, m.UnitMin);
             Assert.Equal(501, m.UnitHsid);
@@ -94,13 +95,6 @@ namespace Tests.Ralvotor.Comm
             Assert.All(parsed, m => Assert.IsType<SolnonexDummy>(m));
             Feed(Frame(4, 0xFF));
             Assert.IsType<SolnonexNak>(parsed[3]);
-        }
-
-        static byte[] SubArray(byte[] a, int start, int len)
-        {
-            byte[] r = new byte[len];
-            System.Array.Copy(a, start, r, 0, len);
-            return r;
         }
     }
 }

@@ -8,45 +8,15 @@ using Ralvotor.Dalbenia.Networking.Messages;
 using Ralvotor.Solnonex.Communications;
 using Ralvotor.Solnonex.Communications.Messages;
 using Ralvotor.Solnonex.Data;
-using SiteController;
 using Xunit;
 
 namespace Tests.Ralvotor.Modem
 {
-    public class ModemDalbeniaTests : IDisposable
+    public class ModemDalbeniaTests : ModemSiteTest
     {
-        readonly ModemSiteController site = new ModemSiteController();
-        readonly SolnonexSocketComm comm = new SolnonexSocketComm(SolnonexSerialConTarget.SolnonexModemPort);
-        readonly SolnonexMsgEngine engine;
-
-        public ModemDalbeniaTests()
+        SolnonexMessage Answer(ToSolnonexMsg msg, Type expect)
         {
-            site.Start(0);
-            SocketConnectionArgs args = new SocketConnectionArgs();
-            args.host = "127.0.0.1";
-            args.port = site.Port;
-            comm.Connect(args);
-            engine = new SolnonexMsgEngine(comm);
-            engine.TransTimeout = 1000;
-        }
-
-        public void Dispose()
-        {
-            engine.Dispose();
-            comm.Disconnect(null);
-            comm.Dispose();
-            site.Stop();
-        }
-
-        SolnonexMessage Transact(ToSolnonexMsg msg, Type expect)
-        {
-            SolnonexTransaction t = engine.CreateTransaction();
-            ManualResetEvent done = new ManualResetEvent(false);
-            t.MessageToSend = msg;
-            t.ExpectMessageTypes.Add(expect);
-            t.TransactionComplete += delegate { done.Set(); };
-            t.SyncronousTransact();
-            Assert.True(done.WaitOne(10000));
+            SolnonexTransaction t = Transact(msg, expect);
             Assert.True(t.IsSuccess, t.Description);
             return t.ReceivedMessage;
         }
@@ -62,16 +32,16 @@ namespace Tests.Ralvotor.Modem
             res.Address = new SolnonexAddress(2, 5, 1);
             res.MIN = 77;
             macro.Resources.Add(res);
-            Transact(new DalbeniaMacroSaveRequest(macro), typeof(SolnonexAck));
+            Answer(new DalbeniaMacroSaveRequest(macro), typeof(SolnonexAck));
             Assert.Equal(macro, new DalbeniaMacroParser().ParseBytes(site.Macros[12]));
-            DalbeniaMacroCountResponse count = (DalbeniaMacroCountResponse)Transact(new DalbeniaMacroCountRequest(), typeof(DalbeniaMacroCountResponse));
+            DalbeniaMacroCountResponse count = (DalbeniaMacroCountResponse)Answer(new DalbeniaMacroCountRequest(), typeof(DalbeniaMacroCountResponse));
             Assert.Equal(1, count.MacroCount);
 
-            Transact(new DalbeniaMacroSaveDTMFDigRequest("*9#"), typeof(SolnonexAck));
-            DalbeniaMacroDTMFDigResponse digs = (DalbeniaMacroDTMFDigResponse)Transact(new DalbeniaMacroDTMFDigRequest(), typeof(DalbeniaMacroDTMFDigResponse));
+            Answer(new DalbeniaMacroSaveDTMFDigRequest("*9#"), typeof(SolnonexAck));
+            DalbeniaMacroDTMFDigResponse digs = (DalbeniaMacroDTMFDigResponse)Answer(new DalbeniaMacroDTMFDigRequest(), typeof(DalbeniaMacroDTMFDigResponse));
             Assert.Equal("*9#", digs.DTMFPrefixDigs);
 
-            Assert.IsType<DalbeniaPulseResponse>(Transact(new DalbeniaPulseRequest(), typeof(DalbeniaPulseResponse)));
+            Assert.IsType<DalbeniaPulseResponse>(Answer(new DalbeniaPulseRequest(), typeof(DalbeniaPulseResponse)));
             Assert.Equal(1, site.Pulses);
 
             // A card update installs the card; the site reports its status unasked.
@@ -84,7 +54,7 @@ namespace Tests.Ralvotor.Modem
             };
             SolnonexMC card = new SolnonexMC();
             card.Address = new SolnonexAddress(1, 3, 0);
-            Transact(new SolnonexSendCardUpdate(card), typeof(SolnonexAck));
+            Answer(new SolnonexSendCardUpdate(card), typeof(SolnonexAck));
             Assert.True(reported.WaitOne(5000));
             DalbeniaCardStatusReceive status = Assert.Single(statuses);
             Assert.True(status.IsInstalled);

@@ -5,7 +5,6 @@ using Ralvotor.Solnonex.Communications;
 using Ralvotor.Solnonex.Communications.Messages;
 using Ralvotor.Solnonex.Data;
 using Ralvotor.Solnonex.Data.SolnonexTable;
-using SiteController;
 using Xunit;
 
 namespace Tests.Ralvotor.Modem
@@ -14,43 +13,8 @@ namespace Tests.Ralvotor.Modem
     /// Each job runs over SolnonexSocketComm with the modem-port framing against the stand-in
     /// site controller on 127.0.0.1.
     /// </summary>
-    public class ModemJobTests : IDisposable
+    public class ModemJobTests : ModemSiteTest
     {
-        readonly ModemSiteController site = new ModemSiteController();
-        readonly SolnonexSocketComm comm = new SolnonexSocketComm(SolnonexSerialConTarget.SolnonexModemPort);
-        readonly SolnonexMsgEngine engine;
-
-        public ModemJobTests()
-        {
-            site.Start(0);
-            SocketConnectionArgs args = new SocketConnectionArgs();
-            args.host = "127.0.0.1";
-            args.port = site.Port;
-            comm.Connect(args);
-            engine = new SolnonexMsgEngine(comm);
-            engine.TransTimeout = 1000;
-        }
-
-        public void Dispose()
-        {
-            engine.Dispose();
-            comm.Disconnect(null);
-            comm.Dispose();
-            site.Stop();
-        }
-
-        SolnonexTransaction Transact(ToSolnonexMsg msg, Type expect)
-        {
-            SolnonexTransaction t = engine.CreateTransaction();
-            ManualResetEvent done = new ManualResetEvent(false);
-            t.MessageToSend = msg;
-            t.ExpectMessageTypes.Add(expect);
-            t.TransactionComplete += delegate { done.Set(); };
-            t.SyncronousTransact();
-            Assert.True(done.WaitOne(10000));
-            return t;
-        }
-
         SolnonexFileTransferEngine Transfer(bool upload, FILE_TRANSFER_TYPE type, byte[] bytes, List<string> statuses)
         {
             SolnonexFileTransferEngine fte = new SolnonexFileTransferEngine(engine);

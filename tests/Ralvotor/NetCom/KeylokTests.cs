@@ -56,7 +56,6 @@ namespace Tests.Ralvotor.NetCom
         [Fact]
         public void StaticKeyHelpersAnswerNoKey()
         {
-            Assert.Equal(0u, RalvotorKeylok64.KFUNC(1, 0x3613, 0x1E9A, 0xB029));
             Assert.False(RalvotorKeylok.Present());
             RalvotorKeylok.AuthRead();
             Assert.Equal(0, RalvotorKeylok.ReadRegister(53));

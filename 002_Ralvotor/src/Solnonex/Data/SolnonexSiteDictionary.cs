@@ -33,10 +33,6 @@ namespace Ralvotor.Solnonex.Data
             {
                 return (SolnonexSite)Dictionary[key];
             }
-            set
-            {
-                Dictionary[key] = value;
-            }
         }
 
         public void Remove(string key)

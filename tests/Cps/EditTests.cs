@@ -49,6 +49,23 @@ namespace Tests.Cps
         }
 
         [Fact]
+        public void EditAddContactAddsOneMultigroupCallPerZone()
+        {
+            Harness.Run(h =>
+            {
+                h.Open(Samples.WriteCno(h.Dir, Samples.NewCodeplug()));
+                h.Select("NodeContacts1");
+                h.Call("addMultiGroupCallMenuItem_Click");
+                Assert.Equal(3, Form1.Cp.Zones[1].Contacts.Count);
+                h.Answer(DialogResult.OK);
+                h.Call("addMultiGroupCallMenuItem_Click");
+                Assert.Equal("Unable to add.  Maximum of one Multigroup call per zone is allowed.", h.Messages[1]);
+                Assert.Equal(3, Form1.Cp.Zones[1].Contacts.Count);
+                Assert.Equal(2, Form1.Cp.Zones[0].Contacts.Count);
+            });
+        }
+
+        [Fact]
         public void UndoAndRedoRestoreEarlierAndLaterStatesInOrder()
         {
             Harness.Run(h =>
@@ -139,6 +156,25 @@ namespace Tests.Cps
         }
 
         [Fact]
+        public void CutAndPasteMoveAContactToTheOtherZone()
+        {
+            Harness.Run(h =>
+            {
+                h.Open(Samples.WriteCno(h.Dir, Samples.NewCodeplug()));
+                h.Select(h.Select("NodeContacts0").Nodes[1]);
+                h.Answer(DialogResult.Yes);
+                h.Call("cutToolStripMenuItem_Click");
+                Assert.Single(Form1.Cp.Zones[0].Contacts);
+                TreeNode target = h.Select("NodeContacts1");
+                h.Call("pasteToolStripMenuItem_Click");
+                Assert.Equal(3, Form1.Cp.Zones[1].Contacts.Count);
+                Contact moved = Form1.Cp.Zones[1].Contacts.Find(c => c.ContactName == "Private1");
+                Assert.Equal(200u, moved.CallId);
+                Assert.Equal(3, target.Nodes.Count);
+            });
+        }
+
+        [Fact]
         public void TextMessagesAreAddedAndDeleted()
         {
             Harness.Run(h =>
@@ -163,7 +199,7 @@ namespace Tests.Cps
             {
                 h.Open(Samples.WriteCno(h.Dir, Samples.NewCodeplug()));
                 h.Call("addSiteToolStripMenuItem_Click");
-                h.Call("addSiteToolStripMenuItem_Click");
+                h.Call("siteToolStripMenuItem_Click");      // Edit > Add > Site
                 Assert.Equal(2, Form1.FreqFile.Sites.Count);
                 Assert.Equal(new byte[] { 1, 2 }, new[] { Form1.FreqFile.Sites[0].SiteId, Form1.FreqFile.Sites[1].SiteId });
                 Assert.Equal(403e6, Form1.FreqFile.Sites[1].Channels[14].TxFreq);
@@ -178,12 +214,13 @@ namespace Tests.Cps
         }
 
         [Fact]
-        public void SortByNameAndByTypeOrderTheContactNodes()
+        public void SortByNameAndByTypeOrderTheContactAndZoneNodes()
         {
             Harness.Run(h =>
             {
                 Codeplug cp = Samples.NewCodeplug();
                 cp.Zones[0].Contacts[0].ContactName = "Zulu";
+                cp.Zones[0].ZoneAlias = "Zulu";
                 h.Open(Samples.WriteCno(h.Dir, cp));
                 TreeNode contacts = h.Select("NodeContacts0");
                 Assert.Equal("Zulu", contacts.Nodes[0].Text);
@@ -192,6 +229,11 @@ namespace Tests.Cps
                 // By type puts the group call before the private call.
                 h.Call("byPositionToolStripMenuItem_Click");
                 Assert.Equal(new[] { "Zulu", "Private1" }, new[] { contacts.Nodes[0].Text, contacts.Nodes[1].Text });
+
+                // Zones > Sort > By Name
+                h.Call("zonesSortByNameMenuItem_Click");
+                TreeNode zones = h.Get<TreeView>("treeViewCodeplug").Nodes.Find("NodeZones", true)[0];
+                Assert.Equal(new[] { "Zone2", "Zulu" }, new[] { zones.Nodes[0].Text, zones.Nodes[1].Text });
             });
         }
 

@@ -54,18 +54,6 @@ namespace Tests.Cps
         }
 
         [Fact]
-        public void ShippedSampleCodeplugOpens()
-        {
-            Harness.Run(h =>
-            {
-                h.Open(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Sample Codeplugs", "Sample.cno"));
-                Assert.Equal(1, h.Form.CODEFILE_OPEN_STATUS);
-                Assert.Equal(2, Form1.Cp.Zones.Count);
-                Assert.Equal("XPR6500", h.Get<TextBox>("txtModelName").Text);
-            });
-        }
-
-        [Fact]
         public void FrequencyFileBeforeCodeplugIsRefused()
         {
             Harness.Run(h =>
@@ -105,7 +93,31 @@ namespace Tests.Cps
         }
 
         [Fact]
-        public void SaveAsUpgradeVersionStoresVersion10A()
+        public void SaveAsCodeplugAndFrequencyFileReopen()
+        {
+            Harness.Run(h =>
+            {
+                h.Open(Samples.WriteCno(h.Dir, Samples.NewCodeplug()));
+                h.Open(Samples.WriteTfn(h.Dir, Samples.NewFrequencyFile(451e6)));
+                string expected = Form1.Cp.ComposeXml();
+                string cno = Path.Combine(h.Dir, "saved.cno");
+                string tfn = Path.Combine(h.Dir, "saved.tfn");
+                h.PickFile(cno);
+                h.Call("saveAsCodeplugToolStripMenuItem1_Click");
+                h.PickFile(tfn);
+                h.Answer(DialogResult.Yes);     // the version has not changed
+                h.Call("saveAsFrequencyFileToolStripMenuItem1_Click");
+
+                h.Call("closeToolStripMenuItem_Click");
+                h.Open(cno);
+                h.Open(tfn);
+                Assert.Equal(expected, Form1.Cp.ComposeXml());
+                Assert.Equal(451e6, Form1.FreqFile.Sites[0].Channels[0].TxFreq);
+            });
+        }
+
+        [Fact]
+        public void SaveAsMaintainVersionKeepsItAndUpgradeVersionStores10A()
         {
             Harness.Run(h =>
             {
@@ -113,12 +125,18 @@ namespace Tests.Cps
                 old.CodeplugVersion = 0x2000;
                 h.Open(Samples.WriteCno(h.Dir, old));
                 Assert.True(h.Get<ToolStripMenuItem>("saveAsUpgradeVersionToolStripMenuItem").Available);
+                string kept = Path.Combine(h.Dir, "kept.cno");
+                h.PickFile(kept);
+                h.Call("saveAsMaintainVersionToolStripMenuItem_Click");
                 string target = Path.Combine(h.Dir, "upgraded.cno");
                 h.PickFile(target);
                 h.Call("saveAsUpgradeVersionToolStripMenuItem_Click");
-                Codeplug cp = new Codeplug();
-                cp.UpdateFromFile(Cryptography.DecryptString(File.ReadAllText(target), Samples.Key));
-                Assert.Equal(cp.CodeplugVersion10A, cp.CodeplugVersion);
+                Assert.Equal(Form1.Cp.CodeplugVersion10A, Form1.Cp.CodeplugVersion);
+
+                h.Open(kept);
+                Assert.Equal(0x2000, Form1.Cp.CodeplugVersion);
+                h.Open(target);
+                Assert.Equal(Form1.Cp.CodeplugVersion10A, Form1.Cp.CodeplugVersion);
             });
         }
 

@@ -151,6 +151,22 @@ namespace Tests.Cps
             typeof(Form1).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(Form, value);
         }
 
+        /// <summary>
+        /// Pumps the window's messages until a Device job, which runs on a thread of its own, has
+        /// ended and enabled the Device menu again.
+        /// </summary>
+        public void WaitForDevice()
+        {
+            ToolStripMenuItem device = Get<ToolStripMenuItem>("deviceToolStripMenuItem");
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!device.Enabled && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(device.Enabled, "the Device job did not end");
+        }
+
         /// <summary>Runs File > Open on a file.</summary>
         public void Open(string path)
         {

@@ -68,13 +68,20 @@ namespace Tests.Radio
             {
                 Codeplug written = Form1.Cp;
                 h.Call("writeCodeplugToolStripMenuItem_Click");
+                h.WaitForDevice();
                 Assert.Equal("Codeplug written.", h.Get<ToolStripStatusLabel>("tssLblStatus").Text);
-                Assert.True(h.Get<ToolStripMenuItem>("deviceToolStripMenuItem").Enabled);
 
                 h.Call("readCodeplugToolStripMenuItem_Click");
+                h.WaitForDevice();
                 Assert.NotSame(written, Form1.Cp);
                 Assert.Equal(written.ComposeXml(), Form1.Cp.ComposeXml());
-                Assert.True(h.Get<TreeView>("treeViewCodeplug").Enabled);
+                // The window shows it: its zones in the tree, the codeplug panel in front.
+                Assert.Equal(2, h.Get<TreeView>("treeViewCodeplug").Nodes.Find("NodeZones", true)[0].Nodes.Count);
+                Panel blank = h.Get<Panel>("pnlBlank");
+                Assert.Equal(h.Form.Controls.Count - 1, h.Form.Controls.GetChildIndex(blank));
+                Panel codeplug = h.Get<Panel>("panelNOB");
+                Assert.Equal(0, codeplug.Parent.Controls.GetChildIndex(codeplug));
+                Assert.True(h.Get<ToolStripMenuItem>("writeCodeplugToolStripMenuItem").Enabled);
             });
         }
 
@@ -88,11 +95,13 @@ namespace Tests.Radio
                 written.Sites[1].SiteId = 2;
                 Form1.FreqFile = written;
                 h.Call("writeFrequenciesToolStripMenuItem_Click");
+                h.WaitForDevice();
                 Assert.Equal("Frequency file written.", h.Get<ToolStripStatusLabel>("tssLblStatus").Text);
 
                 string expected = Summary(written);
                 Form1.FreqFile = new FrequencyFile();
                 h.Call("readFrequenciesToolStripMenuItem_Click");
+                h.WaitForDevice();
                 Assert.Equal(expected, Summary(Form1.FreqFile));
             });
         }
@@ -108,17 +117,21 @@ namespace Tests.Radio
                 h.Answer(DialogResult.OK);      // Model Number: ..., Serial Number: ...
                 h.Answer(DialogResult.Yes);     // Cloning will not copy the OTA settings
                 h.Call("cloneCodeplugToolStripMenuItem_Click");
+                h.WaitForDevice();
                 Assert.Contains("Model Number: " + Model + ", Serial Number: 999TST0000", h.Messages);
                 h.Answer(DialogResult.OK);
                 h.Call("cloneFrequenciesToolStripMenuItem_Click");
+                h.WaitForDevice();
 
                 Codeplug source = Form1.Cp;
                 h.Call("readCodeplugToolStripMenuItem_Click");
+                h.WaitForDevice();
                 Assert.Equal("999TST0000", Form1.Cp.RadioSerialNumber);
                 Assert.False(Form1.Cp.Zones[0].EnableOtaFileTransfer);
                 Assert.Equal(Serial, source.RadioSerialNumber);
                 Assert.True(source.Zones[0].EnableOtaFileTransfer);
                 h.Call("readFrequenciesToolStripMenuItem_Click");
+                h.WaitForDevice();
                 Assert.Equal(frequencies, Summary(Form1.FreqFile));
             });
         }
@@ -157,8 +170,8 @@ namespace Tests.Radio
                         File.Copy(file, Path.Combine(dir, Path.GetFileName(file)), true);
                     h.Answer(DialogResult.OK);  // Do not power down or disconnect the device during flash!
                     h.Call("flashConnectPlusOptionBoardToolStripMenuItem_Click");
+                    h.WaitForDevice();
                     Assert.Equal("Option board flashed, firmware 1.0.123", h.Get<ToolStripStatusLabel>("tssLblStatus").Text);
-                    Assert.True(h.Get<ToolStripMenuItem>("deviceToolStripMenuItem").Enabled);
                 }
                 finally
                 {

@@ -276,7 +276,7 @@ namespace Neptune_Option_Board_CPS
         {
             if (treeViewCodeplug.SelectedNode.Name.StartsWith("NodeContacts"))
             {
-                AddNewContact(2, true);
+                multiGroupCallToolStripMenuItem_Click(sender, e);
             }
         }
 
@@ -292,7 +292,7 @@ namespace Neptune_Option_Board_CPS
         {
             if (treeViewCodeplug.SelectedNode.Name.StartsWith("NodeContacts"))
             {
-                AddNewContact(4, true);
+                siteAllCallVoiceToolStripMenuItem_Click(sender, e);
             }
         }
 
@@ -300,7 +300,7 @@ namespace Neptune_Option_Board_CPS
         {
             if (treeViewCodeplug.SelectedNode.Name.StartsWith("NodeContacts"))
             {
-                AddNewContact(5, false);
+                siteAllCallTextToolStripMenuItem_Click(sender, e);
             }
         }
 
@@ -638,8 +638,9 @@ namespace Neptune_Option_Board_CPS
                 Application.DoEvents();
 
             xnlEngine.ReadCodeplug();
-            // An enabled codeplug tree is taken as the sign that the read succeeded. Only then are
-            // the current files closed and the open flags and menus reset.
+            // The read goes on in the engine, and CpUploadCompleteEvent shows the codeplug it reads.
+            // An enabled codeplug tree means a file is open: only then are the current files
+            // closed and the open flags and menus reset.
             if (treeViewCodeplug.Enabled == true)
             {
                 CloseFile();

@@ -5,6 +5,7 @@ using System.IO;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using Ralvotor;
 using XnlMessageFactory;
 
@@ -12,8 +13,9 @@ namespace Neptune_Option_Board_CPS
 {
     /// <summary>
     /// The radio link: the TCP connection to the radio (host and port from the settings), the XNL
-    /// handshake and the XCMP jobs of the Device menu. Jobs run on the caller's thread and wait for
-    /// the replies that the receive thread hands on; the model and serial number replies are taken
+    /// handshake and the XCMP jobs of the Device menu. A job starts on a thread of its own, waits
+    /// there for the replies that the receive thread hands on and ends with its events; its status
+    /// and messages are shown on the form's thread. The model and serial number replies are taken
     /// by the receive thread itself.
     /// </summary>
     public class XnlEngine
@@ -359,6 +361,27 @@ namespace Neptune_Option_Board_CPS
             if (ObOperationCompleteEvent != null)
                 ObOperationCompleteEvent();
         }
+
+        private static void Start(ThreadStart job)
+        {
+            Thread t = new Thread(job);
+            t.IsBackground = true;
+            t.Start();
+        }
+
+        /// <summary>
+        /// Shows a job's status bar text and message (either may be null) on the form's thread.
+        /// </summary>
+        private void Report(string status, string message)
+        {
+            owner.Invoke((MethodInvoker)delegate
+            {
+                if (status != null)
+                    owner.UpdateStatusBar(status);
+                if (message != null)
+                    Form1.ResultDisplay(message);
+            });
+        }
         #endregion
 
         #region Jobs
@@ -378,6 +401,11 @@ namespace Neptune_Option_Board_CPS
 
         public void ReadCodeplug()
         {
+            Start(ReadCodeplugJob);
+        }
+
+        private void ReadCodeplugJob()
+        {
             StartJob();
             List<byte[]> blocks = ReadSession(XcmpDataSessionRequest.DATA_SES_ID_CODEPLUG);
             if (blocks != null && blocks.Count > 0)
@@ -396,11 +424,11 @@ namespace Neptune_Option_Board_CPS
                 catch (Exception ex)
                 {
                     ErrLg.Write("Exception in ReadCodeplug: " + ex.ToString());
-                    Form1.ResultDisplay("The codeplug read from the radio is not valid.");
+                    Report(null, "The codeplug read from the radio is not valid.");
                 }
             }
             else
-                Form1.ResultDisplay("Unable to read the codeplug from the radio.");
+                Report(null, "Unable to read the codeplug from the radio.");
             EndJob();
         }
 
@@ -409,6 +437,11 @@ namespace Neptune_Option_Board_CPS
         /// block per site in the form FrequencyFile.Decode reads.
         /// </summary>
         public void ReadFrequencyFile()
+        {
+            Start(ReadFrequencyFileJob);
+        }
+
+        private void ReadFrequencyFileJob()
         {
             StartJob();
             List<byte[]> blocks = ReadSession(XcmpDataSessionRequest.DATA_SES_ID_FREQUENCY_FILE);
@@ -429,7 +462,7 @@ namespace Neptune_Option_Board_CPS
                     FfUploadCompleteEvent();
             }
             else
-                Form1.ResultDisplay("Unable to read the frequency file from the radio.");
+                Report(null, "Unable to read the frequency file from the radio.");
             EndJob();
         }
 
@@ -439,7 +472,6 @@ namespace Neptune_Option_Board_CPS
         /// </summary>
         public void WriteCodeplug(Codeplug cp, bool clone)
         {
-            StartJob();
             if (clone)
             {
                 cp = (Codeplug)cp.Clone();
@@ -453,14 +485,18 @@ namespace Neptune_Option_Board_CPS
             byte[] xml = Encoding.UTF8.GetBytes(cp.ComposeXml());
 
             List<byte[]> blocks = SplitBlocks(xml);
-            blockCount = (ushort)blocks.Count;
-            if (StartProgressEvent != null)
-                StartProgressEvent();
-            if (WriteSession(XcmpDataSessionRequest.DATA_SES_ID_CODEPLUG, new byte[0], blocks))
-                owner.UpdateStatusBar(clone ? "Codeplug cloned." : "Codeplug written.");
-            else
-                Form1.ResultDisplay("Unable to write the codeplug to the radio.");
-            EndJob();
+            Start(delegate
+            {
+                StartJob();
+                blockCount = (ushort)blocks.Count;
+                if (StartProgressEvent != null)
+                    StartProgressEvent();
+                if (WriteSession(XcmpDataSessionRequest.DATA_SES_ID_CODEPLUG, new byte[0], blocks))
+                    Report(clone ? "Codeplug cloned." : "Codeplug written.", null);
+                else
+                    Report(null, "Unable to write the codeplug to the radio.");
+                EndJob();
+            });
         }
 
         /// <summary>
@@ -469,7 +505,6 @@ namespace Neptune_Option_Board_CPS
         /// </summary>
         public void WriteFrequencyFile(FrequencyFile ff)
         {
-            StartJob();
             MemoryStream ms = ff.Encode(ff.NetworkId);
             ms.Position = 0;
             List<byte[]> blocks = new List<byte[]>();
@@ -482,14 +517,18 @@ namespace Neptune_Option_Board_CPS
             MemoryStream header = new MemoryStream();
             ByteShift.PutUShortInBuff((ushort)(((ff.MajorVer & 7) << 13) | ((ff.MinorVer & 7) << 10) | (ff.BuildVer & 0x3FF)), header);
 
-            blockCount = (ushort)blocks.Count;
-            if (StartProgressEvent != null)
-                StartProgressEvent();
-            if (WriteSession(XcmpDataSessionRequest.DATA_SES_ID_FREQUENCY_FILE, header.ToArray(), blocks))
-                owner.UpdateStatusBar("Frequency file written.");
-            else
-                Form1.ResultDisplay("Unable to write the frequency file to the radio.");
-            EndJob();
+            Start(delegate
+            {
+                StartJob();
+                blockCount = (ushort)blocks.Count;
+                if (StartProgressEvent != null)
+                    StartProgressEvent();
+                if (WriteSession(XcmpDataSessionRequest.DATA_SES_ID_FREQUENCY_FILE, header.ToArray(), blocks))
+                    Report("Frequency file written.", null);
+                else
+                    Report(null, "Unable to write the frequency file to the radio.");
+                EndJob();
+            });
         }
 
         /// <summary>
@@ -509,6 +548,11 @@ namespace Neptune_Option_Board_CPS
                     return;
                 }
             }
+            Start(FlashJob);
+        }
+
+        private void FlashJob()
+        {
             StartJob();
             List<byte[]> hexBlocks = new List<byte[]>();
             foreach (byte[] payload in hexDataPayloads)
@@ -542,13 +586,10 @@ namespace Neptune_Option_Board_CPS
                 XcmpVersionInfoReply versionReply = WaitReply() as XcmpVersionInfoReply;
                 ok = versionReply != null && versionReply.Result == XcmpMessage.RESULT_SUCCESS;
                 if (ok)
-                    owner.UpdateStatusBar("Option board flashed, firmware " + versionReply.Value);
+                    Report("Option board flashed, firmware " + versionReply.Value, null);
             }
             if (!ok)
-            {
-                owner.UpdateStatusBar("");
-                Form1.ResultDisplay("Unable to flash the option board.");
-            }
+                Report("", "Unable to flash the option board.");
             EndJob();
         }
         #endregion

@@ -170,8 +170,7 @@ namespace Ralvotor.Dalbenia.Data
 		}
 
 		/// <summary>
-		/// Clears the partner's reference to this card and returns true when a partner exists; this
-		/// card's own t1Link is left as it was.
+		/// Clears both sides of the link and returns true when a partner exists.
 		/// </summary>
 		public bool RemoveLink()
 		{
@@ -179,6 +178,7 @@ namespace Ralvotor.Dalbenia.Data
 			if (t1Link != null)
 			{
 				t1Link.Link = null;
+				t1Link = null;
 				retVal = true;
 			}
 

@@ -141,6 +141,25 @@ namespace Tests.Ralvotor.Modem
         }
 
         [Fact]
+        public void UploadedSystemRowsDownloadAgain()
+        {
+            SolnonexTableEngine up = new SolnonexTableEngine(engine, NetRowType.System);
+            up.Rows.Enqueue(new SolnonexSystem { Hsid = 700, GidStart = 800, CollectChannel = 4, GroupChannel = 6, SystemName = "North Valley" });
+            up.UploadTable();
+            WaitFor(() => up.State == SolnonexTableState.Success);
+
+            SolnonexTableEngine down = new SolnonexTableEngine(engine, NetRowType.System);
+            down.DownloadTable();
+            WaitFor(() => down.State == SolnonexTableState.Success);
+            SolnonexSystem got = (SolnonexSystem)down.Rows.Peek();
+            Assert.Equal(700, got.Hsid);
+            Assert.Equal(800, got.GidStart);
+            Assert.Equal(4, got.CollectChannel);
+            Assert.Equal(6, got.GroupChannel);
+            Assert.Equal("North Valley", got.SystemName.TrimEnd('\0'));
+        }
+
+        [Fact]
         public void PcmciaCardsListParamsAndFormat()
         {
             byte[] record = new byte[12];

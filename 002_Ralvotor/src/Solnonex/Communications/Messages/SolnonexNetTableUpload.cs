@@ -17,6 +17,7 @@ namespace Ralvotor.Solnonex.Communications.Messages
 		protected const int LINK_TABLE_LEN = 9;
 		protected const int NEIGHBOR_TABLE_LEN = 7;
 		protected const int AHS_TABLE_LEN = 12;
+		protected const int SYSTEM_TABLE_LEN = 34;
 
 		#endregion
 
@@ -51,6 +52,7 @@ namespace Ralvotor.Solnonex.Communications.Messages
                     msgLen = AHS_TABLE_LEN;
                     break;
                 case SolnonexTable.NetRowType.System :
+                    msgLen = SYSTEM_TABLE_LEN;
                     break;
             }
         }
@@ -75,6 +77,10 @@ namespace Ralvotor.Solnonex.Communications.Messages
 			if( upload is SolnonexTable.AhsRecord )
 			{
 				PrepareAhsRecord( buf, upload );
+			}
+			if( upload is SolnonexSystem )
+			{
+				PrepareSystemRecord( buf, upload );
 			}
 
 			return buf;
@@ -126,7 +132,7 @@ namespace Ralvotor.Solnonex.Communications.Messages
             SolnonexSystem upload = o as SolnonexSystem;
             if( upload != null )
             {
-			    int start = BASE_TABLE_LEN;
+			    int start = 0;
 
                 buf[start+3] = (byte)upload.CollectChannel;
                 buf[start+4] = (byte)upload.GroupChannel;

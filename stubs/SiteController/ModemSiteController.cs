@@ -424,13 +424,14 @@ namespace SiteController
 
 		/// <summary>
 		/// SiteController.exe &lt;port&gt; modem: serves the modem port on 127.0.0.1. Console lines:
-		/// "file &lt;type&gt; &lt;path&gt;" gives the site a file to serve; "quit" ends.
+		/// "file &lt;type&gt; &lt;path&gt;" gives the site a file to serve; "cardfile &lt;12 hex bytes&gt;" adds
+		/// a card-one file record; "route &lt;connected site&gt; &lt;router site&gt;" adds a route; "quit" ends.
 		/// </summary>
 		public static int Run(int port)
 		{
 			ModemSiteController site = new ModemSiteController();
 			site.Start(port);
-			Console.WriteLine("site controller (modem) on 127.0.0.1:{0}; 'file <type> <path>' or 'quit'", site.Port);
+			Console.WriteLine("site controller (modem) on 127.0.0.1:{0}; 'file <type> <path>', 'cardfile <12 hex bytes>', 'route <connected> <router>' or 'quit'", site.Port);
 			string line;
 			while ((line = Console.ReadLine()) != null && line.Trim() != "quit")
 			{
@@ -441,6 +442,16 @@ namespace SiteController
 					{
 						lock (site) site.Files[int.Parse(w[1])] = System.IO.File.ReadAllBytes(w[2]);
 						Console.WriteLine("serving {0} as type {1}", w[2], w[1]);
+					}
+					else if (w.Length == 13 && w[0] == "cardfile")
+					{
+						lock (site) site.CardOneFiles.Add(new List<string>(w).GetRange(1, 12).ConvertAll(x => Convert.ToByte(x, 16)).ToArray());
+						Console.WriteLine("card one holds {0} file records", site.CardOneFiles.Count);
+					}
+					else if (w.Length == 3 && w[0] == "route")
+					{
+						lock (site) site.Routes.Add(new KeyValuePair<ushort, ushort>(ushort.Parse(w[1]), ushort.Parse(w[2])));
+						Console.WriteLine("route from site {0} through site {1}", w[1], w[2]);
 					}
 					else Console.WriteLine("unknown command");
 				}

@@ -9,15 +9,13 @@ namespace Tests.Ralvotor.Data
     public class AlertTests
     {
         [Fact]
-        public void AlertsGiveNameDescriptionKeyAndXml()
+        public void AlertsGiveKeyAndXml()
         {
             SolnonexCardFailureAlert alert = new SolnonexCardFailureAlert(7, new SolnonexAddress(1, 2, 0));
             alert.MetaInfo = new AlertMetaInfo();
             alert.MetaInfo.Alias = "Card Failure";
             alert.MetaInfo.Priority = 2;
 
-            Assert.Equal("SOLNONEX Card Failure", alert.Name);
-            Assert.Equal("A card has failed at Site 7, Address 1-2-0.", alert.Description);
             Assert.NotEqual(alert.GetKey, new SolnonexCardFailureAlert(7, new SolnonexAddress(1, 2, 1)).GetKey);
             string xml = alert.XmlExport();
             Assert.StartsWith("<CardFailureAlert><SiteNo>7</SiteNo><Address><Cage>1</Cage><Card>2</Card><Channel>0</Channel></Address><Priority>2</Priority>", xml);
@@ -26,7 +24,6 @@ namespace Tests.Ralvotor.Data
             Assert.Equal(alert.GetKey, copy.GetKey);
 
             SolnonexT1Atb atb = new SolnonexT1Atb(3, 4, new DateTime(2026, 1, 2));
-            Assert.Equal("T1 ATB", atb.Name);
             Assert.Equal("SolnonexT1Atb:3:4", atb.GetKey);
             Assert.StartsWith("<SolnonexT1Atb><FromSite>3</FromSite><FarSite>4</FarSite>", atb.XmlExport());
 

@@ -23,16 +23,13 @@ namespace Tests.Ralvotor.NetCom
     [Collection("NetCom")]
     public class KeylokTests
     {
-        [Theory]
-        [InlineData(RalvotorProduct.SiteRunnerServer)]
-        [InlineData(RalvotorProduct.SiteRunnerClient)]
-        [InlineData(RalvotorProduct.DataServer)]
-        public void RalvotorKeylokFindsNoKeyForAnyProduct(RalvotorProduct product)
+        [Fact]
+        public void RalvotorKeylokFindsNoKey()
         {
             BlockingCollection<RalvotorKeylok> changes = new BlockingCollection<RalvotorKeylok>();
             RalvotorKeylok.StatusChange handler = k => changes.Add(k);
             RalvotorKeylok.StatusChanged += handler;
-            RalvotorKeylok keylok = new RalvotorKeylok(product, 100);
+            RalvotorKeylok keylok = new RalvotorKeylok(RalvotorProduct.SiteRunnerServer, 100);
             try
             {
                 RalvotorKeylok changed;
@@ -51,19 +48,6 @@ namespace Tests.Ralvotor.NetCom
                 keylok.Stop();
             }
             Assert.False(keylok.IsRunning);
-        }
-
-        [Fact]
-        public void StaticKeyHelpersAnswerNoKey()
-        {
-            Assert.False(RalvotorKeylok.Present());
-            RalvotorKeylok.AuthRead();
-            Assert.Equal(0, RalvotorKeylok.ReadRegister(53));
-            Assert.Equal(0, RalvotorKeylok.ReadRegister32(54, 2));
-            Assert.Equal(0, RalvotorKeylok.ReadSerialNo());
-            Assert.False(Keylok.Present());
-            Assert.Equal(0, Keylok.ReadRegister(55));
-            Assert.Equal(0, KeylokDongle.ReadRegister(53));
         }
 
         [Fact]

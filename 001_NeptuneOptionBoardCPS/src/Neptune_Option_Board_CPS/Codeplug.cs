@@ -147,7 +147,7 @@ namespace Neptune_Option_Board_CPS
             RadioModelNumber = "";
             RadioSerialNumber = "";
             RevertZoneIndex = 255;
-            // The lower ends of the duration controls' ranges.
+            // The duration controls' start values.
             LongPressDuration = 1000;
             ErShortPressDuration = 100;
             // Every one-touch slot starts unassigned, so it can be read without a null check.

@@ -264,8 +264,8 @@ namespace Neptune_Option_Board_CPS
         private void addGroupCallMenuItem_Click(object sender, EventArgs e)
         {
             // Contact menu items work only while a node named NodeContacts… is selected. The first
-            // argument to AddNewContact picks the call type and the second a flag, each as the
-            // pairs in these handlers pass them.
+            // argument to AddNewContact picks the call type and the second a flag; the multigroup
+            // and site all call items go through the right-click handlers' one-per-zone checks.
             if (treeViewCodeplug.SelectedNode.Name.StartsWith("NodeContacts"))
             {
                 AddNewContact(0, false);

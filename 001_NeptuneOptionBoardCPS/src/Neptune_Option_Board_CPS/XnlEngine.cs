@@ -532,9 +532,9 @@ namespace Neptune_Option_Board_CPS
         }
 
         /// <summary>
-        /// Flashes the option board: the .hex payloads, the firmware (.tfo) and the boot code
-        /// (.tbf), each session headed by its version, then resets the board and asks for the
-        /// firmware version it runs.
+        /// Flashes the option board: the .hex payloads, then the firmware (.tfo) and the boot code
+        /// (.tbf), each of these two sessions headed by its version, then resets the board and
+        /// asks for the firmware version it runs.
         /// </summary>
         public void FlashCPOB()
         {

@@ -57,7 +57,7 @@ namespace Ralvotor.Solnonex.Communications
 			MessageIds.Add(typeof(SolnonexSDMtransmit), 0x04);			// 4
 			MessageIds.Add(typeof(SolnonexTextRecptMssg),0x08);			// 8
 			// 0x0D and 0x09 are each mapped to two types, one per direction. An incoming frame is
-			// built as whichever matching type the loop meets first.
+			// built as the inbound (FromSolnonexMsg) type.
 			MessageIds.Add(typeof(ShortDataFactory),0x05);			/* short data used for both */
             MessageIds.Add(typeof(SolnonexAlarmStatusMsg), 0x0A);        // 10
             MessageIds.Add(typeof(SolnonexError), 0x0B);                 // 11

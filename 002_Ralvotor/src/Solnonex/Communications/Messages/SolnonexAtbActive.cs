@@ -11,8 +11,8 @@ namespace Ralvotor.Solnonex.Communications.Messages
     [Serializable]
     public class SolnonexAtbActive : SrFromSolnonexMsg
     {
-        const int HSID_POS = 14;
-        const int HSID_LIST_POS = 16;
+        const int HSID_POS = DATA_POS;
+        const int HSID_LIST_POS = DATA_POS + 2;
 
         private ushort hsid = 0;
         public List<ushort> HsidList = new List<ushort>();

@@ -90,7 +90,7 @@ namespace SiteController
 			}
 			else if (id == ids.GetMsgId(typeof(DalbeniaMacroSaveDTMFDigRequest)))
 			{
-				DtmfPrefix = Text(b, 0, 3);
+				DtmfPrefix = ByteShift.GetStringFromBuf(b, 0, 3, true);
 				r.Add(ack);
 			}
 			else if (id == ids.GetMsgId(typeof(DalbeniaMacroDTMFDigRequest)))

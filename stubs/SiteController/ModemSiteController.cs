@@ -95,7 +95,7 @@ namespace SiteController
 		/// <summary>The library keeps this message class to itself.</summary>
 		static readonly Type TableUpload = typeof(SolnonexAck).Assembly.GetType("Ralvotor.Solnonex.Communications.Messages.SolnonexNetTableUpload");
 
-		// transfer state of the link
+		// transfer state (shared by all connections)
 		int uploadType = 0;
 		byte[] uploadBuf = null;
 		int blocksSent = 0;
@@ -164,7 +164,7 @@ namespace SiteController
 				else if (m is SolnonexNetNak)
 				{
 					outSeq = (outSeq % 0xFFFF) + 1;
-					replies.Add(SolnonexMessageFactory.Frame(ids.GetMsgId(typeof(SolnonexNetNak)), outSeq, Nak(NAK_BAD_CRC)));
+					replies.Add(SolnonexMessageFactory.Frame(ids.GetMsgId(typeof(SolnonexNetNak)), outSeq, ByteShift.ToUshortBuf(NAK_BAD_CRC)));
 				}
 				foreach (byte[] r in replies) s.Send(r);
 			};
@@ -182,23 +182,9 @@ namespace SiteController
 			s.Close();
 		}
 
-		static byte[] Nak(ushort reason)
-		{
-			byte[] b = new byte[2];
-			ByteShift.PutUShortInBuff(b, 0, reason, ProcType.BigEndian);
-			return b;
-		}
-
 		static KeyValuePair<Type, byte[]> Reply(Type t, byte[] body)
 		{
 			return new KeyValuePair<Type, byte[]>(t, body);
-		}
-
-		static string Text(byte[] b, int start, int len)
-		{
-			string s = Encoding.ASCII.GetString(b, start, len);
-			int end = s.IndexOf('\0');
-			return (end < 0) ? s : s.Substring(0, end);
 		}
 
 		/// <summary>
@@ -226,23 +212,23 @@ namespace SiteController
 
 			if (t == typeof(SolnonexLoginRequest))
 			{
-				if (Text(b, 0, 21) == Password)
+				if (ByteShift.GetStringFromBuf(b, 0, 21, true) == Password)
 				{
 					byte[] resp = new byte[64];
 					resp[0] = PasswordType;
 					ByteShift.PutBytesInBuff(resp, 36, Encoding.ASCII.GetBytes(SiteName), 19);
 					r.Add(Reply(typeof(SolnonexLoginResponse), resp));
 				}
-				else r.Add(Reply(typeof(SolnonexNetNak), Nak(NAK_PW)));
+				else r.Add(Reply(typeof(SolnonexNetNak), ByteShift.ToUshortBuf(NAK_PW)));
 			}
 			else if (t == typeof(SolnonexSupPassChangeRequest))
 			{
-				if (Text(b, 21, 21) == Password)
+				if (ByteShift.GetStringFromBuf(b, 21, 21, true) == Password)
 				{
-					Password = Text(b, 0, 21);
+					Password = ByteShift.GetStringFromBuf(b, 0, 21, true);
 					r.Add(ack);
 				}
-				else r.Add(Reply(typeof(SolnonexNetNak), Nak(NAK_PW)));
+				else r.Add(Reply(typeof(SolnonexNetNak), ByteShift.ToUshortBuf(NAK_PW)));
 			}
 			else if (t == typeof(TranspondRequest))
 			{
@@ -268,7 +254,7 @@ namespace SiteController
 			{
 				KeyValuePair<ushort, ushort> route = new KeyValuePair<ushort, ushort>(
 					ByteShift.GetUShortFromBuff(b, 0, ProcType.BigEndian), ByteShift.GetUShortFromBuff(b, 2, ProcType.BigEndian));
-				r.Add(Routes.Remove(route) ? ack : Reply(typeof(SolnonexNetNak), Nak(NAK_NO_ROUTE)));
+				r.Add(Routes.Remove(route) ? ack : Reply(typeof(SolnonexNetNak), ByteShift.ToUshortBuf(NAK_NO_ROUTE)));
 			}
 			else if (t == typeof(SolnonexSendCardUpdate))
 			{
@@ -343,7 +329,7 @@ namespace SiteController
 					ByteShift.PutUIntInBuff(resp, 0, (uint)file.Length, ProcType.BigEndian);
 					r.Add(Reply(typeof(SolnonexFileDownloadGrantResponse), resp));
 				}
-				else r.Add(Reply(typeof(SolnonexNetNak), Nak(NAK_FILE_XFER)));
+				else r.Add(Reply(typeof(SolnonexNetNak), ByteShift.ToUshortBuf(NAK_FILE_XFER)));
 			}
 			else if (t == typeof(SolnonexFileDownloadBlockRequest))
 			{
@@ -351,7 +337,7 @@ namespace SiteController
 				byte[] file = Files[uploadType];
 				if (GiveUpAfterBlocks != 0 && ++blocksSent > GiveUpAfterBlocks)
 				{
-					r.Add(Reply(typeof(SolnonexNetNak), Nak(NAK_FILE_XFER)));
+					r.Add(Reply(typeof(SolnonexNetNak), ByteShift.ToUshortBuf(NAK_FILE_XFER)));
 				}
 				else
 				{
@@ -380,7 +366,7 @@ namespace SiteController
 				uploadType = firmware ? FIRMWARE_TYPE : ByteShift.GetUShortFromBuff(b, 0, ProcType.BigEndian);
 				uploadBuf = new byte[ByteShift.GetUIntFromBuff(b, firmware ? FIRMWARE_HEADER_LEN : 2, ProcType.BigEndian)];
 				blocksSent = 0;
-				r.Add(Reply(typeof(SolnonexFileUploadBlockResponse), NextBlock(1)));
+				r.Add(Reply(typeof(SolnonexFileUploadBlockResponse), ByteShift.ToUshortBuf(1)));
 			}
 			else if (t == typeof(SolnonexFileUploadBlockRequest) && uploadBuf != null)
 			{
@@ -394,12 +380,12 @@ namespace SiteController
 				else if (GiveUpAfterBlocks != 0 && ++blocksSent > GiveUpAfterBlocks)
 				{
 					uploadBuf = null;
-					r.Add(Reply(typeof(SolnonexNetNak), Nak(NAK_FILE_XFER)));
+					r.Add(Reply(typeof(SolnonexNetNak), ByteShift.ToUshortBuf(NAK_FILE_XFER)));
 				}
 				else
 				{
 					Array.Copy(b, 2, uploadBuf, (block - 1) * UPLOAD_BLOCK, b.Length - 2);
-					r.Add(Reply(typeof(SolnonexFileUploadBlockResponse), NextBlock(block + 1)));
+					r.Add(Reply(typeof(SolnonexFileUploadBlockResponse), ByteShift.ToUshortBuf((ushort)(block + 1))));
 				}
 			}
 			else if (t == null)
@@ -414,13 +400,6 @@ namespace SiteController
 		/// </summary>
 		partial void AnswerDalbenia(ModemFrame f, List<KeyValuePair<Type, byte[]>> r);
 		partial void CardChanged(byte[] record, bool installed, List<KeyValuePair<Type, byte[]>> r);
-
-		static byte[] NextBlock(int block)
-		{
-			byte[] resp = new byte[2];
-			ByteShift.PutUShortInBuff(resp, 0, (ushort)block, ProcType.BigEndian);
-			return resp;
-		}
 
 		/// <summary>
 		/// SiteController.exe &lt;port&gt; modem: serves the modem port on 127.0.0.1. Console lines:

@@ -175,8 +175,7 @@ namespace SiteController
 				return;
 			}
 			// every message frame of the host is acked by its sequence number, as the host acks ours
-			byte[] ack = new byte[] { 0xEB, 0x23, 0x32, 0xBE, f[4], 0x02, 0x01, 0xFF, 0 };
-			ack[8] = SolnonexPortalMessageFactory.ChecksumMessage(ack);
+			byte[] ack = new SolnonexPortalMessageFactory().ToSolnonexBytes(new SolnonexSeqAck(f[4]));
 			lock (sendLock)
 				s.Send(ack);
 			byte id = f[7];
@@ -200,7 +199,7 @@ namespace SiteController
 					break;
 				case 0x0F:	// SolnonexRequestAlarmStatus -> SolnonexAlarmStatusMsg
 					if (Sites.TryGetValue(Be16(body, 0), out site))
-						Send(s, 0x0A, Sr(Be16(body, 0), W16(site.Major), W16(site.Minor)));
+						Send(s, 0x0A, Sr(Be16(body, 0), ByteShift.ToUshortBuf(site.Major), ByteShift.ToUshortBuf(site.Minor)));
 					else
 						Send(s, 0xFF, new byte[0]);
 					break;
@@ -311,25 +310,15 @@ namespace SiteController
 		{
 			MemoryStream ms = new MemoryStream();
 			DateTime now = DateTime.Now;
-			ms.Write(W16(fromSite), 0, 2);
+			ms.Write(ByteShift.ToUshortBuf(fromSite), 0, 2);
 			ms.Write(new byte[] { (byte)now.Hour, (byte)now.Minute, (byte)now.Second, (byte)now.Month, (byte)now.Day }, 0, 5);
-			ms.Write(W16((ushort)now.Year), 0, 2);
-			ms.Write(W32((uint)Environment.TickCount), 0, 4);
+			ms.Write(ByteShift.ToUshortBuf((ushort)now.Year), 0, 2);
+			ms.Write(ByteShift.ToUIntBuf((uint)Environment.TickCount), 0, 4);
 			int len = 0;
 			foreach (byte[] d in data) len += d.Length;
 			ms.WriteByte((byte)len);
 			foreach (byte[] d in data) ms.Write(d, 0, d.Length);
 			return ms.ToArray();
-		}
-
-		static byte[] W16(ushort v)
-		{
-			return new byte[] { (byte)(v >> 8), (byte)v };
-		}
-
-		static byte[] W32(uint v)
-		{
-			return new byte[] { (byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v };
 		}
 
 		static ushort Be16(byte[] b, int pos)
@@ -363,12 +352,12 @@ namespace SiteController
 		static byte[] Gps(Unit u, byte hdop)
 		{
 			MemoryStream ms = new MemoryStream();
-			ms.Write(W16(u.Min), 0, 2);
-			ms.Write(W16(u.Hsid), 0, 2);
+			ms.Write(ByteShift.ToUshortBuf(u.Min), 0, 2);
+			ms.Write(ByteShift.ToUshortBuf(u.Hsid), 0, 2);
 			ms.Write(Coordinate(u.Lat), 0, 4);
 			ms.Write(Coordinate(u.Lon), 0, 4);
-			ms.Write(W16(u.Heading), 0, 2);
-			ms.Write(W16(u.Speed), 0, 2);
+			ms.Write(ByteShift.ToUshortBuf(u.Heading), 0, 2);
+			ms.Write(ByteShift.ToUshortBuf(u.Speed), 0, 2);
 			ms.WriteByte(hdop);
 			return ms.ToArray();
 		}
@@ -391,8 +380,8 @@ namespace SiteController
 		static byte[] Ids(List<ushort> ids)
 		{
 			MemoryStream ms = new MemoryStream();
-			foreach (ushort id in ids) ms.Write(W16(id), 0, 2);
-			ms.Write(W16(0), 0, 2);
+			foreach (ushort id in ids) ms.Write(ByteShift.ToUshortBuf(id), 0, 2);
+			ms.Write(ByteShift.ToUshortBuf(0), 0, 2);
 			return ms.ToArray();
 		}
 		#endregion
@@ -454,10 +443,10 @@ namespace SiteController
 					AddRow(1, new byte[] { 0, 0, 0, 3, (byte)n(1), (byte)n(2), (byte)n(3), (byte)(n(4) >> 8), (byte)n(4) });
 					break;
 				case "neighbor":
-					AddRow(2, Join(new byte[3], W16(n(1)), W16(n(2))));
+					AddRow(2, Join(new byte[3], ByteShift.ToUshortBuf(n(1)), ByteShift.ToUshortBuf(n(2))));
 					break;
 				case "system":
-					AddRow(3, Join(new byte[] { 0, 0, 0, (byte)n(1), (byte)n(2) }, W16(n(3)), W16(n(4)), Ascii(rest(5), TRC.SYS_NAM_LEN), new byte[6]));
+					AddRow(3, Join(new byte[] { 0, 0, 0, (byte)n(1), (byte)n(2) }, ByteShift.ToUshortBuf(n(3)), ByteShift.ToUshortBuf(n(4)), Ascii(rest(5), TRC.SYS_NAM_LEN), new byte[6]));
 					break;
 				case "pings":
 					AnswerPings = a[1] == "on";
@@ -466,47 +455,47 @@ namespace SiteController
 					DropHosts();
 					break;
 				case "gps":
-					Send(null, 0x03, Join(Gps(u, 12), W16(u.Hsid)));
+					Send(null, 0x03, Join(Gps(u, 12), ByteShift.ToUshortBuf(u.Hsid)));
 					break;
 				case "gpsts":
-					Send(null, 0x51, Join(Gps(u, 12), BcdTime(now.ToUniversalTime()), W16(u.Hsid)));
+					Send(null, 0x51, Join(Gps(u, 12), BcdTime(now.ToUniversalTime()), ByteShift.ToUshortBuf(u.Hsid)));
 					break;
 				case "gpstel":
-					Send(null, 0x52, Join(Gps(u, 12), BcdTime(now.ToUniversalTime()), u.Telemetry, W16(u.Hsid)));
+					Send(null, 0x52, Join(Gps(u, 12), BcdTime(now.ToUniversalTime()), u.Telemetry, ByteShift.ToUshortBuf(u.Hsid)));
 					break;
 				case "tel":
-					Send(null, 0x50, Join(W16(u.Min), W16(u.Hsid), u.Telemetry));
+					Send(null, 0x50, Join(ByteShift.ToUshortBuf(u.Min), ByteShift.ToUshortBuf(u.Hsid), u.Telemetry));
 					break;
 				case "range":
-					Send(null, 0x06, Join(W16(u.Min), W16(u.Hsid), new byte[] { (byte)n(2) }));
+					Send(null, 0x06, Join(ByteShift.ToUshortBuf(u.Min), ByteShift.ToUshortBuf(u.Hsid), new byte[] { (byte)n(2) }));
 					break;
 				case "error":
-					Send(null, 0x0B, Sr(n(1), W16(n(2)), Ascii(rest(3), 60)));
+					Send(null, 0x0B, Sr(n(1), ByteShift.ToUshortBuf(n(2)), Ascii(rest(3), 60)));
 					break;
 				case "alarm":
-					Send(null, 0x0C, Sr(n(1), W16(n(2)), new byte[] { (byte)(n(3) << 4 | n(4)), (byte)n(5), 0, 0, (byte)n(6) }));
+					Send(null, 0x0C, Sr(n(1), ByteShift.ToUshortBuf(n(2)), new byte[] { (byte)(n(3) << 4 | n(4)), (byte)n(5), 0, 0, (byte)n(6) }));
 					break;
 				case "info":
 					{
 						Unit iu;
 						Units.TryGetValue(n(6), out iu);
-						byte[] t = n(2) == 1 || n(2) == 2 ? Join(W16(n(7)), new byte[58]) : Ascii(rest(7), 60);
-						Send(null, 0x0E, Sr(n(1), W16(n(2)), new byte[] { (byte)(n(3) << 4 | n(4)), (byte)n(5), 0, 0 }, W16(n(6)), new byte[1], W16(iu == null ? (ushort)0 : iu.Min), t));
+						byte[] t = n(2) == 1 || n(2) == 2 ? Join(ByteShift.ToUshortBuf(n(7)), new byte[58]) : Ascii(rest(7), 60);
+						Send(null, 0x0E, Sr(n(1), ByteShift.ToUshortBuf(n(2)), new byte[] { (byte)(n(3) << 4 | n(4)), (byte)n(5), 0, 0 }, ByteShift.ToUshortBuf(n(6)), new byte[1], ByteShift.ToUshortBuf(iu == null ? (ushort)0 : iu.Min), t));
 					}
 					break;
 				case "siteup":
-					Send(null, 0x10, Sr(n(1), W16(n(1))));
+					Send(null, 0x10, Sr(n(1), ByteShift.ToUshortBuf(n(1))));
 					break;
 				case "emergency":
-					Send(null, 0x13, Sr(u.Site, new byte[] { (byte)(a[2] == "on" ? 1 : 0) }, W16(u.Hsid), new byte[1], W16(u.Min), Ids(u.Groups)));
+					Send(null, 0x13, Sr(u.Site, new byte[] { (byte)(a[2] == "on" ? 1 : 0) }, ByteShift.ToUshortBuf(u.Hsid), new byte[1], ByteShift.ToUshortBuf(u.Min), Ids(u.Groups)));
 					break;
 				case "t1":
-					Send(null, 0x14, Sr(n(1), new byte[] { (byte)now.Hour, (byte)now.Minute, (byte)now.Second, (byte)now.Month, (byte)now.Day }, W16((ushort)now.Year),
-						new byte[] { (byte)(n(2) << 4 | n(3)), (byte)n(4) }, W16(n(5)), W32(uint.Parse(a[6])), W16(n(7))));
+					Send(null, 0x14, Sr(n(1), new byte[] { (byte)now.Hour, (byte)now.Minute, (byte)now.Second, (byte)now.Month, (byte)now.Day }, ByteShift.ToUshortBuf((ushort)now.Year),
+						new byte[] { (byte)(n(2) << 4 | n(3)), (byte)n(4) }, ByteShift.ToUshortBuf(n(5)), ByteShift.ToUIntBuf(uint.Parse(a[6])), ByteShift.ToUshortBuf(n(7))));
 					break;
 				case "atbon":
 				case "atboff":
-					Send(null, (byte)(a[0] == "atbon" ? 0x11 : 0x12), Sr(u.Site, W16(u.Hsid), Ids(u.Groups)));
+					Send(null, (byte)(a[0] == "atbon" ? 0x11 : 0x12), Sr(u.Site, ByteShift.ToUshortBuf(u.Hsid), Ids(u.Groups)));
 					break;
 				default:
 					return "unknown command " + a[0];

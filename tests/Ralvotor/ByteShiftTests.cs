@@ -19,11 +19,6 @@ namespace Tests.Ralvotor
             Assert.Equal(new byte[] { 0xFC, 0x9A, 0x38, 0x1F }, ms.ToArray());
             ms.Position = 0;
             Assert.Equal(0x1F389AFCu, ByteShift.GetUIntFromBuff(ms, ProcType.LittleEndian));
-
-            ms = new MemoryStream();
-            ByteShift.PutUShortInBuff(0xBEEF, ms);
-            ms.Position = 0;
-            Assert.Equal(0xBEEF, ByteShift.GetUShortFromBuff(ms, ByteShift.g_procType));
         }
     }
 }

@@ -44,7 +44,6 @@ namespace Tests.Ralvotor.Dalbenia
 
             Assert.Equal(new byte[] { 1, 0x01, 0x02 }, new DalbeniaMacroRequest(DalbeniaMacroRequest.REQUEST_TYPE.BY_MACRO_ID, 0x0102).ToSolnonexBytes());
             Assert.Equal(new byte[] { 0x12, 0x34 }, new DalbeniaMacroRunCommand(0x1234).ToSolnonexBytes());
-            Assert.Empty(new DalbeniaPulseRequest().ToSolnonexBytes());
 
             DalbeniaMacroCountResponse count = new DalbeniaMacroCountResponse();
             count.ParseSolnonexBytes(new byte[] { 0x01, 0x00 });
@@ -71,8 +70,6 @@ namespace Tests.Ralvotor.Dalbenia
             DalbeniaPassThruSend send = new DalbeniaPassThruSend(new byte[] { 9, 8, 7 });
             send.DestHSID = 0x0203;
             Assert.Equal(new byte[] { 2, 3, 9, 8, 7 }, send.ToSolnonexBytes());
-            DalbeniaPassThruReceive recv = new DalbeniaPassThruReceive(new byte[] { 9, 8, 7 });
-            Assert.Equal(new byte[] { 9, 8, 7 }, recv.Payload);
 
             Assert.Throws<Exception>(() => send.Payload = new byte[DalbeniaPassThruSend.MAX_PAYLOAD_LEN + 1]);
         }

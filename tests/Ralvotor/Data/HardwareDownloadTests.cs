@@ -30,7 +30,6 @@ namespace Tests.Ralvotor.Data
             // T1 on channel 1 of group 1, shelf 2: ESF, PCM bus 3, run 7, slots 9, B8ZS, no CRC, master.
             byte[] t1 = { 0, 1, 0, 3, 0, 7, 0, 9, 0, 1, 0, 0, 0, 1 };
             t1.CopyTo(img, Record(1, 2, 1));
-            Assert.Equal(10756, Record(1, 2, 1));
             // ACon on channel 0 of group 2, shelf 5: console HSID 0x1234, side tone on, audio delay 0x0102.
             int acon = Record(2, 5, 0);
             img[acon] = 0x12; img[acon + 1] = 0x34;

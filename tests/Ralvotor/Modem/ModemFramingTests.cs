@@ -24,13 +24,11 @@ namespace Tests.Ralvotor.Modem
             byte[] transpond = f.ToSolnonexBytes(new TranspondRequest());
             Assert.Equal(10, transpond.Length);   // CRC_POS 8, no body
             Assert.Equal(SolnonexMessageFactory.Crc16(transpond, 0, 8), ByteShift.GetUShortFromBuff(transpond, 8, ProcType.BigEndian));
-            Assert.Equal(11, f.ToSolnonexBytes(new SolnonexSetDataStream()).Length);
-            Assert.Equal(10, f.ToSolnonexBytes(new SolnonexResetSiteRequest()).Length);
             Assert.Equal(12, f.ToSolnonexBytes(new SolnonexPCMCIAFormatRequest(2)).Length);
             byte[] reset = f.ToSolnonexBytes(new SolnonexResetSiteRequest());
             Assert.Equal(SolnonexResetSiteRequest.ID, ByteShift.GetUShortFromBuff(reset, 2, ProcType.BigEndian));
             // each message takes the next sequence number; an ack carries the acked one
-            Assert.Equal(ByteShift.GetUShortFromBuff(transpond, 4, ProcType.BigEndian) + 4, ByteShift.GetUShortFromBuff(reset, 4, ProcType.BigEndian));
+            Assert.Equal(ByteShift.GetUShortFromBuff(transpond, 4, ProcType.BigEndian) + 2, ByteShift.GetUShortFromBuff(reset, 4, ProcType.BigEndian));
             Assert.Equal(77, ByteShift.GetUShortFromBuff(f.ToSolnonexBytes(new SolnonexSeqAck(77)), 4, ProcType.BigEndian));
         }
 

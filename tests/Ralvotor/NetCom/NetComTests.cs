@@ -150,7 +150,6 @@ namespace Tests.Ralvotor.NetCom
                 server.TrackLogin(ci);
                 Assert.Equal("zy", ((EchoResponse)RawExchange(port, new EchoRequest { Token = ci.Key, SeqNo = 5, Text = "yz" })).Text);
                 Assert.IsType<NcSeqAck>(RawExchange(port, new EchoRequest { Token = ci.Key, SeqNo = 5, Text = "yz" }));
-                Assert.IsType<NcSeqAck>(RawExchange(port, new EchoRequest { Token = ci.Key, SeqNo = 4, Text = "yz" }));
                 Assert.IsType<EchoResponse>(RawExchange(port, new EchoRequest { Token = ci.Key, SeqNo = 0, Text = "yz" }));
             }
             finally

@@ -423,8 +423,8 @@ namespace Neptune_Option_Board_CPS
                 }
 
 
-                // For 'U' models a row is added only when the selected site's band is 800 or 900.
-                // Otherwise the site is forced to 800 and that row is left out of the table. This
+                // For 'U' models, when the selected site's band is neither 800 nor 900, the site is
+                // forced to 800 and the row is added with 800 limits. This
                 // check uses selectedSiteIndex, not siteIndex.
                 if (model[3] == 'U')
                 {
@@ -443,6 +443,17 @@ namespace Neptune_Option_Board_CPS
                     {
                         cbBandWidth.SelectedIndex = cbBandWidth.Items.IndexOf("800MHz");
                         FreqFile.Sites[selectedSiteIndex].BandWidth = FrequencyFile.Bandwidth.DUAL_BAND_800;
+                        ucr.SetTxFreqMax(870);
+                        ucr.SetTxFreqMin(806);
+                        ucr.SetRxFreqMax(870);
+                        ucr.SetRxFreqMin(851);
+                        ucr.TxFreq(chan.TxFreq);
+                        ucr.RxFreq(chan.RxFreq);
+                        ucr.ColorCode(chan.ColorCode);
+                        ucr.IsCc(chan.IsCc);
+                        ucr.AddRepeaterEventHandlers(new EventHandler(numRptTblTxFreq_ValueChanged), new EventHandler(numRptTblRxFreq_ValueChanged), new EventHandler(numRptTblColorCode_ValueChanged), new EventHandler(chkRptTblControlChannel_CheckedChanged));
+                        ucr.AddLeaveEventHandlers(new EventHandler(numRptTblTxFreq_Leave), new EventHandler(numRptTblRxFreq_Leave), new EventHandler(numRptTblColorCode_Leave));
+                        tblRepeaters.Controls.Add(ucr);
                     }
                 }
                 else

@@ -918,22 +918,21 @@ namespace Neptune_Option_Board_CPS
 
             //The ralvotor numericupdown control does not actually utilize the Minimum, Maximum or Increment. So to enforce
             //user entered values to be within these bounds we have to do it manually.
-            int increment = (int)numPttTimeOutTimer.Increment;
-            // The remainder and quotient come from numPttTimeOutTimer's Increment. For example,
+            int increment = (int)numReacquireTime.Increment;
+            // The remainder and quotient come from numReacquireTime's Increment. For example,
             // with an increment of 10 and a value of 37, the remainder is 7 and the quotient is 3,
             // so 30 is stored.
-            int remainder = (int)(numPttTimeOutTimer.Value % numPttTimeOutTimer.Increment);
-            int quotient = (int)(numPttTimeOutTimer.Value / numPttTimeOutTimer.Increment);
+            int remainder = (int)(numReacquireTime.Value % numReacquireTime.Increment);
+            int quotient = (int)(numReacquireTime.Value / numReacquireTime.Increment);
             if (remainder != 0)
             {
-                Cp.Zones[(int)selectedZoneIndex].PttTimeoutTime = (UInt16)(increment * quotient);
-                numPttTimeOutTimer.Value = Cp.Zones[(int)selectedZoneIndex].PttTimeoutTime;
-                // When snapping occurs, the method returns before ReacquireTime is written.
+                Cp.Zones[(int)selectedZoneIndex].ReacquireTime = (UInt16)(increment * quotient);
+                numReacquireTime.Value = Cp.Zones[(int)selectedZoneIndex].ReacquireTime;
+                // When snapping occurs, the snapped ReacquireTime has already been written.
                 return;
             }
 
-            // ReacquireTime is written only when the PTT timeout value is already an exact
-            // multiple of its increment.
+            // Here the reacquire value is already an exact multiple of its increment.
             Cp.Zones[(int)selectedZoneIndex].ReacquireTime = (ushort)numReacquireTime.Value;
         }
 
@@ -955,8 +954,8 @@ namespace Neptune_Option_Board_CPS
         #region Zone_Table
 
         /// <summary>
-        /// The PTT timeout is stored as entered, narrowed to ushort. Snapping to the increment
-        /// happens only in numReacquireTime_ValueChanged.
+        /// The PTT timeout is stored as entered, narrowed to ushort. It is not snapped to the
+        /// increment.
         /// </summary>
         private void numPttTimeOutTimer_ValueChanged(object sender, EventArgs e)
         {

@@ -315,9 +315,14 @@ namespace Neptune_Option_Board_CPS
                     FreqFile.DecodeFromSavedOTA(savedOtaStream);
 
                     // The companion file name is derived from the chosen path; if the user removes
-                    // the "OTA FILE - " prefix, Replace changes nothing and this overwrites the
-                    // OTA file just written.
-                    FileStream crcFile = new FileStream(saveDialog.FileName.Replace("OTA FILE - ", "OTA CRC FORMAT - "), FileMode.Create);
+                    // the "OTA FILE - " prefix, the CRC prefix is put before the chosen file name
+                    // instead, so the OTA file just written is kept.
+                    string crcPath = saveDialog.FileName.Replace("OTA FILE - ", "OTA CRC FORMAT - ");
+                    if (crcPath == saveDialog.FileName)
+                    {
+                        crcPath = Path.Combine(Path.GetDirectoryName(saveDialog.FileName), "OTA CRC FORMAT - " + Path.GetFileName(saveDialog.FileName));
+                    }
+                    FileStream crcFile = new FileStream(crcPath, FileMode.Create);
                     MemoryStream crcStream = FreqFile.EncodeForOtaCRC();
                     byte[] crcBytes = crcStream.ToArray();
                     crcFile.Write(crcBytes, 0, crcBytes.Length);

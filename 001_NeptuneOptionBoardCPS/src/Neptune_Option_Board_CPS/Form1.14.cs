@@ -339,6 +339,10 @@ namespace Neptune_Option_Board_CPS
                                                 EnableDeviceMenu();
                                             }
                             }
+                            else
+                            {
+                                EnableDeviceMenu();
+                            }
                         }
                         else
                         {
@@ -528,9 +532,12 @@ namespace Neptune_Option_Board_CPS
 
                 // Zones are told apart by their node text. This depends on zone aliases being
                 // unique, which ReplicateZone enforces through ZoneNameInUse.
-                if (destinationNode.Parent.Text != sourceNode.Parent.Parent.Text)       // Do not allow dropping a contact in the same zone
+                if ((dragNodeType == 1) ? (destinationNode.Text != sourceNode.Parent.Text) : (destinationNode.Parent.Text != sourceNode.Parent.Parent.Text))       // Do not allow dropping a contact in the same zone
                 {                    
-                    if (Cp.Zones[selectedZoneIndex].Contacts.Count < MAX_CONTACTS)
+                    // The zone dropped on; a drop on another kind of node may give an index past
+                    // the zones, and the branches below then leave it alone.
+                    int destinationZoneIndex = (dragNodeType == 1) ? destinationNode.Index : destinationNode.Parent.Index;
+                    if (destinationZoneIndex >= Cp.Zones.Count || Cp.Zones[destinationZoneIndex].Contacts.Count < MAX_CONTACTS)
                     {
                         // Contact being dragged
                         if ((destinationNode.Text == "Contacts") && (dragNodeType == 0))
@@ -639,8 +646,12 @@ namespace Neptune_Option_Board_CPS
             if (CurrentEffect == System.Windows.Forms.DragDropEffects.Move)
             {
                // In a move, the contact leaves the source list before it is renamed and added.
-               // Copy keeps the same object in both zones' lists.
+               // Copy adds a separate clone to the destination zone.
                Cp.Zones[prevZoneIndex].Contacts.Remove(tmpContact);     // Remove the contact from the master list if we are moving it
+            }
+            else
+            {
+               tmpContact = (Contact)tmpContact.Clone();
             }
             Contact tmpContact1;
             tmpContact1 = Cp.Zones[destinationZoneIndex].GetContact(sourceNode.Text);            
@@ -653,6 +664,7 @@ namespace Neptune_Option_Board_CPS
 
             // The contact index is set to the destination's count before Add, so the contact
             // always becomes the last entry of the destination zone.
+            int prevContactIndex = tmpContact.ContactIndex;
             tmpContact.ContactIndex = (byte)Cp.Zones[destinationZoneIndex].Contacts.Count;
 
             Cp.Zones[destinationZoneIndex].Contacts.Add(tmpContact); 
@@ -680,7 +692,7 @@ namespace Neptune_Option_Board_CPS
                 // Remove the contact from the Channel Selections and update the call id's
                 foreach (KnobAssignment knobIndex in Cp.Zones[prevZoneIndex].KnobAssignments)
                 {
-                    if (knobIndex.ContactName == tmpContact.ContactName)
+                    if (knobIndex.ContactName == sourceNode.Text)
                     {
                         knobIndex.ContactName = "Unassigned";
                         knobIndex.ContactCallId = 0;
@@ -694,7 +706,7 @@ namespace Neptune_Option_Board_CPS
                 // Update the One-Touch Call settings referring to this zone
                 foreach (OneTouchCall otc in Cp.OneTouchCalls)
                 {
-                    if (otc.OneTouchCallZoneIndex == prevZoneIndex && otc.OneTouchCallContactIndex == tmpContact.ContactIndex)
+                    if (otc.OneTouchCallZoneIndex == prevZoneIndex && otc.OneTouchCallContactIndex == prevContactIndex)
                     {
                         otc.OneTouchCallZoneIndex = (byte)destinationZoneIndex;
                         otc.OneTouchCallContactIndex = (byte)(destinationNode.Nodes.Count - 1);

@@ -69,8 +69,8 @@ namespace Neptune_Option_Board_CPS
 
 
                 #region read the firmware file
-                // A failure inside any one of the three file reads is only logged, and the method
-                // still returns true.
+                // A failure inside any one of the three file reads is logged, and the method
+                // then returns false.
                 try
                 {
 
@@ -118,6 +118,7 @@ namespace Neptune_Option_Board_CPS
                 catch (Exception ex)
                 {
                     Ralvotor.ErrLg.Write("Exception in init app file read: " + ex.ToString());
+                    BinaryRead = false;
 
                 }
 
@@ -167,6 +168,7 @@ namespace Neptune_Option_Board_CPS
                 catch (Exception ex)
                 {
                     Ralvotor.ErrLg.Write("Exception in file open: " + ex.ToString());
+                    BinaryRead = false;
                 }
 
                 try
@@ -203,6 +205,7 @@ namespace Neptune_Option_Board_CPS
                 catch (Exception ex)
                 {
                     Ralvotor.ErrLg.Write("Exception in file open: " + ex.ToString());
+                    BinaryRead = false;
                 }
                 #endregion
             }

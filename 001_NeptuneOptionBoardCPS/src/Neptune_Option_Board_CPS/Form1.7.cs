@@ -30,9 +30,9 @@ namespace Neptune_Option_Board_CPS
                 if (result[0] is Codeplug)
                 {
                     // The current codeplug, tree layout and selection are pushed onto the undo
-                    // stack before being replaced, so undo can return to them. SelectedNode is
-                    // read here and throws if no node is selected.
-                    undoEngine.AddUndoEvent(Cp, treeViewCodeplug.Nodes[0].Clone(), treeViewCodeplug.SelectedNode.Name.Clone());
+                    // stack before being replaced, so undo can return to them. With no node
+                    // selected, a null name is saved and no node is reselected.
+                    undoEngine.AddUndoEvent(Cp, treeViewCodeplug.Nodes[0].Clone(), treeViewCodeplug.SelectedNode != null ? treeViewCodeplug.SelectedNode.Name.Clone() : null);
 
                     Cp = (Codeplug)result[0];
                     undoEngine.PauseEngine = true;
@@ -117,7 +117,7 @@ namespace Neptune_Option_Board_CPS
                 {
                     // This mirrors the codeplug branch for the frequency tree. The engine is not
                     // paused again around UpdateFrequencyFileControls.
-                    undoEngine.AddUndoEvent(FreqFile, treeViewFrequencies.Nodes[0].Clone(), treeViewFrequencies.SelectedNode.Name.Clone());
+                    undoEngine.AddUndoEvent(FreqFile, treeViewFrequencies.Nodes[0].Clone(), treeViewFrequencies.SelectedNode != null ? treeViewFrequencies.SelectedNode.Name.Clone() : null);
 
                     FreqFile = (FrequencyFile)result[0];
                     UpdateFrequencyFileControls();

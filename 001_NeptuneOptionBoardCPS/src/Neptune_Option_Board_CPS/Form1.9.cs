@@ -406,6 +406,10 @@ namespace Neptune_Option_Board_CPS
                             {
                                 knobAssignment.ContactName = newContactName;
                             }
+                            if (knobAssignment.RegistrationGroupName == oldContactName)
+                            {
+                                knobAssignment.RegistrationGroupName = newContactName;
+                            }
                         }
                     }
                 }

@@ -311,13 +311,16 @@ namespace Neptune_Option_Board_CPS
         {
             int remainder = 0, quotient = 0;
             fire_count++;
-            if ((uint.Parse(numPttTimeOutTimer.Text)) < numPttTimeOutTimer.Minimum)
+            uint typed;
+            if (!uint.TryParse(numPttTimeOutTimer.Text.Trim(), out typed)) typed = (uint)numPttTimeOutTimer.Value;
+            if (typed > numPttTimeOutTimer.Maximum) typed = (uint)numPttTimeOutTimer.Maximum;
+            if ((typed) < numPttTimeOutTimer.Minimum)
             {
                 numPttTimeOutTimer.Value = numPttTimeOutTimer.Minimum;
             }
-            else if ((uint.Parse(numPttTimeOutTimer.Text)) > numPttTimeOutTimer.Minimum)
+            else if ((typed) > numPttTimeOutTimer.Minimum)
             {
-                if (numPttTimeOutTimer.Value > (uint.Parse(numPttTimeOutTimer.Text)))
+                if (numPttTimeOutTimer.Value > (typed))
                 {
                     remainder = (int)(numPttTimeOutTimer.Value % numPttTimeOutTimer.Increment);
                     quotient = (int)(numPttTimeOutTimer.Value / numPttTimeOutTimer.Increment);
@@ -326,10 +329,10 @@ namespace Neptune_Option_Board_CPS
                         numPttTimeOutTimer.Value = (ushort)((int)numPttTimeOutTimer.Increment * quotient);
                     }                      
                 }
-                else if (numPttTimeOutTimer.Value < (uint.Parse(numPttTimeOutTimer.Text)))
+                else if (numPttTimeOutTimer.Value < (typed))
                 {
-                    remainder = (int)((uint.Parse(numPttTimeOutTimer.Text)) % numPttTimeOutTimer.Increment);
-                    quotient = (int)((uint.Parse(numPttTimeOutTimer.Text)) / numPttTimeOutTimer.Increment);
+                    remainder = (int)((typed) % numPttTimeOutTimer.Increment);
+                    quotient = (int)((typed) / numPttTimeOutTimer.Increment);
                     if (remainder != 0)
                     {
                         numPttTimeOutTimer.Value = (ushort)((int)numPttTimeOutTimer.Increment * quotient);

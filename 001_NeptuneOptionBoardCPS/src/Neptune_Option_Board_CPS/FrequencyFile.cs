@@ -428,7 +428,7 @@ namespace Neptune_Option_Board_CPS
             node = xmlDoc.SelectSingleNode(@"/Neptune_Option_Board_Frequencies/Version");
             Version = UInt16.Parse(node.InnerText, System.Globalization.NumberStyles.HexNumber);
             // Files at 0x2002 are raised to 0x2003. Neither version reads Channel_Index, so such
-            // channels keep the default index.
+            // channels take their position in the site as the index.
             if (Version == 0x2002)            Version = 0x2003;
 
             node = xmlDoc.SelectSingleNode(@"/Neptune_Option_Board_Frequencies/Network_ID");
@@ -468,6 +468,10 @@ namespace Neptune_Option_Board_CPS
                     if (version >= 0x2004)
                     {
                         chan.ChannelIndex = byte.Parse(chanIndex.Item(index).InnerXml);
+                    }
+                    else
+                    {
+                        chan.ChannelIndex = (byte)j;
                     }
                     site.Channels.Add(chan);
                 }

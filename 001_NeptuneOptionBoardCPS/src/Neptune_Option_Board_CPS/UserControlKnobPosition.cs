@@ -62,6 +62,8 @@ namespace Neptune_Option_Board_CPS
         }
         public uint ContactCallId()
         {
+            if (lblKnobContactCallId.Text == "")
+                return 0;
             return uint.Parse(lblKnobContactCallId.Text);
         }
 

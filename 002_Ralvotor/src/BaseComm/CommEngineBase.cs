@@ -102,12 +102,14 @@ namespace Ralvotor.BaseComm {
         /// </summary>
         public void ClearTransQ() {
             try {
-                transQ.Clear();
-                if (runTrans != null) {
-                    // Cancel raises TransactionComplete, whose handler also clears runTrans and
-                    // wakes the worker.
-                    runTrans.Cancel();
-                    runTrans = null;
+                lock (transQ) {
+                    transQ.Clear();
+                    if (runTrans != null) {
+                        // Cancel raises TransactionComplete, whose handler also clears runTrans and
+                        // wakes the worker.
+                        runTrans.Cancel();
+                        runTrans = null;
+                    }
                 }
             }
             catch (Exception e) {
@@ -147,9 +149,18 @@ namespace Ralvotor.BaseComm {
                                 // Subscribed before Transact so completion is seen even if the
                                 // transaction finishes at once.
                                 runTrans.TransactionComplete += new CommTransactionEventHandler(runTrans_TransactionComplete);
-                                // An exception thrown by Transact is logged; runTrans keeps the
-                                // failed transaction, so the queue can no longer advance.
-                                runTrans.Transact();
+                                // An exception thrown by Transact is logged; runTrans is cleared
+                                // so the queue can advance to the next transaction.
+                                try {
+                                    runTrans.Transact();
+                                }
+                                catch {
+                                    if (runTrans != null) {
+                                        runTrans.TransactionComplete -= new CommTransactionEventHandler(runTrans_TransactionComplete);
+                                        runTrans = null;
+                                    }
+                                    throw;
+                                }
                             }
                         }
                     }

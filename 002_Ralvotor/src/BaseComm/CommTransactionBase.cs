@@ -13,6 +13,7 @@ namespace Ralvotor.BaseComm {
             /// equals TimeOut, so it fires again every TimeOut until completion.
             /// </summary>
             private System.Threading.Timer tmr = null;
+            private readonly object syncRoot = new object();
 
             /// <summary>
             /// This event is raised before moving a transaction into its complete state. 
@@ -306,6 +307,7 @@ namespace Ralvotor.BaseComm {
 
             private void MsgReceived(object sender, CommMsgEventArgs ev) {
                 try {
+                    lock (syncRoot) {
                     if (!isComplete) {
                         // Match is by exact type equality against the list entries.
                         if (expectMessages.Contains(ev.Message.GetType())) {
@@ -332,6 +334,7 @@ namespace Ralvotor.BaseComm {
                                 TransactionComplete(this, new CommTransactionEventArgs(this));
                         }
                     }
+                    }
                 }
                 catch (Exception ex) {
                     ErrLg.Write(ex.ToString());
@@ -342,6 +345,14 @@ namespace Ralvotor.BaseComm {
             //Quick and dirty timeout implementation
             private void tmr_Tick(Object data) {
                 try {
+                    lock (syncRoot) {
+                    if (isComplete) {
+                        if (tmr != null) {
+                            tmr.Dispose();
+                            tmr = null;
+                        }
+                        return;
+                    }
                     // Post-increment: ticks 1 to retries resend, and tick retries+1 times out;
                     // with retries 3 and 3000 ms that gives about 12 s in total.
                     if (retryCount++ >= retries) {
@@ -358,6 +369,7 @@ namespace Ralvotor.BaseComm {
                     }
                     else
                         msgEngine.Comm.Send(msgToSend);
+                    }
                 }
                 catch(Exception){
                 }

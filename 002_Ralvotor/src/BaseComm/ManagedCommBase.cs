@@ -79,7 +79,7 @@ namespace Ralvotor.BaseComm
 		}
 		
 		/// <summary>
-		/// Each call starts a new watcher thread without stopping any earlier one.
+		/// Each call starts a new watcher thread after stopping any earlier one.
 		/// </summary>
 		public void Connect(object args)
 		{
@@ -181,8 +181,11 @@ namespace Ralvotor.BaseComm
 
 		private void SetupConWatcher()
 		{
+			if (connectionWatcher != null && connectionWatcher.IsAlive && connectionWatcher != Thread.CurrentThread)
+				TearDownConWatcher();
 			conWatcherDie = false;
 			connectionWatcher = new Thread(ConnectionWatch);
+			connectionWatcher.IsBackground = true;
 			connectionWatcher.Start();
 		}
 

@@ -266,11 +266,13 @@ namespace Ralvotor.Dalbenia.Communications.Messages
                     ByteShift.PutUShortInBuff(buf, start + 4 + DTMF_DEBOUNCE_POS,
                         dualDALBENIA_DSPIO.DTMFDebounce, ProcType.BigEndian);
                     // Null or empty names write nothing, leaving whatever bytes buf already held
-                    // there. Names longer than 20 ASCII bytes spill into the flags byte and the
-                    // fields after it.
+                    // there. Names longer than 20 ASCII bytes are cut to 20, and shorter ones are
+                    // padded with zeros to fill the field.
                     if (dualDALBENIA_DSPIO.LinkName != null && dualDALBENIA_DSPIO.LinkName.Length > 0)
                     { 
-                        byte [] strBytes  = enc.GetBytes(dualDALBENIA_DSPIO.LinkName);
+                        byte [] strBytes  = new byte[LINK_NAME_LEN];
+                        enc.GetBytes(dualDALBENIA_DSPIO.LinkName, 0,
+                            Math.Min(dualDALBENIA_DSPIO.LinkName.Length, LINK_NAME_LEN), strBytes, 0);
                         ByteShift.PutBytesInBuff(buf, start + 4 + LINK_NAME_POS, 
                             strBytes, strBytes.Length);
                     }
@@ -298,13 +300,14 @@ namespace Ralvotor.Dalbenia.Communications.Messages
 
                     buf[start + 4 + DALBENIA_FLAG_POS] = dalbenia_flags;
 
-                    // Same rule as the link name: empty writes nothing, and more than 20 bytes
-                    // overrun into MLeadDelay at 108.
+                    // Same rule as the link name: empty writes nothing, and the name is cut or
+                    // zero-padded to exactly 20 bytes.
                     if (dualDALBENIA_DSPIO.ResourceName != null && 
                         dualDALBENIA_DSPIO.ResourceName.Length > 0)
                     {
-                        byte[] strBytes = 
-                            enc.GetBytes(dualDALBENIA_DSPIO.ResourceName);
+                        byte[] strBytes = new byte[RESOURCE_NAME_LEN];
+                        enc.GetBytes(dualDALBENIA_DSPIO.ResourceName, 0,
+                            Math.Min(dualDALBENIA_DSPIO.ResourceName.Length, RESOURCE_NAME_LEN), strBytes, 0);
                         ByteShift.PutBytesInBuff(buf, start + 4 + RESOURCE_NAME_POS,
                             strBytes, strBytes.Length);
                     }

@@ -23,7 +23,7 @@ namespace Ralvotor.Dalbenia.Communications.Messages
         }
 
         /// <summary>
-        /// The repeater built here is local, so this method does not add it to Repeaters.
+        /// The repeater built here is added to Repeaters.
         /// </summary>
         public override void ParseFromBytes(byte[] buf, int start)
         {
@@ -36,6 +36,8 @@ namespace Ralvotor.Dalbenia.Communications.Messages
                 // Parse out Network unique data.
                 Repeater.GroupID = Repeater.UserId.Id;
                 Repeater.MIN = ByteShift.GetUShortFromBuff(buf, start + MIN_POS, ProcType.BigEndian);
+
+                Repeaters.Add(Repeater);
             }
             catch (Exception e)
             {

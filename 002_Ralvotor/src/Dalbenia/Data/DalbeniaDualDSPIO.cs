@@ -156,7 +156,7 @@ namespace Ralvotor.Dalbenia.Data
                         if (!(this.linkName.Equals(testObj.LinkName)))
                             return false;
                     }
-                    else
+                    else if (this.linkName != testObj.LinkName)
                         return false;
 
                     // In-use and alert-fleet state take part in equality, so toggling either makes

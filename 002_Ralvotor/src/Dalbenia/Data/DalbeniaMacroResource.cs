@@ -74,9 +74,9 @@ namespace Ralvotor.Dalbenia.Data
 
 			if(null != resource)
 			{
-				// Compares Address through the other resource's value, so a null Address on the
-				// other side throws rather than returning false.
-				if(!resource.Address.Equals(address))
+				// Compares Address on both sides, so a null Address on either side is handled
+				// without throwing.
+				if(!object.Equals(resource.Address, address))
 					return false;
 				if(!resource.MIN.Equals(min))
 					return false;
@@ -99,7 +99,7 @@ namespace Ralvotor.Dalbenia.Data
 		public object Clone()
 		{
 			DalbeniaMacroResource resource = new DalbeniaMacroResource();
-			resource.Address = (SolnonexAddress)address.Clone();
+			resource.Address = (address != null) ? (SolnonexAddress)address.Clone() : null;
 			resource.MIN = min;
 
 			return resource;

@@ -132,18 +132,25 @@ namespace Ralvotor.Dalbenia.Networking
         }
 
         /// <summary>
-        /// Counts 1 through 255, then returns 0 and starts again. For example, after 255 the next
-        /// IDs are 0, then 1.
+        /// Counts 1 through 255, then returns 0 and starts again, skipping IDs held by live
+        /// connections. For example, after 255 the next free IDs are 0, then 1.
         /// </summary>
         private ushort getNextConnID()
         {
-            if (this.connIDCount < 0xff)
+            for (int tries = 0; tries <= MAX_CONN_ID; tries++)
             {
-                this.connIDCount = (ushort) (this.connIDCount + 1);
-            }
-            else
-            {
-                this.connIDCount = 0;
+                if (this.connIDCount < 0xff)
+                {
+                    this.connIDCount = (ushort) (this.connIDCount + 1);
+                }
+                else
+                {
+                    this.connIDCount = 0;
+                }
+                if (!this.activeConnections.ContainsKey(DalbeniaNetConn.BuildKey(this.localHSID, this.connIDCount)))
+                {
+                    break;
+                }
             }
             return this.connIDCount;
         }

@@ -172,10 +172,12 @@ namespace Ralvotor.Dalbenia.Networking
 		}
 
 		/// <summary>
-		/// Only the factory is disposed; the serial engine handler stays attached.
+		/// Detaches the serial engine handler and disposes the factory.
 		/// </summary>
 		public void						Dispose()
 		{
+			msgEngine.PassThruMsgReceived -= new SolnonexMsgHandler(msgEngine_PassThruMsgReceived);
+
 			if (msgFactory != null)
 			{
 				msgFactory.Dispose();

@@ -241,8 +241,12 @@ namespace Ralvotor.Dalbenia.Networking
                 //Get the piece of the message
                 msgPart = new DalbeniaNetMsgPart(passThru.Payload);
 
+                DalbeniaNetMsgHolder msgHolder;
+                bool justCompleted;
+                lock (packagedMessages.SyncRoot)
+                {
                 //Create a unique key for messaage's piece msgPart.
-				DalbeniaNetMsgHolder msgHolder = packagedMessages[msgPart.SourceHSID.ToString() + ":" + msgPart.UMID] as DalbeniaNetMsgHolder;
+				msgHolder = packagedMessages[msgPart.SourceHSID.ToString() + ":" + msgPart.UMID] as DalbeniaNetMsgHolder;
 
                 //If null then new one
                 if (msgHolder == null)
@@ -251,11 +255,16 @@ namespace Ralvotor.Dalbenia.Networking
 					packagedMessages.Add(msgHolder.Key, msgHolder);
                 }
 
+                bool wasComplete = msgHolder.IsMessageComplete();
+
                 //Add msg to the holder.
                 msgHolder.AddMsgPart(msgPart);
 
+                justCompleted = !wasComplete && msgHolder.IsMessageComplete();
+                }
+
                 //If the message is complete then call the owner.
-                if (msgHolder.IsMessageComplete())
+                if (justCompleted)
                 {
                     // The holder is kept in the table after processing, and is removed only when
                     // it expires.

@@ -85,7 +85,10 @@ namespace Ralvotor.NetCom
             connectingClient.Key = key;
             // Each login gets a fresh Guid, so the same client logging in twice gets two separate
             // entries.
-            connectedClients.Add(key, connectingClient);
+            lock (connectedClients)
+            {
+                connectedClients.Add(key, connectingClient);
+            }
 
             result = true;
 
@@ -100,9 +103,12 @@ namespace Ralvotor.NetCom
         {
             // Always returns false, whether or not the key was found.
             bool result = false;
-            if (connectedClients.ContainsKey(key))
+            lock (connectedClients)
             {
-                connectedClients.Remove(key);
+                if (connectedClients.ContainsKey(key))
+                {
+                    connectedClients.Remove(key);
+                }
             }
             return result;
         }
@@ -144,8 +150,8 @@ namespace Ralvotor.NetCom
         {
             while (clientCheckThreadDie == false)
             {
-                // The lock covers only this loop. Other members touch connectedClients without it,
-                // so a change during the scan can make the enumeration throw.
+                // Login and logout take this lock too, so they cannot change the dictionary
+                // during the scan. Other members read connectedClients without it.
                 lock (connectedClients)
                 {
                     // Keys are collected here and removed after the scan, because removing entries

@@ -36,13 +36,19 @@ namespace Ralvotor.NetCom
 			bool complete = false;
 			if(expectSize == 0)
 			{
-				if(nbytes >= 8)
+				Store(nbytes);
+				if(packetStore.Length >= 8)
 				{
-					MemoryStream psStream = new MemoryStream(packet);
+					MemoryStream psStream = new MemoryStream(packetStore.ToArray());
 					BinaryReader psReader = new BinaryReader(psStream);
 					expectSize = psReader.ReadInt64();
+					packetStore = new MemoryStream();
+					packetStore.Write(psStream.ToArray(),8,(int)psStream.Length-8);
 				}
-				Store(8,nbytes-8);
+				else
+				{
+					return complete;
+				}
 			}
 			else
 			{

@@ -101,9 +101,18 @@ namespace Ralvotor.NetCom.TcpIp
 				System.Threading.Thread.Sleep(10);
 			}
 			acceptSocket        = new Socket(localEndPoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-			acceptSocket.Bind( localEndPoint );
-			acceptSocket.Listen(int.MaxValue);
-			acceptSocket.BeginAccept(new AsyncCallback(AuthCallBack), acceptSocket );
+			try
+			{
+				acceptSocket.Bind( localEndPoint );
+				acceptSocket.Listen(int.MaxValue);
+				acceptSocket.BeginAccept(new AsyncCallback(AuthCallBack), acceptSocket );
+			}
+			catch
+			{
+				acceptSocket.Close();
+				acceptSocket = null;
+				throw;
+			}
 			this.NewPort = 0;
 			this.started = true;
 		}
@@ -150,6 +159,8 @@ namespace Ralvotor.NetCom.TcpIp
 
 			if( connection != null ) 
 			{
+				try
+				{
 				int len = 0;
 				IPEndPoint endPt = connection.Sock.RemoteEndPoint as IPEndPoint;
 				
@@ -217,6 +228,16 @@ namespace Ralvotor.NetCom.TcpIp
 					this.writeErrToLog(endPt, "There was an error receiving data from a remote source. The data package received was empty.");
 					connection.Sock.Close();
 					lock(this.connections ) 
+					{
+						connections.Remove(connection);
+					}
+				}
+				}
+				catch(Exception ex)
+				{
+					ErrLg.Write("Error receiving data.  NcTcpServer.ReceiveCallBack:\r\n" + ex.ToString());
+					connection.Sock.Close();
+					lock(this.connections)
 					{
 						connections.Remove(connection);
 					}

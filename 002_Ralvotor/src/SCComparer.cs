@@ -25,7 +25,8 @@ namespace Ralvotor {
 		}
 
 		/// <summary>
-		/// If either object is null, or y's value is not IComparable, this returns 0 and treats the
+		/// If either object is null, or y's value is not IComparable (unless it is null and x's value
+		/// is IComparable, which sorts y's null value first), this returns 0 and treats the
 		/// pair as equal. A missing property makes GetProperty return null, and the call then
 		/// throws.
 		/// </summary>
@@ -50,7 +51,7 @@ namespace Ralvotor {
 					retVal = Flip(valueY.CompareTo(valX));
 				}
 				else {
-					return 0;
+					return (valY == null && valX is IComparable) ? Flip(-1) : 0;
 				}
 
 				return retVal;

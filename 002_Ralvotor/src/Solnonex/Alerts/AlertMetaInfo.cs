@@ -173,8 +173,8 @@ namespace Ralvotor.Solnonex.Alerts
 
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-            sb.Append(string.Format(AliasAndPriority, this.alias, this.priority.ToString(), this.priorityDescription));
-            sb.Append(string.Format(FontProperties, this.displayFont.FontFamily.ToString(), this.displayFont.Size.ToString(), this.displayFont.Bold.ToString(), this.displayFont.Italic.ToString()));
+            sb.Append(string.Format(AliasAndPriority, System.Security.SecurityElement.Escape(this.alias), this.priority.ToString(), System.Security.SecurityElement.Escape(this.priorityDescription)));
+            sb.Append(string.Format(FontProperties, System.Security.SecurityElement.Escape(this.displayFont.FontFamily.Name), this.displayFont.Size.ToString(), this.displayFont.Bold.ToString(), this.displayFont.Italic.ToString()));
 
             System.Text.StringBuilder appearanceProperties = new System.Text.StringBuilder();
             appearanceProperties.Append(string.Format(PriorityDesc, this.paintPriorityDescription.ToString()));

@@ -328,11 +328,11 @@ namespace Ralvotor.Solnonex.Alerts
 
         public Dictionary<string, Dictionary<string, AlertMetaInfo>> FindAllDict(string searchKey)
         {
-            // Matches on the end of the key string.
+            // Matches the key itself and every key below it.
             Dictionary<string, Dictionary<string, AlertMetaInfo>> found = new Dictionary<string, Dictionary<string, AlertMetaInfo>>();
             foreach (string key in NetworkAmi.Keys)
             {
-                if (key.EndsWith(searchKey))
+                if (key == searchKey || key.StartsWith(searchKey + SEPARATOR_CHAR, StringComparison.Ordinal))
                     found.Add(key, NetworkAmi[key]);
             }
             return found;

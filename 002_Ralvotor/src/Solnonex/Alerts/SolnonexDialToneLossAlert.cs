@@ -60,6 +60,7 @@ namespace Ralvotor.Solnonex.Alerts
 		public void Copy(SolnonexDialToneLossAlert alert)
 		{
 			siteNo = alert.SiteNo;
+			TimeStamp = alert.TimeStamp;
 			address = (SolnonexAddress) alert.Address.Clone();
 		}
 

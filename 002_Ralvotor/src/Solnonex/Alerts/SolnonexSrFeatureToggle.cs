@@ -72,6 +72,7 @@ namespace Ralvotor.Solnonex.Alerts
 		{
 			SolnonexSrFeatureToggle clone = new SolnonexSrFeatureToggle();
 			clone.SiteNo = this.SiteNo;
+			clone.errText = this.errText;
 			if( MetaInfo != null ) clone.MetaInfo = (AlertMetaInfo) MetaInfo.Clone();
 			clone.TimeStamp = this.TimeStamp;
 			return clone;

@@ -60,7 +60,7 @@ namespace Ralvotor.Solnonex.Alerts
 		}
 		
 		/// <summary>
-		/// Clone copies the text, site and timestamp. The copy's alertTime is taken when the new
+		/// Clone copies the text, site, timestamp and meta info. The copy's alertTime is taken when the new
 		/// instance is constructed, so its GetKey can differ from the original's.
 		/// </summary>
 		public override object Clone() {
@@ -68,6 +68,7 @@ namespace Ralvotor.Solnonex.Alerts
 			alert.errText						= errText ;
 			alert.SiteNo						= siteNo ;
 			alert.TimeStamp						= TimeStamp ;
+			if( MetaInfo != null ) alert.MetaInfo	= (AlertMetaInfo) MetaInfo.Clone() ;
 			return alert ;
 		}
 	}

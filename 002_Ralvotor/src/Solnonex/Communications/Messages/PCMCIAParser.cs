@@ -85,7 +85,9 @@ namespace Ralvotor.Solnonex.Communications.Messages
 					revDate.Append(string.Format("{0:D2}", buf[start+8]));
 					revDate.Append("/");
 					revDate.Append(string.Format("{0:D4}",  ByteShift.GetUShortFromBuff(buf, start+9, ProcType.BigEndian)));
-					file.RevisionDate =  DateTime.Parse(revDate.ToString());
+					DateTime parsedRevDate;
+					if (DateTime.TryParseExact(revDate.ToString(), "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out parsedRevDate))
+						file.RevisionDate = parsedRevDate;
 
 					theFile = file;
 				}

@@ -58,10 +58,11 @@ namespace Ralvotor.Solnonex.Communications.Messages
 			userHsid = ByteShift.GetUShortFromBuff(fromMsg,CAN_MSG_HSID,ProcType.BigEndian);
 			while(count < CAN_MSG_TEXT_LEN)
 			{
-				if(fromMsg[CAN_MSG_POS+count++] == 0)
+				if(fromMsg[CAN_MSG_POS+count] == 0)
 				{
 					break;
 				}
+				count++;
 			}
 
 			// Changing to ASCII to keep the XmlExport() from barfing on invalid XML chars.

@@ -45,6 +45,7 @@ namespace Ralvotor.Solnonex.Communications.Messages
         {
             // The message has no fields to read, so parsing leaves every member as the constructor
             // found it.
+            this.isValid = true;
             this.ParseSolnonexBytes(fromSolnonex);
         }
 

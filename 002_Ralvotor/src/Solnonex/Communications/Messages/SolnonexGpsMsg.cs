@@ -230,18 +230,15 @@ namespace Ralvotor.Solnonex.Communications.Messages
       				
 				// Bit 15 holds the hemisphere and the rest is a decimal DDMM or DDDMM number.
 				// Example: 3730 gives 37 degrees and 30 minutes.
-				string slat = (lat & 0x7FFF).ToString();
 				direction = lat>>15 == 0 ? GpsDir.North : GpsDir.South;
-				// A value below 100 leaves fewer than two digits to the left, so Parse fails on an
-				// empty string, or Substring throws for one-digit values.
-				latDegrees = int.Parse(slat.Substring(0, slat.Length-2));
-				latMinutes = int.Parse(slat.Substring(slat.Length-2, 2));
+				// A value below 100 gives zero degrees and the whole value as minutes.
+				latDegrees = (lat & 0x7FFF) / 100;
+				latMinutes = (lat & 0x7FFF) % 100;
 				latFDegrees = ByteShift.GetUShortFromBuff(fromSolnonex, GPS_FLAT_POS, ProcType.BigEndian);
 
-				string slon = (lon & 0x7FFF).ToString();
 				direction |= lon>>15 == 0 ? GpsDir.East : GpsDir.West ;
-				lonDegrees = int.Parse(slon.Substring(0, slon.Length-2));
-				lonMinutes = int.Parse(slon.Substring(slon.Length-2, 2));
+				lonDegrees = (lon & 0x7FFF) / 100;
+				lonMinutes = (lon & 0x7FFF) % 100;
 				lonFDegrees = ByteShift.GetUShortFromBuff(fromSolnonex, GPS_FLON_POS, ProcType.BigEndian);
 
 				heading = ByteShift.GetUShortFromBuff(fromSolnonex, GPS_HEADING, ProcType.BigEndian);

@@ -336,7 +336,7 @@ namespace Ralvotor.Solnonex.Communications.Messages {
 			if( ( lat == 0 ) || ( lon == 0 ) ) {
 				return;
 			} else {
-				string latStr = ( lat & 0x7FFF ).ToString();
+				string latStr = ( lat & 0x7FFF ).ToString().PadLeft( 3, '0' );
 				direction = ( ( lat >> 15 ) == 0 )
 					? GpsDir.North : GpsDir.South;
 				latDegrees = int.Parse( latStr.Substring( 0, latStr.Length - 2 ) );
@@ -346,7 +346,7 @@ namespace Ralvotor.Solnonex.Communications.Messages {
 														   ProcType.BigEndian );
 
 				// Longitude
-				string lonStr = ( lon & 0x7FFF ).ToString();
+				string lonStr = ( lon & 0x7FFF ).ToString().PadLeft( 3, '0' );
 				direction |= ( ( lon >> 15 ) == 0 )
 					? GpsDir.East : GpsDir.West;
 				lonDegrees = int.Parse( lonStr.Substring( 0, lonStr.Length - 2 ) );
@@ -371,7 +371,7 @@ namespace Ralvotor.Solnonex.Communications.Messages {
 				day = ByteShift.BcdToDec( fromSolnonex[GPS_TS_D] );
 				year = ByteShift.BcdToDec( fromSolnonex[GPS_TS_Y] );
 
-				if( ( hour + min + sec + month + day + year ) != 0 ) {
+				if( ( month != 0 ) && ( day != 0 ) ) {
 					Timestamp = new DateTime( year + 2000, month, day, hour, min, sec );
 					Timestamp = DateTime.SpecifyKind( Timestamp, DateTimeKind.Utc );
 				} else {

@@ -64,10 +64,11 @@ namespace Ralvotor.Solnonex.Communications.Messages
 
 			while( strLen < CAN_MSG_TEXT_LEN ) 
 			{
-				if( fromMsg[CAN_MSG_POS + strLen++] == 0x00) // Search for a null terminator
+				if( fromMsg[CAN_MSG_POS + strLen] == 0x00) // Search for a null terminator
 				{
 					break;
 				}
+				strLen++;
 			}
 
 			Encoding ascEnc = Encoding.ASCII;

@@ -140,6 +140,10 @@ namespace Ralvotor.Solnonex.Communications.Messages
 			buf.Write( ByteShift.ToUshortBuf((ushort)unitMin) , 0,  2);
 			buf.Write( ByteShift.ToUshortBuf((ushort)unitHsid) , 0, 2);
 			buf.WriteByte(mssgStatus );
+			byte[] subj = new byte[TEXT_POS - SUBJ_POS];
+			if( this.mssgSubject != null )
+				ascEnc.GetBytes(this.mssgSubject, 0, Math.Min(this.mssgSubject.Length, subj.Length), subj, 0);
+			buf.Write(subj, 0, subj.Length);
 			buf.Write(ascEnc.GetBytes(this.msgBody) , 0, this.msgBody.Length);
 
 			return buf.ToArray();

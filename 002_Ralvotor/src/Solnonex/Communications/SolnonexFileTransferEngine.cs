@@ -86,6 +86,7 @@ namespace Ralvotor.Solnonex.Communications
             bool badExit = false;
             if (requestFileDownload())
             {
+                fileIndex = 0;
                 blockIndex = 1;
                 while (blockIndex <= totalBlocks)
                 {
@@ -477,7 +478,7 @@ namespace Ralvotor.Solnonex.Communications
                 msgBytes = new byte[(transferingBytes.Length - fileIndex) + 2];
                 ByteShift.PutUShortInBuff(msgBytes, 0, blockIndex, ProcType.BigEndian);
                 ByteShift.PutBytesInBuff(
-                    msgBytes, 2, ByteShift.CopyBytesFromArray(transferingBytes, (int)fileIndex, (int)(transferingBytes.Length - fileIndex)), 240);
+                    msgBytes, 2, ByteShift.CopyBytesFromArray(transferingBytes, (int)fileIndex, (int)(transferingBytes.Length - fileIndex)), (int)(transferingBytes.Length - fileIndex));
                 fileIndex += (UInt16)(transferingBytes.Length - fileIndex);
             }
             t.MessageToSend = new SolnonexFileUploadBlockRequest(msgBytes);

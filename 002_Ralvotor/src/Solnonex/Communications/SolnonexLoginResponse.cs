@@ -46,10 +46,11 @@ namespace Ralvotor.Solnonex.Communications
 			int length = 0;
 			while( length < 20 )
 			{
-				if( fromSolnonex[SITE_NAME_POS + length++] == 0 )
+				if( fromSolnonex[SITE_NAME_POS + length] == 0 )
 				{
 					break;
 				}
+				length++;
 			}
 
             ASCIIEncoding ascii = new ASCIIEncoding();

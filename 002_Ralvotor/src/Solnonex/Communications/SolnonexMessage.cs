@@ -60,6 +60,7 @@ namespace Ralvotor.Solnonex.Communications
             // Deserialize the base params.
             BinaryReader br = new BinaryReader(s); 
             this.timeStamp = new DateTime(br.ReadInt64());
+            this.sequenceNo = br.ReadInt32();
  
         }
 

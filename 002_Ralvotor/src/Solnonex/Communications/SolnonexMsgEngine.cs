@@ -93,11 +93,14 @@ namespace Ralvotor.Solnonex.Communications
 		{
 			try
 			{
-				transQ.Clear();
-				if(runTrans != null)
+				lock(transQ)
 				{
-					runTrans.Cancel();
-					runTrans = null;
+					transQ.Clear();
+					if(runTrans != null)
+					{
+						runTrans.Cancel();
+						runTrans = null;
+					}
 				}
 			}
 			catch(Exception ex)
@@ -149,7 +152,21 @@ namespace Ralvotor.Solnonex.Communications
 								// completes at once would otherwise never clear runTrans and the
 								// queue would stall.
 								runTrans.TransactionComplete += new SolnonexTransactionEventHandler(runTrans_TransactionComplete);
-								runTrans.Transact();
+								// A Transact that throws is logged below; runTrans is cleared first
+								// so the queue can advance to the next transaction.
+								try
+								{
+									runTrans.Transact();
+								}
+								catch
+								{
+									if(runTrans != null)
+									{
+										runTrans.TransactionComplete -= new SolnonexTransactionEventHandler(runTrans_TransactionComplete);
+										runTrans = null;
+									}
+									throw;
+								}
 							}
 						}
 					}

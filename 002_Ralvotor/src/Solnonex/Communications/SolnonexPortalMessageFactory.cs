@@ -156,7 +156,6 @@ namespace Ralvotor.Solnonex.Communications
                         // duplicate.
                         if (lastSeqNum == 0 || buf[startLen] != lastSeqNum)
                         {
-                            lastSeqNum = buf[startLen];
                             isDupe = false;
                         }
                         else
@@ -207,6 +206,7 @@ namespace Ralvotor.Solnonex.Communications
                         // acknowledgement.
                         if (sum == buf[startLen])
                         {
+                            lastSeqNum = msgBuf[0];
                             if (!isDupe)
                             {
                                 SolnonexMessage msg = Build(msgBuf);

@@ -75,6 +75,7 @@ namespace Ralvotor.Solnonex.Communications
 			{
 				dialNumber = smca.DialNumber;
 				isSp = smca.IsSwitchPort;
+				spDelay = smca.SwitchPortDelay;
 				if (isSp)
 				{
 					if (smca.SwitchPortSend != null)
@@ -129,7 +130,15 @@ namespace Ralvotor.Solnonex.Communications
 					switch (dialResponse)
 					{
 						case "CONNECT":
-							while (!CdHolding) Thread.Sleep(50);
+							timeOut = false;
+							askTimeout.Start();
+							while (!CdHolding && !timeOut) Thread.Sleep(50);
+							askTimeout.Stop();
+							if (!CdHolding)
+							{
+								FireDialEvent(DialEventStatus.NoCarrier);
+								break;
+							}
 							if (isSp)
 							{
 								if (spExpect != null)

@@ -107,6 +107,7 @@ namespace Ralvotor.Solnonex.Communications
 		public void DownloadTable()
 		{
 			this.isDownload = true;
+			this.currentRow = 0;
 			state = SolnonexTableState.Downloading;
 
 			this.RequestNextRow();
@@ -118,6 +119,7 @@ namespace Ralvotor.Solnonex.Communications
 		public void UploadTable()
 		{
 			this.isDownload = false;
+			this.currentRow = 0;
 			state = SolnonexTableState.Uploading;
 			this.UploadNextRow();
 		}

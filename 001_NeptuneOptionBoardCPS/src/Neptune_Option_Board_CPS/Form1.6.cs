@@ -557,8 +557,8 @@ namespace Neptune_Option_Board_CPS {
 			if (cmd[0] != null) {
 				if (cmd[0] is Codeplug) {
 					// The current state is pushed onto redo before the snapshot replaces Cp, so
-					// redo can restore it. This needs a selected node, otherwise it throws.
-					undoEngine.AddRedoEvent(Cp, (TreeNode)this.treeViewCodeplug.Nodes[0].Clone(), ((String)treeViewCodeplug.SelectedNode.Name.Clone()));
+					// redo can restore it. With no node selected, a null name is saved.
+					undoEngine.AddRedoEvent(Cp, (TreeNode)this.treeViewCodeplug.Nodes[0].Clone(), treeViewCodeplug.SelectedNode != null ? (String)treeViewCodeplug.SelectedNode.Name.Clone() : null);
 					Cp = (Codeplug)cmd[0];
 					this.UpdateCodeplugControls();
 					TreeNode selectedTn = null;
@@ -612,7 +612,7 @@ namespace Neptune_Option_Board_CPS {
 					}
 				}
 				else if (cmd[0] is FrequencyFile) {
-					undoEngine.AddRedoEvent(Form1.FreqFile, (TreeNode)this.treeViewFrequencies.Nodes[0].Clone(), ((String)treeViewFrequencies.SelectedNode.Name.Clone()));
+					undoEngine.AddRedoEvent(Form1.FreqFile, (TreeNode)this.treeViewFrequencies.Nodes[0].Clone(), treeViewFrequencies.SelectedNode != null ? (String)treeViewFrequencies.SelectedNode.Name.Clone() : null);
 					Form1.FreqFile = (FrequencyFile)cmd[0];
 					this.UpdateFrequencyFileControls();
 					// The saved node name must still exist after the rebuild, otherwise array[0]

@@ -531,6 +531,8 @@ namespace Ralvotor.Solnonex.Communications
 		{
 			try
 			{
+					// A tick already queued when the reply completed the transaction does nothing.
+					if(this.isComplete) return;
 					// Each tick advances to the next sender. After the last one, the transaction
 					// completes with isTimeout set.
 					if(this.commSenderCount < this.msgEngine.CommSenders.Count)

@@ -420,8 +420,11 @@ namespace Ralvotor.Solnonex.Communications
 
         private void SetupConWatcher()
         {
+            if (connectionWatcher != null && connectionWatcher.IsAlive && connectionWatcher != Thread.CurrentThread)
+                TearDownConWatcher();
             conWatcherDie = false;
             connectionWatcher = new Thread(ConnectionWatch);
+            connectionWatcher.IsBackground = true;
             connectionWatcher.Start();
         }
 

@@ -96,12 +96,12 @@ namespace Ralvotor.Solnonex.Communications.Messages
             
             status = fromSolnonex[STAT_POS];
 
-            // Scans at most SUBJ_LEN bytes from SUBJ_POS and stops after the first zero byte, with
-            // i already advanced past it. A zero at offset 3 gives i = 4, and no zero gives i =
+            // Scans at most SUBJ_LEN bytes from SUBJ_POS and stops at the first zero byte, which
+            // is left out of the subject. A zero at offset 3 gives i = 3, and no zero gives i =
             // 15. A buffer without a zero must hold at least 25 bytes.
-            for(i=0;i<SUBJ_LEN;)
+            for(i=0;i<SUBJ_LEN;i++)
             {
-                if(fromSolnonex[SUBJ_POS+i++]==0)
+                if(fromSolnonex[SUBJ_POS+i]==0)
                     break;
             }
 

@@ -218,6 +218,9 @@ namespace Ralvotor.NetCom.TcpIp
 										// if this is a new message
 										if( totalBytesToRec == 0 )
 										{
+											// a first read shorter than the size prefix is completed before the size is read
+											int more;
+											while( recSize < 8 && ( more = sender.Receive( buf, recSize, 8 - recSize, SocketFlags.None ) ) > 0 ) recSize += more;
 											// retrive the total size of the message from the first incoming transmission
 											BinaryReader tempReader = new BinaryReader( new MemoryStream( buf ) );
 

@@ -84,11 +84,14 @@ namespace Tests.Cps
 
                 h.Call("undoToolStripMenuItem_Click");
                 Assert.Equal(20, Form1.Cp.MenuHangTime);
+                // undo and redo also work with no tree node selected
+                h.Get<TreeView>("treeViewCodeplug").SelectedNode = null;
                 h.Call("undoToolStripMenuItem_Click");
                 Assert.Equal(10, Form1.Cp.MenuHangTime);
                 Assert.False(undo.Enabled);
                 Assert.True(redo.Enabled);
 
+                h.Get<TreeView>("treeViewCodeplug").SelectedNode = null;
                 h.Call("redoToolStripMenuItem_Click");
                 Assert.Equal(20, Form1.Cp.MenuHangTime);
                 Assert.True(undo.Enabled);

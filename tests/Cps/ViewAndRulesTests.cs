@@ -131,6 +131,33 @@ namespace Tests.Cps
                 Assert.Equal("Private1", Form1.Cp.Zones[1].Contacts[2].ContactName);
                 Assert.Equal(200u, Form1.Cp.Zones[1].Contacts[2].CallId);
                 Assert.Equal(3, target.Nodes.Count);
+
+                // A zone's whole Contacts node copied onto the other zone copies each contact; the
+                // copies are the destination's own, so the sources keep their places.
+                TreeNode zone0 = tree.Nodes.Find("NodeZone0", true)[0];
+                zone0.EnsureVisible();
+                h.Set("dragNode", target);
+                h.Set("dragNodeType", 1);
+                h.Set("prevZoneIndex", (byte)1);
+                h.Set("CurrentEffect", DragDropEffects.Copy);
+                at = tree.PointToScreen(new Point(zone0.Bounds.X + 2, zone0.Bounds.Y + 2));
+                h.Call("treeViewCodeplug_DragDrop", tree, new DragEventArgs(new DataObject(target), 0, at.X, at.Y, DragDropEffects.Copy, DragDropEffects.Copy));
+                Assert.Equal(4, Form1.Cp.Zones[0].Contacts.Count);
+                Assert.Equal(new[] { 0, 1, 2 }, Form1.Cp.Zones[1].Contacts.ConvertAll(c => (int)c.ContactIndex).ToArray());
+            });
+        }
+
+        [Fact]
+        public void ReacquireTimeSnapsToItsIncrement()
+        {
+            Harness.Run(h =>
+            {
+                h.Open(Samples.WriteCno(h.Dir, Samples.NewCodeplug()));
+                h.Select("NodeZone0");
+                ushort ptt = Form1.Cp.Zones[0].PttTimeoutTime;
+                h.Get<NumericUpDown>("numReacquireTime").Value = 37;
+                Assert.Equal(30, Form1.Cp.Zones[0].ReacquireTime);
+                Assert.Equal(ptt, Form1.Cp.Zones[0].PttTimeoutTime);
             });
         }
     }

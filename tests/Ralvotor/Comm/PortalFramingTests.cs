@@ -56,6 +56,9 @@ namespace Tests.Ralvotor.Comm
             bad[bad.Length - 1] ^= 0xFF;
             Feed(bad);
             Assert.Empty(parsed);
+            // its resend under the same sequence number is delivered, not acked as a repeat
+            Feed(Frame(1, 0xFE));
+            Assert.IsType<SolnonexAck>(Assert.Single(parsed));
         }
 
         [Fact]

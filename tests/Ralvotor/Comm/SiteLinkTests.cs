@@ -214,6 +214,10 @@ namespace Tests.Ralvotor.Comm
             Assert.Equal(800, first.GidStart);
             Assert.Equal("North Valley", first.SystemName.TrimEnd('\0'));
             Assert.Equal(701, ((SolnonexSystem)tables.Rows.Dequeue()).Hsid);
+            // a second download starts again at the first row: three more rows behind the one left
+            tables.DownloadTable();
+            Until(() => tables.State != SolnonexTableState.Downloading, 10000);
+            Assert.Equal(1 + 3, tables.Rows.Count);
         }
 
         [Fact]

@@ -87,14 +87,16 @@ namespace Tests.Ralvotor.NetCom
         }
 
         /// <summary>Sends one request as the client's own framing does and reads the server's whole reply.</summary>
-        static NcResponse RawExchange(int port, NcRequest request)
+        static NcResponse RawExchange(int port, NcRequest request, int firstPiece = 0)
         {
             using (TcpClient c = new TcpClient())
             {
                 c.Connect(IPAddress.Loopback, port);
                 NetworkStream s = c.GetStream();
                 byte[] packet = NcTcpServer.MakeOutPacket(request);
-                s.Write(packet, 0, packet.Length);
+                s.Write(packet, 0, firstPiece);
+                Thread.Sleep(firstPiece > 0 ? 200 : 0);
+                s.Write(packet, firstPiece, packet.Length - firstPiece);
                 MemoryStream reply = new MemoryStream();
                 s.CopyTo(reply);
                 reply.Position = 8;
@@ -151,6 +153,8 @@ namespace Tests.Ralvotor.NetCom
                 Assert.Equal("zy", ((EchoResponse)RawExchange(port, new EchoRequest { Token = ci.Key, SeqNo = 5, Text = "yz" })).Text);
                 Assert.IsType<NcSeqAck>(RawExchange(port, new EchoRequest { Token = ci.Key, SeqNo = 5, Text = "yz" }));
                 Assert.IsType<EchoResponse>(RawExchange(port, new EchoRequest { Token = ci.Key, SeqNo = 0, Text = "yz" }));
+                // a request whose first piece is shorter than its size prefix
+                Assert.Equal("ih", ((EchoResponse)RawExchange(port, new EchoRequest { Token = ci.Key, SeqNo = 6, Text = "hi" }, 3)).Text);
             }
             finally
             {
@@ -173,7 +177,9 @@ namespace Tests.Ralvotor.NetCom
                 using (Socket s = peer.AcceptSocket())
                 {
                     byte[] reply = NcTcpServer.MakeOutPacket(new NcLoginResponse { Status = NcLoginStatus.Granted, Token = token });
-                    s.Send(reply, 0, 8, SocketFlags.None);
+                    s.Send(reply, 0, 3, SocketFlags.None);
+                    Thread.Sleep(200);
+                    s.Send(reply, 3, 5, SocketFlags.None);
                     Thread.Sleep(200);
                     s.Send(reply, 8, reply.Length - 8, SocketFlags.None);
                     NcLoginEventArgs e = EchoClient.Next(client.Logins);

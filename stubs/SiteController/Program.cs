@@ -1,4 +1,4 @@
-// Stand-in for a Solnonex site controller (issue 6): a console program on 127.0.0.1 at the port
+// Stand-in for a Solnonex site controller: a console program on 127.0.0.1 at the port
 // given on its command line. "portal" (default) speaks the portal-card framing
 // (PortalSiteController); "modem" speaks the modem-port framing (ModemSiteController).
 using System;

@@ -278,7 +278,7 @@ namespace Neptune_Option_Board_CPS
                 // connect has already shown its message, and this block is then skipped.
                 if (xnlEngine.conMgmtState == XnlEngine.ConMgmtState.DONE)
                 {
-                    xnlEngine.ReadModelNumber();    // NEPR-111:allow cloning to a radio with the same radio model number and a different serial number
+                    xnlEngine.ReadModelNumber();    // allow cloning to a radio with the same radio model number and a different serial number
 
                     // Wait 1 second for the serial number and model number to come back
                     DateTime time;
@@ -300,7 +300,7 @@ namespace Neptune_Option_Board_CPS
                         CondenseModelFamilies();
 
                        
-                        // NEPR-111:allow cloning to a radio with the same radio model number and a different serial number
+                        // allow cloning to a radio with the same radio model number and a different serial number
                         if (ConnectedRadioModelFamily == CpRadioModelFamily && ConnectedRadioSerialNumber == Cp.RadioSerialNumber)
                         {
                             System.Windows.Forms.MessageBox.Show("Unable to clone.  Can not clone codeplug to radio that codeplug was read from.");
@@ -428,7 +428,7 @@ namespace Neptune_Option_Board_CPS
 
             if (xnlEngine.conMgmtState == XnlEngine.ConMgmtState.DONE)
             {
-                xnlEngine.ReadModelNumber();    // NEPR-111:allow cloning to a radio with the same radio model number and a different serial number
+                xnlEngine.ReadModelNumber();    // allow cloning to a radio with the same radio model number and a different serial number
 
                 // 1-second delay between retrieving the model number and the serial number.  
                 DateTime time;
@@ -446,7 +446,7 @@ namespace Neptune_Option_Board_CPS
 
 
                    
-                    // NEPR-111:allow cloning to a radio with the same radio model number and a different serial number
+                    // allow cloning to a radio with the same radio model number and a different serial number
 
                     if (ConnectedRadioModelFamily == CpRadioModelFamily && ConnectedRadioSerialNumber == Cp.RadioSerialNumber)
                     {

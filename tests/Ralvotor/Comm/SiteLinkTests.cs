@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests.Ralvotor.Comm
 {
     /// <summary>
-    /// The issue-6 jobs over TCP against the stand-in site controller on a free loopback port.
+    /// The site controller jobs over TCP against the stand-in site controller on a free loopback port.
     /// </summary>
     [Collection("Solnonex link")]
     public class SiteLinkTests : IDisposable

@@ -139,7 +139,7 @@ namespace Ralvotor.Dalbenia.Networking
         {
             for (int tries = 0; tries <= MAX_CONN_ID; tries++)
             {
-                if (this.connIDCount < 0xff)
+                if (this.connIDCount < MAX_CONN_ID)
                 {
                     this.connIDCount = (ushort) (this.connIDCount + 1);
                 }

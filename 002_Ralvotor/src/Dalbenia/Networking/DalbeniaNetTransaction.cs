@@ -163,8 +163,8 @@ namespace Ralvotor.Dalbenia.Networking
 							// The net wait grows with the part count, e.g. 3 parts at 5000 ms each
 							// give a 15000 ms timer. It starts only after every part has its
 							// serial ack.
-							int num2 = this.timeOutMsPerPart * this.partsHolder.MsgParts.Count;
-							this.tmr = new Timer(new TimerCallback(this.tmr_Tick), new object(), num2, num2);
+							int netTimeOutMs = this.timeOutMsPerPart * this.partsHolder.MsgParts.Count;
+							this.tmr = new Timer(new TimerCallback(this.tmr_Tick), new object(), netTimeOutMs, netTimeOutMs);
 						}
 					}
 				}
@@ -191,8 +191,7 @@ namespace Ralvotor.Dalbenia.Networking
 				this.disposeTimer();
 				// Post-increment, so with maxNetRetries of 2 the message is resent twice and the
 				// third tick reports a net timeout.
-				int num = this.netRetries++;
-				if (num >= this.maxNetRetries)
+				if (this.netRetries++ >= this.maxNetRetries)
 				{
 					this.description = "Net Timeout";
 					this.bIsNetTimeout = true;

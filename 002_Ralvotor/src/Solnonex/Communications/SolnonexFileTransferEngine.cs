@@ -470,7 +470,7 @@ namespace Ralvotor.Solnonex.Communications
                 msgBytes = new byte[UPLOAD_BLOCK_SIZE + 2];
                 ByteShift.PutUShortInBuff(msgBytes, 0, blockIndex, ProcType.BigEndian);
                 ByteShift.PutBytesInBuff(
-                    msgBytes, 2, ByteShift.CopyBytesFromArray(transferingBytes, (int)fileIndex, (int)UPLOAD_BLOCK_SIZE), 240);
+                    msgBytes, 2, ByteShift.CopyBytesFromArray(transferingBytes, (int)fileIndex, (int)UPLOAD_BLOCK_SIZE), UPLOAD_BLOCK_SIZE);
                 fileIndex += UPLOAD_BLOCK_SIZE;
             }
             else

@@ -58,6 +58,7 @@ namespace Ralvotor.NetCom
 			{
 				packetStore.Position = 0;
 				BinaryFormatter bf = new BinaryFormatter();
+				bf.Binder = new NcSerializationBinder();
 				ReceivedMessage = bf.Deserialize(packetStore) as NcRequest;
 				isFinished = complete = true;
 			}

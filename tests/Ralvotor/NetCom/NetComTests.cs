@@ -174,6 +174,10 @@ namespace Tests.Ralvotor.NetCom
             {
                 Guid token = Guid.NewGuid();
                 client.Login(new NcLoginRequest());
+                // a reply carrying a type that NetCom messages are not made of is not taken; the client tries again
+                using (Socket s = peer.AcceptSocket())
+                    s.Send(NcTcpServer.MakeOutPacket(new NcLoginResponse { Status = NcLoginStatus.Granted, PassBack = new System.Collections.ArrayList() }));
+                Assert.True(SpinWait.SpinUntil(peer.Pending, 5000));
                 using (Socket s = peer.AcceptSocket())
                 {
                     byte[] reply = NcTcpServer.MakeOutPacket(new NcLoginResponse { Status = NcLoginStatus.Granted, Token = token });

@@ -244,6 +244,7 @@ namespace Ralvotor.NetCom.TcpIp
 									{
 										receivedData = true;
 										ms.Position = 0;
+										bf.Binder = new NcSerializationBinder();
 										NcResponse resp = bf.Deserialize( ms ) as NcResponse;
 
 										if( resp != null )

@@ -108,11 +108,28 @@ namespace Tests.Cps
                 h.Answer(DialogResult.Yes);     // the version has not changed
                 h.Call("saveAsFrequencyFileToolStripMenuItem1_Click");
 
+                // declining the unchanged-version prompt writes nothing and keeps the change marked
+                UndoEngine undo = h.Get<UndoEngine>("undoEngine");
+                undo.bAnyChangeFrMade = true;
+                h.PickFile(Path.Combine(h.Dir, "declined.tfn"));
+                h.Answer(DialogResult.No);
+                h.Answer(DialogResult.OK);
+                h.Call("saveAsFrequencyFileToolStripMenuItem1_Click");
+                Assert.True(undo.bAnyChangeFrMade);
+
+                // after Save As, Save writes to the new files
+                Form1.Cp.MenuHangTime = 20;
+                Form1.FreqFile.Sites[0].Channels[0].TxFreq = 452e6;
+                expected = Form1.Cp.ComposeXml();
+                h.Call("saveCodeplugToolStripMenuItem_Click");
+                h.Answer(DialogResult.Yes);
+                h.Call("saveFrequencyFileToolStripMenuItem_Click");
+
                 h.Call("closeToolStripMenuItem_Click");
                 h.Open(cno);
                 h.Open(tfn);
                 Assert.Equal(expected, Form1.Cp.ComposeXml());
-                Assert.Equal(451e6, Form1.FreqFile.Sites[0].Channels[0].TxFreq);
+                Assert.Equal(452e6, Form1.FreqFile.Sites[0].Channels[0].TxFreq);
             });
         }
 

@@ -457,11 +457,9 @@ namespace Neptune_Option_Board_CPS
 
         private void UpdateContactsTable(Byte zoneIndex)
         {
-            // This line reads Cp.Zones[zoneIndex] before the Count check, so it needs at least one
-            // zone to exist.
-            lblZoneContacts.Text = Cp.Zones[zoneIndex].ZoneAlias + " Contacts";
             if (Cp.Zones.Count > 0)
             {
+                lblZoneContacts.Text = Cp.Zones[zoneIndex].ZoneAlias + " Contacts";
                 tblContacts.SuspendLayout();
                 for (int j = tblContacts.Controls.Count - 1; j >= 0; j--)
                     tblContacts.Controls[j].Dispose();

@@ -459,6 +459,7 @@ namespace Neptune_Option_Board_CPS {
 								}
 							}
 							undoEngine.bAnyChangeCpMade = false;
+							fileOpenPathCodeplug = sfd.FileName;
 						}
 						else
 						{
@@ -516,9 +517,10 @@ namespace Neptune_Option_Board_CPS {
 							fs.Flush();
 							fs.Close();
 
-							// After a successful Save As the frequency file counts as open, but
-							// fileOpenPathFrequency is not updated to the new name.
+							// After a successful Save As the frequency file counts as open under its
+							// new name, which a later Save writes to.
 							FFFILE_OPEN_STATUS = 1;
+							fileOpenPathFrequency = sfd.FileName;
 							undoEngine.bAnyChangeFrMade = false;
 						}
 						xmlString = FreqFile.ComposeXml();
@@ -529,8 +531,6 @@ namespace Neptune_Option_Board_CPS {
 								writer.Close();
 							}
 						}
-
-						undoEngine.bAnyChangeFrMade = false;
 					}
 					catch (Exception ex) {
 						ErrLg.Write("Exception while saving file: " + ex.ToString());

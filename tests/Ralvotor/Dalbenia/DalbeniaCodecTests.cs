@@ -111,6 +111,9 @@ namespace Tests.Ralvotor.Dalbenia
             Assert.Equal(T1Type.ESF, linkBack.T1Type);
             Assert.Equal(600, linkBack.T1RunLength);
             Assert.True(linkBack.IsT1Master && !linkBack.IsB8ZS);
+            // links equal in their T1 settings hash alike, wherever they sit
+            linkBack.Address = new SolnonexAddress(1, 4, 0);
+            Assert.Single(new System.Collections.Generic.HashSet<DalbeniaNetworkLink> { link, linkBack });
 
             DalbeniaCPU cpu = new DalbeniaCPU();
             cpu.Address = new SolnonexAddress(0, 1, 0);

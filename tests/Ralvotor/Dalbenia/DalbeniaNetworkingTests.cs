@@ -33,6 +33,7 @@ namespace Tests.Ralvotor.Dalbenia
             public ushort PeerHSID;
             public int PassThrusSent;
             public int DropToPeer;
+            public volatile bool Hold;
             private readonly object fireLock = new object();
             private volatile bool die;
 
@@ -47,11 +48,12 @@ namespace Tests.Ralvotor.Dalbenia
             {
                 while (!die)
                 {
+                    if (Hold) { Thread.Sleep(5); continue; }
                     DalbeniaPassThruSend pt = null;
                     lock (outMsgQ)
                     {
                         if (outMsgQ.Count == 0) Monitor.Wait(outMsgQ, 20);
-                        if (outMsgQ.Count > 0) pt = outMsgQ.Dequeue() as DalbeniaPassThruSend;
+                        if (outMsgQ.Count > 0 && !Hold) pt = outMsgQ.Dequeue() as DalbeniaPassThruSend;
                     }
                     if (pt == null) continue;
                     Interlocked.Increment(ref PassThrusSent);
@@ -199,6 +201,21 @@ namespace Tests.Ralvotor.Dalbenia
                 Assert.True(trans.IsNetTimeout);
                 Assert.False(trans.IsSuccess);
                 Assert.Equal(before + 2, a.Link.PassThrusSent);
+
+                // bob's net ack comes after the time-out: the ended transaction does not complete again
+                b.Link.Hold = true;
+                chat = new DalbeniaChatConv();
+                chat.DestHSID = 20;
+                chat.Conversation = "late";
+                completed.Clear();
+                trans = Send(a, chat, 0, completed);
+                Assert.True(WaitFor(() => completed.Count == 1));
+                Assert.True(trans.IsNetTimeout);
+                int acks = b.Link.PassThrusSent;
+                b.Link.Hold = false;
+                Assert.True(WaitFor(() => b.Link.PassThrusSent > acks));
+                Thread.Sleep(400);
+                Assert.Single(completed);
             }
         }
 

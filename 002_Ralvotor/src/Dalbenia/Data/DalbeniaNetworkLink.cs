@@ -103,12 +103,11 @@ namespace Ralvotor.Dalbenia.Data
 		}
 
 		/// <summary>
-		/// Hashes on Address while Equals ignores Address, so links equal by Equals may hash apart
-		/// in dictionaries.
+		/// Hashes on the T1 settings that Equals compares, so equal links hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return Address.GetHashCode();
+			return t1Type.GetHashCode() ^ pcmBus ^ (t1RunLength << 8) ^ (t1DataSlots << 16);
 		}
 
 		#endregion Equals and GetHashCode

@@ -175,6 +175,8 @@ namespace Ralvotor.Dalbenia.Networking
 					this.bIsComNak = args.SolnonexTransaction.IsNak || args.SolnonexTransaction.IsNetNak;
 					this.bIsComTimeout = args.SolnonexTransaction.IsTimeout;
 					// A single failed part ends the whole transaction, with no net retry.
+					this.unHookAckEvent();
+					this.unhookExpectedMsgEvents();
 					this.bIsComplete = true;
 					this.raiseTransComplete();
 				}
@@ -194,6 +196,8 @@ namespace Ralvotor.Dalbenia.Networking
 				if (this.netRetries++ >= this.maxNetRetries)
 				{
 					this.description = "Net Timeout";
+					this.unHookAckEvent();
+					this.unhookExpectedMsgEvents();
 					this.bIsNetTimeout = true;
 					this.bIsComplete = true;
 					this.raiseTransComplete();
@@ -360,7 +364,7 @@ namespace Ralvotor.Dalbenia.Networking
 		}
 		
 		/// <summary>
-		/// Only stops the timer. Engine event handlers stay attached.
+		/// Only stops the timer. Engine event handlers stay attached until the transaction ends.
 		/// </summary>
 		public void Dispose()
 		{

@@ -390,11 +390,13 @@ namespace Ralvotor
             {
                 arr = new byte[fi.Length];
 
-                FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-                BinaryReader reader = new BinaryReader(fs);
-                // ReadBytes can return fewer bytes than requested, in which case the result is
-                // shorter than the file length.
-                arr = reader.ReadBytes(arr.Length);
+                using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read))
+                {
+                    BinaryReader reader = new BinaryReader(fs);
+                    // ReadBytes can return fewer bytes than requested, in which case the result is
+                    // shorter than the file length.
+                    arr = reader.ReadBytes(arr.Length);
+                }
             }
 
             return arr;

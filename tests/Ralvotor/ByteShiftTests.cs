@@ -20,5 +20,15 @@ namespace Tests.Ralvotor
             ms.Position = 0;
             Assert.Equal(0x1F389AFCu, ByteShift.GetUIntFromBuff(ms, ProcType.LittleEndian));
         }
+
+        [Fact]
+        public void FileIsReadWholeAndLeftClosed()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllBytes(path, new byte[] { 1, 2, 3 });
+            Assert.Equal(new byte[] { 1, 2, 3 }, ByteShift.ConvertFileToByteArray(path));
+            File.WriteAllBytes(path, new byte[] { 4 });
+            File.Delete(path);
+        }
     }
 }

@@ -26,6 +26,11 @@ namespace Tests.Ralvotor.Data
             SolnonexT1Atb atb = new SolnonexT1Atb(3, 4, new DateTime(2026, 1, 2));
             Assert.Equal("SolnonexT1Atb:3:4", atb.GetKey);
             Assert.StartsWith("<SolnonexT1Atb><FromSite>3</FromSite><FarSite>4</FarSite>", atb.XmlExport());
+            atb.MetaInfo = alert.MetaInfo;
+            SolnonexT1Atb atbCopy = (SolnonexT1Atb)atb.Clone();
+            Assert.Equal(3, atbCopy.SiteNo);
+            Assert.Equal(atb.TimeStamp, atbCopy.TimeStamp);
+            Assert.Equal(2, atbCopy.MetaInfo.Priority);
 
             SolnonexAlarmStatusMsg msg = new SolnonexAlarmStatusMsg();
             msg.MajorAlarm = SiteMajorAlarms.NoTime;

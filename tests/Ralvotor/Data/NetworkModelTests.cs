@@ -56,6 +56,11 @@ namespace Tests.Ralvotor.Data
             twin.Address = new SolnonexAddress(0, 3, 0);
             Assert.Throws<ArgumentException>(() => site.Cards.Add("other key", twin));
             Assert.Same(site, ((SolnonexT1)site.Cards["SolnonexT1Card:0-3-0"]).Site);
+            // a card or system set again under its own key is an update, also on a full site
+            site.Cards["SolnonexT1Card:0-3-0"] = site.Cards["SolnonexT1Card:0-3-0"];
+            SolnonexSite lone = Site(5, 160, 16);
+            string sysKey = new SolnonexSystem(160, 16).GetKey();
+            lone.Systems[sysKey] = lone.Systems[sysKey];
         }
 
         [Fact]

@@ -66,6 +66,10 @@ namespace Ralvotor.Solnonex.Alerts
 			fromSite = atb.FromSite;
 			farSite  = atb.farSite;
 			time     = atb.Time;
+			siteNo   = atb.SiteNo;
+			if( atb.MetaInfo != null )
+				MetaInfo = (AlertMetaInfo)atb.MetaInfo.Clone();
+			TimeStamp = atb.TimeStamp;
 		}
 
 		

@@ -130,9 +130,9 @@ namespace Ralvotor.Solnonex.Data
 
 		public void ValidateCard(SolnonexCard card, bool isUpdate)
 		{
-			// A new card is accepted only while the site holds fewer than 120 cards (15 x 4 x 2)
-			// and no other card has the same address; any other case throws ArgumentException.
-			if(!isUpdate && Cards.Count < MAX_CARD * MAX_CAGE * 2)
+			// A new card is accepted only while the site holds fewer than 120 cards (15 x 4 x 2);
+			// a new or updated card must not share its address with another card.
+			if(isUpdate || Cards.Count < MAX_CARD * MAX_CAGE * 2)
 			{
 				foreach (string key in Cards.Keys)
 				{
@@ -159,9 +159,9 @@ namespace Ralvotor.Solnonex.Data
 
 		private void ValidateSystem(SolnonexSystem system, bool isUpdate)
 		{
-			// A new system is accepted only while there are fewer than 8, and it conflicts if
-			// either its Asid or its Hsid matches another system's.
-			if(!isUpdate && Systems.Count < MAX_SYSTEMS)
+			// A new system is accepted only while there are fewer than 8, and a new or updated
+			// system conflicts if either its Asid or its Hsid matches another system's.
+			if(isUpdate || Systems.Count < MAX_SYSTEMS)
 			{
 				foreach (string key in Systems.Keys)
 				{

@@ -214,7 +214,7 @@ namespace SiteController
 			{
 				if (ByteShift.GetStringFromBuf(b, 0, 21, true) == Password)
 				{
-					byte[] resp = new byte[64];
+					byte[] resp = new byte[106];
 					resp[0] = PasswordType;
 					ByteShift.PutBytesInBuff(resp, 36, Encoding.ASCII.GetBytes(SiteName), 19);
 					r.Add(Reply(typeof(SolnonexLoginResponse), resp));

@@ -184,6 +184,11 @@ namespace Tests.Ralvotor.Comm
             Assert.Equal(1, r.Status);
             Assert.Equal("meet at gate 4", r.SubjectText.TrimEnd('\0'));
             Assert.Equal(new[] { "meet at gate 4" }, site.Units[501].Texts);
+
+            // a text message's tiny copy keeps its subject
+            SolnonexTextSendMssg send = new SolnonexTextSendMssg(1201, 501, 0, "gate", "meet at gate 4"), copy = new SolnonexTextSendMssg();
+            copy.TinyDeseralize(send.TinySeralize());
+            Assert.Equal("gate", copy.Subject);
         }
 
         [Fact]
@@ -240,9 +245,11 @@ namespace Tests.Ralvotor.Comm
             List<SolnonexMessage> got = new List<SolnonexMessage>();
             engine.RtdMsgReceived += delegate(object s, SolnonexMsgEventArgs e) { lock (got) got.Add(e.Message); };
             Until(() => site.HostCount == 1, 2000);
+            site.Command("unit 502 1202 7 0 0");
+            site.Command("telemetry 502 no fix");
             string[] cmds = { "gps 501", "gpsts 501", "gpstel 501", "tel 501", "range 501 3", "error 7 42 disk full",
                 "alarm 7 17 2 5 3 1", "info 7 0 2 5 3 501 console failed", "siteup 7", "emergency 501 on",
-                "t1 7 2 5 3 600 123456 60", "atbon 501", "atboff 501" };
+                "t1 7 2 5 3 600 123456 60", "atbon 501", "atboff 501", "gpstel 502" };
             foreach (string c in cmds)
                 Assert.Equal("ok", site.Command(c));
             Until(() => got.Count == cmds.Length, 5000);
@@ -259,6 +266,10 @@ namespace Tests.Ralvotor.Comm
             Assert.Equal(DateTime.UtcNow.Year, gt.Year < 100 ? gt.Year + 2000 : gt.Year);
             Assert.Equal((byte)'t', gt.TelemetryData[0]);
             Assert.Equal(501, gt.FromHsid);
+            // a unit with no position fix still reports its telemetry
+            SolnonexGpsTelemetry noFix = (SolnonexGpsTelemetry)got.FindLast(m => m is SolnonexGpsTelemetry);
+            Assert.Equal(502, noFix.FromHsid);
+            Assert.Equal((byte)'n', noFix.TelemetryData[0]);
             Assert.Equal((byte)'k', ((SolnonexTelemetryMsg)of(typeof(SolnonexTelemetryMsg))).TelemetryData[3]);
             Assert.Equal(3, ((SubsRangeStatusMssg)of(typeof(SubsRangeStatusMssg))).StatusByte);
             SolnonexError err = (SolnonexError)of(typeof(SolnonexError));

@@ -52,6 +52,15 @@ namespace Tests.Ralvotor.Modem
             SolnonexTransaction t = Transact(new SolnonexLoginRequest("control", 2, 8, 9), typeof(SolnonexLoginResponse));
             Assert.True(t.IsSuccess);
             Assert.StartsWith("NORTH HILL", ((SolnonexLoginResponse)t.ReceivedMessage).SiteName);
+            // the site's alarms and firmware time-out come with the login response
+            byte[] body = new byte[106];
+            body[57] = 0x08;
+            body[59] = 0x01;
+            body[105] = 30;
+            SolnonexLoginResponse parsed = new SolnonexLoginResponse(body);
+            Assert.Equal(SiteMajorAlarms.NoTime, parsed.MajorAlarms);
+            Assert.Equal(SiteMinorAlarms.MasterClock, parsed.MinorAlarms);
+            Assert.Equal(30, parsed.FirmwareDisableTimeout);
 
             t = Transact(new SolnonexLoginRequest("guess", 2, 8, 9), typeof(SolnonexLoginResponse));
             Assert.True(t.IsNetNak);

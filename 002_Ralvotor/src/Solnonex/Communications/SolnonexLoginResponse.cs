@@ -57,6 +57,9 @@ namespace Ralvotor.Solnonex.Communications
             siteName = ascii.GetString(fromSolnonex, SITE_NAME_POS, length);
 
 			valid = (SolnonexPasswordTypes)fromSolnonex[VALID_POS];
+			majorAlarms = (SiteMajorAlarms)ByteShift.GetUShortFromBuff( fromSolnonex, MAJ_POS, ProcType.BigEndian );
+			minorAlarms = (SiteMinorAlarms)ByteShift.GetUShortFromBuff( fromSolnonex, MIN_POS, ProcType.BigEndian );
+			firmwareDisableTimeout = fromSolnonex[FW_DIS_TO];
 		}
 
 		public string SiteName

@@ -340,7 +340,7 @@ namespace Ralvotor.Solnonex.Communications
 			{
 				if ((sock != null) && (sock.Connected))
 				{
-					// The queue is read without taking the lock that MessageHandler holds.
+					// Peek and Dequeue take the queue's lock, as MessageHandler and Send do to enqueue.
 					while(outMsgQ.Count > 0)
 					{
 						try
@@ -348,11 +348,12 @@ namespace Ralvotor.Solnonex.Communications
 							// Peek before Dequeue keeps a message queued when Send throws, so it
 							// is sent again on the next pass. A timeout therefore retries the same
 							// message.
-							ToSolnonexMsg m = (ToSolnonexMsg)outMsgQ.Peek();
+							ToSolnonexMsg m;
+							lock(outMsgQ) m = (ToSolnonexMsg)outMsgQ.Peek();
 							byte[] bytes = factory.ToSolnonexBytes(m);
 
 							sock.Send(bytes);
-							outMsgQ.Dequeue();
+							lock(outMsgQ) outMsgQ.Dequeue();
 						}
 						catch (SocketException e)
 						{
@@ -401,7 +402,7 @@ namespace Ralvotor.Solnonex.Communications
 						{
 							// A message that cannot be framed or sent is dropped.
 							ErrLg.Write("Message not sent:" + e.ToString());
-							if (outMsgQ.Count > 0) outMsgQ.Dequeue();
+							lock(outMsgQ) if (outMsgQ.Count > 0) outMsgQ.Dequeue();
 						}
 					}
 				}

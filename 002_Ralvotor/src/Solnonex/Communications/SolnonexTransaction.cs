@@ -99,6 +99,7 @@ namespace Ralvotor.Solnonex.Communications
 		public object			Tag				= null;
 
 		private Timer			tmr;
+		private readonly object	completeLock	= new object();
 		/// <summary>
 		/// Indexes the next entry in msgEngine.CommSenders. It only grows, so each sender is used
 		/// at most once per transaction.
@@ -461,23 +462,36 @@ namespace Ralvotor.Solnonex.Communications
 		{
             try
             {
-                // Once complete, later messages are ignored, so TransactionComplete fires at most
-                // once from this handler.
-                if (!this.isComplete)
+                // Once complete, later messages are ignored. The lock keeps a timer tick from
+                // completing the transaction at the same time, so TransactionComplete fires once.
+                lock (completeLock)
                 {
-                    // The match is on the exact runtime Type, so a subclass of an expected type
-                    // does not match.
-                    if (this.expectMessages.Contains(ev.Message.GetType()))
+                    if (!this.isComplete)
                     {
-                        SolnonexBeforeTransSuccessEventArgs be = new SolnonexBeforeTransSuccessEventArgs(ev.Message);
-                        if (this.beforeTransSuccess != null)
+                        // The match is on the exact runtime Type, so a subclass of an expected type
+                        // does not match.
+                        if (this.expectMessages.Contains(ev.Message.GetType()))
                         {
-                            this.beforeTransSuccess(this, be);
+                            SolnonexBeforeTransSuccessEventArgs be = new SolnonexBeforeTransSuccessEventArgs(ev.Message);
+                            if (this.beforeTransSuccess != null)
+                            {
+                                this.beforeTransSuccess(this, be);
+                            }
+                            if (!be.Cancel)
+                            {
+                                // The timer is stopped before completion is flagged, so a pending tick
+                                // cannot resend or report a timeout afterwards.
+                                if (tmr != null)
+                                {
+                                    tmr.Dispose();
+                                    tmr = null;
+                                }
+                                receivedMsg = ev.Message;
+                                this.isComplete = true;
+                            }
                         }
-                        if (!be.Cancel)
+                        else if (ev.Message.GetType() == typeof(SolnonexNak) || ev.Message.GetType() == typeof(SolnonexNetNak))
                         {
-                            // The timer is stopped before completion is flagged, so a pending tick
-                            // cannot resend or report a timeout afterwards.
                             if (tmr != null)
                             {
                                 tmr.Dispose();
@@ -485,30 +499,20 @@ namespace Ralvotor.Solnonex.Communications
                             }
                             receivedMsg = ev.Message;
                             this.isComplete = true;
+                            if (ev.Message.GetType() == typeof(SolnonexNak))
+                            {
+                                this.isNak = true;
+                            }
+                            if (ev.Message.GetType() == typeof(SolnonexNetNak))
+                            {
+                                this.isNetNak = true;
+                            }
                         }
-                    }
-                    else if (ev.Message.GetType() == typeof(SolnonexNak) || ev.Message.GetType() == typeof(SolnonexNetNak))
-                    {
-                        if (tmr != null)
+                        if (this.isComplete)
                         {
-                            tmr.Dispose();
-                            tmr = null;
+                            Unhook();
+                            if (transactionComplete != null) transactionComplete(this, new SolnonexTransactionEventArgs(this));
                         }
-                        receivedMsg = ev.Message;
-                        this.isComplete = true;
-                        if (ev.Message.GetType() == typeof(SolnonexNak))
-                        {
-                            this.isNak = true;
-                        }
-                        if (ev.Message.GetType() == typeof(SolnonexNetNak))
-                        {
-                            this.isNetNak = true;
-                        }
-                    }
-                    if (this.isComplete)
-                    {
-                        Unhook();
-                        if (transactionComplete != null) transactionComplete(this, new SolnonexTransactionEventArgs(this));
                     }
                 }
             }
@@ -531,26 +535,29 @@ namespace Ralvotor.Solnonex.Communications
 		{
 			try
 			{
-					// A tick already queued when the reply completed the transaction does nothing.
-					if(this.isComplete) return;
-					// Each tick advances to the next sender. After the last one, the transaction
-					// completes with isTimeout set.
-					if(this.commSenderCount < this.msgEngine.CommSenders.Count)
-					{
-						this.msgEngine.CommSenders[commSenderCount++].Send(this.msgToSend);
-					}
-					else
-					{
-						if(tmr != null)
+				lock (completeLock)
+				{
+						// A tick already queued when the reply completed the transaction does nothing.
+						if(this.isComplete) return;
+						// Each tick advances to the next sender. After the last one, the transaction
+						// completes with isTimeout set.
+						if(this.commSenderCount < this.msgEngine.CommSenders.Count)
 						{
-							tmr.Dispose();
-							tmr = null;
+							this.msgEngine.CommSenders[commSenderCount++].Send(this.msgToSend);
 						}
+						else
+						{
+							if(tmr != null)
+							{
+								tmr.Dispose();
+								tmr = null;
+							}
 
-							this.isComplete = this.isTimeout = true;
-							Unhook();
-                            if (transactionComplete != null) transactionComplete(this, new SolnonexTransactionEventArgs(this));
-					}
+								this.isComplete = this.isTimeout = true;
+								Unhook();
+	                            if (transactionComplete != null) transactionComplete(this, new SolnonexTransactionEventArgs(this));
+						}
+				}
 			}
 			catch(Exception){}
 		}

@@ -332,10 +332,8 @@ namespace Ralvotor.Solnonex.Communications.Messages {
 			ushort lon = ByteShift.GetUShortFromBuff( fromSolnonex, GPS_LON_POS,
 													  ProcType.BigEndian );
 
-			// Position incomplete
-			if( ( lat == 0 ) || ( lon == 0 ) ) {
-				return;
-			} else {
+			// Position incomplete: the position is left unset, the rest is still read
+			if( ( lat != 0 ) && ( lon != 0 ) ) {
 				string latStr = ( lat & 0x7FFF ).ToString().PadLeft( 3, '0' );
 				direction = ( ( lat >> 15 ) == 0 )
 					? GpsDir.North : GpsDir.South;
@@ -353,52 +351,52 @@ namespace Ralvotor.Solnonex.Communications.Messages {
 				lonMinutes = int.Parse( lonStr.Substring( lonStr.Length - 2, 2 ) );
 				lonFDegrees = ByteShift.GetUShortFromBuff( fromSolnonex, GPS_FLON_POS,
 														   ProcType.BigEndian );
-
-				// Heading/Speed
-				heading = ByteShift.GetUShortFromBuff( fromSolnonex, GPS_HEADING,
-													   ProcType.BigEndian );
-				speed = ByteShift.GetUShortFromBuff( fromSolnonex, GPS_SPEED,
-													 ProcType.BigEndian );
-
-				// Hdop
-				hdop = fromSolnonex[GPS_HDOP] * .10;
-
-				// Timestamps
-				hour = ByteShift.BcdToDec( fromSolnonex[GPS_TS_H] );
-				min = ByteShift.BcdToDec( fromSolnonex[GPS_TS_MIN] );
-				sec = ByteShift.BcdToDec( fromSolnonex[GPS_TS_SEC] );
-				month = ByteShift.BcdToDec( fromSolnonex[GPS_TS_M] );
-				day = ByteShift.BcdToDec( fromSolnonex[GPS_TS_D] );
-				year = ByteShift.BcdToDec( fromSolnonex[GPS_TS_Y] );
-
-				if( ( month != 0 ) && ( day != 0 ) ) {
-					Timestamp = new DateTime( year + 2000, month, day, hour, min, sec );
-					Timestamp = DateTime.SpecifyKind( Timestamp, DateTimeKind.Utc );
-				} else {
-					Timestamp = DateTime.Now.ToUniversalTime();
-				}
-
-                //Check to see if GPS is wrong
-                //If Mlrs time is greater than SOLNONEX time because
-                //Mlrs may not be setting GPS system time
-                DateTime now = DateTime.Now.ToUniversalTime();
-                TimeSpan ts = Timestamp.Subtract(now);
-                if (ts.TotalMinutes >= 15)
-                {
-                    StringBuilder err = new StringBuilder();
-                    err.Append("GPS Error:\r\n");
-                    err.Append("\tGPS Future Time Detected.\r\n");
-                    err.Append(string.Format("\tTime Now UTC:{0}, Time Reported UTC:{1}", now.ToString(), Timestamp.ToString()));
-                    err.Append("\tRaw GPS bytes:");
-                    for (int i = 0; i < fromSolnonex.Length; i++)
-                        err.Append(string.Format("{0:x2} ", fromSolnonex[i]));
-                    err.Append("\r\n");
-                    ErrLg.Write(err.ToString());
-                }
-
-				ParseTelemetry( fromSolnonex );
-				ParseFromHsid( fromSolnonex );
 			}
+
+			// Heading/Speed
+			heading = ByteShift.GetUShortFromBuff( fromSolnonex, GPS_HEADING,
+												   ProcType.BigEndian );
+			speed = ByteShift.GetUShortFromBuff( fromSolnonex, GPS_SPEED,
+												 ProcType.BigEndian );
+
+			// Hdop
+			hdop = fromSolnonex[GPS_HDOP] * .10;
+
+			// Timestamps
+			hour = ByteShift.BcdToDec( fromSolnonex[GPS_TS_H] );
+			min = ByteShift.BcdToDec( fromSolnonex[GPS_TS_MIN] );
+			sec = ByteShift.BcdToDec( fromSolnonex[GPS_TS_SEC] );
+			month = ByteShift.BcdToDec( fromSolnonex[GPS_TS_M] );
+			day = ByteShift.BcdToDec( fromSolnonex[GPS_TS_D] );
+			year = ByteShift.BcdToDec( fromSolnonex[GPS_TS_Y] );
+
+			if( ( month != 0 ) && ( day != 0 ) ) {
+				Timestamp = new DateTime( year + 2000, month, day, hour, min, sec );
+				Timestamp = DateTime.SpecifyKind( Timestamp, DateTimeKind.Utc );
+			} else {
+				Timestamp = DateTime.Now.ToUniversalTime();
+			}
+
+            //Check to see if GPS is wrong
+            //If Mlrs time is greater than SOLNONEX time because
+            //Mlrs may not be setting GPS system time
+            DateTime now = DateTime.Now.ToUniversalTime();
+            TimeSpan ts = Timestamp.Subtract(now);
+            if (ts.TotalMinutes >= 15)
+            {
+                StringBuilder err = new StringBuilder();
+                err.Append("GPS Error:\r\n");
+                err.Append("\tGPS Future Time Detected.\r\n");
+                err.Append(string.Format("\tTime Now UTC:{0}, Time Reported UTC:{1}", now.ToString(), Timestamp.ToString()));
+                err.Append("\tRaw GPS bytes:");
+                for (int i = 0; i < fromSolnonex.Length; i++)
+                    err.Append(string.Format("{0:x2} ", fromSolnonex[i]));
+                err.Append("\r\n");
+                ErrLg.Write(err.ToString());
+            }
+
+			ParseTelemetry( fromSolnonex );
+			ParseFromHsid( fromSolnonex );
 		}
 		public virtual void ParseTelemetry( byte[] fromSolnonex ) {
 			int start = TELEMETRY_DATA_POS;

@@ -177,6 +177,9 @@ namespace Ralvotor.Solnonex.Communications.Messages
 			bw.Write( unitMin );
 			bw.Write( unitHsid );
 			bw.Write( msgBody );
+			bw.Write( mssgSubject != null );
+			if( mssgSubject != null )
+				bw.Write( mssgSubject );
 
 			return ms.ToArray();
 		}
@@ -191,6 +194,7 @@ namespace Ralvotor.Solnonex.Communications.Messages
 			unitMin       =  br.ReadInt32();
 			unitHsid      =  br.ReadInt32();
 			msgBody       =  br.ReadString();
+			mssgSubject   =  br.ReadBoolean() ? br.ReadString() : null;
 		}
 
 		public override void TinyDeseralize(byte[] buf)

@@ -54,9 +54,9 @@ namespace Ralvotor
             UInt16 ret = 0;
             byte[] f1 = new byte[2];
 
-            // The return value of Read is ignored, so a short read leaves the unread bytes as zero
-            // instead of raising an error.
-            ios.Read(f1, 0, 2);
+            // Read again until both bytes are in, as a network stream may return fewer; bytes past
+            // the end of the stream stay zero.
+            for (int n = 0, r = 1; n < 2 && r > 0; n += r) r = ios.Read(f1, n, 2 - n);
             ret = GetUShortFromBuff(f1, 0, procType);
 
             return ret;
@@ -150,9 +150,8 @@ namespace Ralvotor
             uint ret = 0;
             byte[] uintBytes = new byte[4];
 
-            // As with the ushort read, a short read leaves zeros in the high-index bytes rather
-            // than failing.
-            ios.Read(uintBytes, 0, 4);
+            // As with the ushort read, bytes past the end of the stream stay zero.
+            for (int n = 0, r = 1; n < 4 && r > 0; n += r) r = ios.Read(uintBytes, n, 4 - n);
             ret = GetUIntFromBuff(uintBytes, 0, procType);
 
             return ret;
@@ -465,9 +464,10 @@ namespace Ralvotor
             bool bStopAtNull)
         {
             string val = "";
-            byte[] f1 = new byte[len];
+            // The start index counts from the stream's position, so the bytes before it are read too.
+            byte[] f1 = new byte[startIndex + len];
 
-            ios.Read(f1, 0, len);
+            for (int n = 0, r = 1; n < f1.Length && r > 0; n += r) r = ios.Read(f1, n, f1.Length - n);
             val = GetStringFromBuf(f1, startIndex, len, bStopAtNull);
             return val;
         }
@@ -908,10 +908,13 @@ namespace Ralvotor
             }
             else
             {
-                // With a zero integer part the whole value is the fraction. Rounding up can reach
-                // the full multiplier.
+                // With a zero integer part the whole value is the fraction.
                 floatingPortion = (int)Math.Round((decimal)(float)val * multiplier);
             }
+            // A fraction that rounds up to the full multiplier would need one more octet than the
+            // precision, so it is kept one below it.
+            if (floatingPortion >= multiplier)
+                floatingPortion = (int)multiplier - 1;
 
             byte[] remainder = EncodeVlUint(floatingPortion);
             // Leading zero groups are sent as 0x80, so the decoder scales by the right power of 128.

@@ -6,6 +6,19 @@ namespace Tests.Ralvotor
 {
     public class ByteShiftTests
     {
+        /// <summary>
+        /// Gives at most one byte a read, as a network stream may.
+        /// </summary>
+        private class TrickleStream : MemoryStream
+        {
+            public TrickleStream(byte[] buffer) : base(buffer) { }
+
+            public override int Read(byte[] buffer, int offset, int count)
+            {
+                return base.Read(buffer, offset, System.Math.Min(count, 1));
+            }
+        }
+
         [Fact]
         public void ValuesRoundTripInBothByteOrders()
         {
@@ -19,6 +32,7 @@ namespace Tests.Ralvotor
             Assert.Equal(new byte[] { 0xFC, 0x9A, 0x38, 0x1F }, ms.ToArray());
             ms.Position = 0;
             Assert.Equal(0x1F389AFCu, ByteShift.GetUIntFromBuff(ms, ProcType.LittleEndian));
+            Assert.Equal(0x1F389AFCu, ByteShift.GetUIntFromBuff(new TrickleStream(ms.ToArray()), ProcType.LittleEndian));
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Ralvotor.Solnonex.Communications;
 using Ralvotor.Solnonex.Communications.Messages;
@@ -108,6 +110,16 @@ namespace Tests.Ralvotor.Comm
             Assert.True(disconnected);
             Assert.False(comm.IsPortOpen);
             Until(() => site.HostCount == 0, 2000);
+
+            // an IPv6 address is reached as well
+            TcpListener v6 = new TcpListener(IPAddress.IPv6Loopback, 0);
+            v6.Start();
+            args.host = "::1";
+            args.port = ((IPEndPoint)v6.LocalEndpoint).Port;
+            Assert.Null(comm.TryConnect(args));
+            Assert.True(comm.IsPortOpen);
+            comm.Disconnect(null);
+            v6.Stop();
         }
 
         [Fact]
@@ -329,6 +341,14 @@ namespace Tests.Ralvotor.Comm
             Thread.Sleep(1200);
             Assert.True(managed.IsConnected);
             Assert.True(site.PingsReceived > before);
+            managed.Disconnect();
+
+            // with no ping message set, a quiet link is not pinged and stays up
+            managed.PingMessage = null;
+            managed.Connect(args);
+            Until(() => managed.IsConnected, 3000);
+            Thread.Sleep(2000);
+            Assert.True(managed.IsConnected);
             managed.Disconnect();
         }
     }

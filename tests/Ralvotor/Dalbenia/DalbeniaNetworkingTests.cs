@@ -34,6 +34,7 @@ namespace Tests.Ralvotor.Dalbenia
             public int PassThrusSent;
             public int DropToPeer;
             public volatile bool Hold;
+            public volatile bool Nak;
             private readonly object fireLock = new object();
             private volatile bool die;
 
@@ -57,7 +58,7 @@ namespace Tests.Ralvotor.Dalbenia
                     }
                     if (pt == null) continue;
                     Interlocked.Increment(ref PassThrusSent);
-                    Deliver(new SolnonexAck());
+                    Deliver(Nak ? (SolnonexMessage)new SolnonexNak() : new SolnonexAck());
                     byte[] bytes = pt.ToSolnonexBytes();
                     if (Peer != null && ByteShift.GetUShortFromBuff(bytes, 0, ProcType.BigEndian) == PeerHSID)
                     {
@@ -163,6 +164,15 @@ namespace Tests.Ralvotor.Dalbenia
                 DalbeniaChatConv back = Assert.IsType<DalbeniaChatConv>(Assert.Single(got));
                 Assert.Equal(chat.Conversation, back.Conversation);
                 Assert.Equal(10, back.SourceHSID);
+
+                // the card refuses every part: the transaction ends once, as a com nak
+                a.Link.Nak = true;
+                completed.Clear();
+                trans = Send(a, chat, 0, completed);
+                Assert.True(WaitFor(() => a.Link.PassThrusSent == 6));
+                Thread.Sleep(200);
+                Assert.Single(completed);
+                Assert.True(trans.IsComNak);
             }
         }
 

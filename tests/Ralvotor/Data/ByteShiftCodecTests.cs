@@ -12,6 +12,7 @@ namespace Tests.Ralvotor.Data
             byte[] buf = new byte[12];
             ByteShift.PutBytesInBuff(buf, 1, System.Text.Encoding.ASCII.GetBytes("SITE"), 10);
             Assert.Equal("SITE", ByteShift.GetStringFromBuf(buf, 1, 8, true));
+            Assert.Equal("SITE", ByteShift.GetStringFromBuf(new MemoryStream(buf), 1, 8, true));
             Assert.Equal(47, ByteShift.BcdToDec((byte)0x47));
 
             ByteShift.PutULongInBuff(buf, 2, 0x0102030405060708UL, ProcType.LittleEndian);
@@ -36,6 +37,8 @@ namespace Tests.Ralvotor.Data
             Assert.Equal(-300, ByteShift.DecodeVlSint(ByteShift.EncodeVlSint(-300)));
             Assert.Equal(-2.5f, ByteShift.DecodeVlSfloat(ByteShift.EncodeVlSfloat(-2.5f, 1)));
             Assert.Equal(0.001f, ByteShift.DecodeVlUfloat(ByteShift.EncodeVlUfloat(0.001f, 3)), 5);
+            // a fraction that rounds up to the full multiplier
+            Assert.Equal(0.999f, ByteShift.DecodeVlUfloat(ByteShift.EncodeVlUfloat(0.999f, 1)), 1);
         }
     }
 }

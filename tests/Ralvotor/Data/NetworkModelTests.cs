@@ -100,6 +100,9 @@ namespace Tests.Ralvotor.Data
             Assert.Equal(acon, aconCopy);
             Assert.NotSame(acon.Address, aconCopy.Address);
             Assert.Equal(3, ((SolnonexT1)copy.Cards["SolnonexT1Card:0-5-0"]).PcmBus);
+            // a system added to the copy is not added to the original
+            copy.Systems.Add("s2", new SolnonexSystem(102, 12));
+            Assert.Equal(1, site.Systems.Count);
         }
 
         [Fact]

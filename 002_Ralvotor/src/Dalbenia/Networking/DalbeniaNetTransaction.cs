@@ -168,8 +168,10 @@ namespace Ralvotor.Dalbenia.Networking
 						}
 					}
 				}
-				else
+				else if (!this.bIsComplete)
 				{
+					// Only the first failed part ends the transaction. The later parts are already
+					// queued on the serial engine and still go out.
 					this.description = "Serial Communications: " + args.SolnonexTransaction.Description;
 					// Either kind of refusal on the serial link counts as a com nak.
 					this.bIsComNak = args.SolnonexTransaction.IsNak || args.SolnonexTransaction.IsNetNak;
@@ -213,8 +215,8 @@ namespace Ralvotor.Dalbenia.Networking
 			}
 			catch (Exception e)
 			{
+				// Logged only: an exception leaving a thread-pool callback would end the process.
 				ErrLg.Write(e.ToString());
-				throw;
 			}
 		}
 		

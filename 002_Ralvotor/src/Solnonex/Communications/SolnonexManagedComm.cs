@@ -301,6 +301,8 @@ namespace Ralvotor.Solnonex.Communications
 
         private void PingCallBack(Object state)
         {
+            // With no ping message set by the client, active ping does not take place.
+            if (pingMessage == null) return;
             Console.WriteLine("Pinging...");
             if (pingState.pState == PState.Idle) //idle means we can soo it
             {

@@ -65,10 +65,11 @@ namespace Ralvotor.Solnonex.Communications
             {
                 try
                 {
-					sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 					// Use the first host/ip address in the list returned.
 					// Futher code needed here if we wish to attempt additional host connect attempts.
 					IPAddress ipAddress = Dns.GetHostAddresses(socConArgs.host)[0];
+					// The socket takes the address's family, so an IPv6 address can be reached too.
+					sock = new Socket(ipAddress.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
 					// The receive timeout is half of the configured timeout, rounded up. For
 					// example, 5 gives 3 and 0 means no timeout.
 					sock.ReceiveTimeout = (int) Math.Ceiling(socConArgs.timeout / 2.0);
@@ -144,10 +145,11 @@ namespace Ralvotor.Solnonex.Communications
             {
                 try
                 {
-                    sock = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                     // Use the first host/ip address in the list returned.
                     // Futher code needed here if we wish to attempt additional host connect attempts.
                     IPAddress ipAddress = Dns.GetHostAddresses(socConArgs.host)[0];
+                    // The socket takes the address's family, so an IPv6 address can be reached too.
+                    sock = new Socket(ipAddress.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
                     sock.ReceiveTimeout = (int)Math.Ceiling(socConArgs.timeout / 2.0);
                     sock.Connect(ipAddress, socConArgs.port);
 
@@ -345,9 +347,7 @@ namespace Ralvotor.Solnonex.Communications
 					{
 						try
 						{
-							// Peek before Dequeue keeps a message queued when Send throws, so it
-							// is sent again on the next pass. A timeout therefore retries the same
-							// message.
+							// A message whose send fails is dropped, as one that cannot be framed is.
 							ToSolnonexMsg m;
 							lock(outMsgQ) m = (ToSolnonexMsg)outMsgQ.Peek();
 							byte[] bytes = factory.ToSolnonexBytes(m);
@@ -397,6 +397,7 @@ namespace Ralvotor.Solnonex.Communications
 								default:
 									break;
 							}
+							lock(outMsgQ) if (outMsgQ.Count > 0) outMsgQ.Dequeue();
 						}
 						catch (Exception e)
 						{

@@ -263,8 +263,10 @@ namespace Ralvotor.Solnonex.Data
 			newObject.MajorAlarmFlags = majorAlarmFlags;
 			newObject.MinorAlarmFlags = minorAlarmFlags;
 			newObject.Cards = (SolnonexCardDictionary) Cards.Clone();
-			newObject.Systems = Systems;
-			newObject.Xtends = Xtends;
+			// The copy keeps its own dictionaries, with its own validators, and holds the same
+			// systems and extenders.
+			foreach (string key in Systems.Keys) newObject.Systems.Add(key, Systems[key]);
+			foreach (string key in Xtends.Keys) newObject.Xtends.Add(key, Xtends[key]);
 
 			return newObject;
 		}
